@@ -304,7 +304,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			IUserRights uRight = dw.userRights();
 			// A site license only counts if the user holds at least one license of their own; the
 			// same rule applies in the properties below.
-			return uRight.checkLic(licenseT.dw_load) || (uRight.checkSiteLic(licenseT.dw_event) && !uRight.noLic);
+			return uRight.checkLic(licenseT.dw_event) || (uRight.checkSiteLic(licenseT.dw_event) && !uRight.noLic);
 		}
 	}
 
@@ -3754,7 +3754,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		{
 			if (!hasLicPanelActivity)
 			{
-				cDwMsg.info(rscMainMessages.fWarehouse_moduleNoLicense);
+				cDwMsg.info(rscMainMessages.fWarehouse_moduleNoLicense, "DW.activity");
 				return;
 			}
 			showWindow(wait: true);

@@ -188,8 +188,8 @@ namespace Belmeza.Main.Help {
           string url;
           int latestVersion;
           if (updateNewsDs.getLatestNews(out latestVersion, out url, out daysDisplay)
-           && (dwSetting.Int(settingT.BelvaliaNews) & 0xFFFF) < latestVersion) {
-            dwSetting.setValue1and2(settingT.BelvaliaNews, latestVersion | (daysDisplay << 16), url);
+           && (dw.dwSetting.Int(settingT.BelvaliaNews) & 0xFFFF) < latestVersion) {
+            dw.dwSetting.setValue1and2(settingT.BelvaliaNews, latestVersion | (daysDisplay << 16), url);
           }
         }
       } catch (ThreadInterruptedException) {
@@ -203,19 +203,19 @@ namespace Belmeza.Main.Help {
 
     internal static string start(out bool forceUnload) {
       forceUnload = false;
-      var settingBelvaliaNews = dwSetting.Int(settingT.BelvaliaNews);
+      var settingBelvaliaNews = dw.dwSetting.Int(settingT.BelvaliaNews);
       if (settingBelvaliaNews < 999999999) {
         new cBelvaLiaNews().getInfo();
         int nDaysLeft = settingBelvaliaNews >> 16;
         if (nDaysLeft < 0) {
           return null;
         } else if (nDaysLeft == 0) {
-          dwSetting[settingT.BelvaliaNews] = ((settingBelvaliaNews & 0xFFFF) | (-1 << 16));
+          dw.dwSetting[settingT.BelvaliaNews] = ((settingBelvaliaNews & 0xFFFF) | (-1 << 16));
           forceUnload = true;
           return null;
         } else {
-          dwSetting[settingT.BelvaliaNews] = ((settingBelvaliaNews & 0xFFFF) | (--nDaysLeft << 16));
-          return dwSetting.getValue2(settingT.BelvaliaNews, null);
+          dw.dwSetting[settingT.BelvaliaNews] = ((settingBelvaliaNews & 0xFFFF) | (--nDaysLeft << 16));
+          return dw.dwSetting.getValue2(settingT.BelvaliaNews, null);
         }
       } else {
         return null;
@@ -251,7 +251,7 @@ namespace Belmeza.Main.Help {
     public override void beforeUnload() {
       webBrowser.clear();
       if (chkDoNotShowAgain.Checked) {
-        dwSetting.setValue2(settingT.BelvaliaNews, null);
+        dw.dwSetting.setValue2(settingT.BelvaliaNews, null);
       }
     }
 

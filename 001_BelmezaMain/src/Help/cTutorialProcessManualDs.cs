@@ -53,7 +53,7 @@ namespace Belmeza.Main.Help {
             string sql = "SELECT id, objectType, code, name, nameLong, description, folderId, sequence, statusId, pmTypeId, changedBy, changedOn " +
                          "FROM tPM " +
                          "WHERE (code = ?) " +
-                         "AND (pmTypeId = ?) ";
+                         "AND (ISNULL(pmTypeId, -1) = ?) ";
             _ = ds.openTableSp( tPM, sql, parameters, "id", CommandType.Text, false, true);
          }
 

@@ -124,7 +124,7 @@ namespace Belmeza.Main.Portal
             mozProgram.Items.Clear();
 
             // ICON "Kontakte"
-            if( dw.startModule == dw.startModuleT.firstModul && dw.userRights().checkLic( licenseT.kontakte )) {
+            if( dw.startModule == dw.startModuleT.mainProduct && dw.userRights().checkLic( licenseT.kontakte )) {
                 _itemContact = new MozItem() {
                     ItemStyle = MozItemStyle.BigImageOnly,
                     Text = rscCaptions.cPanelRight_initializeProgramBar1

@@ -250,7 +250,7 @@ namespace Belmeza.Main.Portal
                     case cPortalProjectDs.projectDisplayT.BuildingNoLogo:
                         postItHeader = new postItProjectBuilding2(projectRow, false);
                         break;
-                    case cPortalProjectDs.projectDisplayT.BuildingJoekel:
+                    case cPortalProjectDs.projectDisplayT.BuildingSelvelin:
                         postItHeader = new postItProjectBuilding3(projectRow);
                         break;
                 }

@@ -213,7 +213,7 @@ namespace Belmeza.Main.Portal
                 cmdCopyFromPM.Visible = _programType != cPortalProgramDs.programT.Internal &&
                                         dw.userRights().checkSiteLic(licenseT.PortalProgramCreateByPm);
                 cmdCreateFromFileRule.Visible = (programType == cPortalProgramDs.programT.Template);
-                if (programType == cPortalProgramDs.programT.Link && pmId != -1)
+                if (programType == cPortalProgramDs.programT.Application && pmId != -1)
                 {
                     // The function picker takes the place of the file-rule button, which is hidden
                     // for every type except Template.

@@ -9,8 +9,6 @@ using Belmeza.Utility;
 using Belmeza.Utility.Basics;
 using Belmeza.Db;
 using Belmeza.Database;
-using Belmeza.Control.Basics;
-using Belmeza.Control.Basics.DataGridViewX;
 using System.IO;
 using System.Linq;
 

@@ -11,7 +11,6 @@ using Belmeza.Utility.ControlLib;
 using Belmeza.Project;
 using Belmeza.Project.News;
 
-using Belmeza.Main.Portal.Resources;
 
 
 namespace Belmeza.Main.Portal {

@@ -235,11 +235,11 @@ namespace Belmeza.Main.Portal
 			set
 			{
 				_minimized = value;
-				txt1.Visible = this._minimized;
-				txt2.Visible = this._minimized;
-				txt3.Visible = this._minimized;
-				txt4.Visible = this._minimized;
-				txt5.Visible = this._minimized;
+				txt1.Visible = !this._minimized;
+				txt2.Visible = !this._minimized;
+				txt3.Visible = !this._minimized;
+				txt4.Visible = !this._minimized;
+				txt5.Visible = !this._minimized;
 				// Collapsing cuts the height at the title's bottom edge, so the title must stay
 				// the topmost element and txt5 the lowest in the layout.
 				this.Height = _minimized ? txtTitle.Bottom : txt5.Bottom;
@@ -559,7 +559,7 @@ namespace Belmeza.Main.Portal
 			{
 				cDwMsg.error(rscPortalPIMessages.postItProject_mciPublishClick1, ex);
 			}
-			RefreshList.Invoke(-1);
+			RefreshList?.Invoke(-1);
 		}
 
 		private void mciShowProject_Click(object sender, EventArgs e)

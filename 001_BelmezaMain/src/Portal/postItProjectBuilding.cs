@@ -99,7 +99,7 @@ namespace Belmeza.Main.Portal {
 			// The menu item is created on the first popup only, so repeated popups do not add
 			// duplicates.
 			if (this._mciShowCustomer == null) {
-				this._mciShowCustomer = new cDwToolStripMenuItem(postItProject.rscPortalPICaptions.postItProjectBuilding_mciShowCustomer, new System.EventHandler(this.mciShowCustomer_Click));
+				this._mciShowCustomer = new cDwToolStripMenuItem(rscPortalPICaptions.postItProjectBuilding_mciShowCustomer, new System.EventHandler(this.mciShowCustomer_Click));
 				this._mciGoTo.addItem(this._mciShowCustomer);
 				this._mciShowCustomer.DefaultItem = false;
 			}

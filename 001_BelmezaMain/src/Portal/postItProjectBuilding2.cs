@@ -119,9 +119,9 @@ namespace Belmeza.Main.Portal {
 			// _mciShowBuilding acts as the creation flag for both items, so both are built and the
 			// customer item added together on the first popup only.
 			if (this._mciShowBuilding == null) {
-				this._mciShowCustomer = new cDwToolStripMenuItem(postItProject.rscPortalPICaptions.postItProjectBuilding2_mciShowCustomer, new System.EventHandler(this.mciShowCustomer_Click));
+				this._mciShowCustomer = new cDwToolStripMenuItem(rscPortalPICaptions.postItProjectBuilding2_mciShowCustomer, new System.EventHandler(this.mciShowCustomer_Click));
 				this._mciShowCustomer.DefaultItem = false;
-				this._mciShowBuilding = new cDwToolStripMenuItem(postItProject.rscPortalPICaptions.postItProjectBuilding2_mciShowBuilding, new System.EventHandler(this.mciShowBuilding_Click));
+				this._mciShowBuilding = new cDwToolStripMenuItem(rscPortalPICaptions.postItProjectBuilding2_mciShowBuilding, new System.EventHandler(this.mciShowBuilding_Click));
 				this._mciShowBuilding.DefaultItem = false;
 
 				this._mciGoTo.addItem(this._mciShowCustomer);
@@ -132,7 +132,7 @@ namespace Belmeza.Main.Portal {
 				}
 			}
 			this._mciShowCustomer.Enabled = !this._projectRow.IscustIdNull();
-			this._mciShowBuilding.Enabled =  !this._projectRow.IseventIdNull();
+			this._mciShowBuilding.Enabled =  !this._projectRow.IsbuildIdNull();
 		}
 		#endregion
 	}

@@ -322,7 +322,7 @@ namespace Belmeza.Event.Validation.Controls
             // Parent types other than project, contract and service do nothing.
             switch ((objectT)actEvRow.parentObjectType)
             {
-                case objectT.Project:
+                case objectT.project:
                     // For project parents, the activity view is opened only when a project id was
                     // set and a ShowActivity handler is registered. Otherwise the project itself
                     // is opened, without activity details.
@@ -337,10 +337,10 @@ namespace Belmeza.Event.Validation.Controls
                         cSwitchPanel.ShowProject?.Invoke(actEvRow.parentObjectId, new cShowProjectDetails(), null);
                     }
                     break;
-                case objectT.Contract:
+                case objectT.contract:
                     cSwitchPanel.ShowContract?.Invoke(actEvRow.parentObjectId, new cShowContractDetails(), actShowDet);
                     break;
-                case objectT.Service:
+                case objectT.service:
                     cSwitchPanel.ShowService?.Invoke(actEvRow.parentObjectId, new cShowServiceDetails(), actShowDet);
                     break;
             }
@@ -360,9 +360,9 @@ namespace Belmeza.Event.Validation.Controls
 
             // Project maps to 1, Contract to 2, Service to 3. Any other parent type maps to -1, as
             // does a missing type. For example, a row whose parent is a contract gives 2.
-            return (actEvRow.parentObjectType == (int)objectT.Contract ? 2 :
-                (actEvRow.parentObjectType == (int)objectT.Project ? 1 :
-                 (actEvRow.parentObjectType == (int)objectT.Service ? 3 : -1)));
+            return (actEvRow.parentObjectType == (int)objectT.contract ? 2 :
+                (actEvRow.parentObjectType == (int)objectT.project ? 1 :
+                 (actEvRow.parentObjectType == (int)objectT.service ? 3 : -1)));
         }
 
         private void saveLastVisibleEventPanel()
@@ -511,7 +511,7 @@ namespace Belmeza.Event.Validation.Controls
                             }
                             break;
                         default:
-                            cDwMsg.info(rsc.cPanelEventValidation_showEvent_unknownEventType);
+                            cDwMsg.info(this, rsc.cPanelEventValidation_showEvent_unknownEventType, actEvRow.eventType);
                             return;
                     }
                 }
@@ -736,7 +736,7 @@ namespace Belmeza.Event.Validation.Controls
             cShowActivityDetails activityDetails = new cShowActivityDetails();
             // activateProjectId is set only for project parents. switchToParentObject uses it to
             // choose between the activity view and the plain project view.
-            if (actEvRow.parentObjectType == (int)objectT.Project)
+            if (actEvRow.parentObjectType == (int)objectT.project)
             {
                 activityDetails.activateProjectId = actEvRow.parentObjectId;
             }
@@ -768,7 +768,7 @@ namespace Belmeza.Event.Validation.Controls
                     return;
 
                 cShowActivityDetails activityDetails = new cShowActivityDetails();
-                if (actEvRow.parentObjectType == (int)objectT.Project)
+                if (actEvRow.parentObjectType == (int)objectT.project)
                 {
                     activityDetails.activateProjectId = actEvRow.parentObjectId;
                 }

@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+
+namespace Belmeza.Utility.ControlLib {
+  /// <summary>Check-box column of cDwDataGrid.</summary>
+  public partial class cDwDataGridBoolColumn : DataGridBoolColumn {
+    /// <summary>Column style for mappingName, added to ts; twoState: no null (grey) state.</summary>
+    public cDwDataGridBoolColumn(DataGridTableStyle ts, cDwDataGrid grd, string mappingName, string header, int width, object defaultValue, bool twoState, bool readOnly) {
+      MappingName = mappingName;
+      HeaderText = header;
+      Width = width;
+      AllowNull = !twoState;
+      ReadOnly = readOnly;
+      if(twoState) {
+        NullValue = false;
+      }
+      ts.GridColumnStyles.Add(this);
+      grd?.setDefaultValue(mappingName, defaultValue);
+    }
+
+    /// <summary>Read-only state of the column.</summary>
+    public bool readOnly {
+      get { return ReadOnly; }
+      set { ReadOnly = value; }
+    }
+  }
+}

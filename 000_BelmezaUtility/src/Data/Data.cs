@@ -1,0 +1,5 @@
+// Namespace Belmeza.Utility.Data: imported by the portal's right panel; it holds no type the
+// program uses yet.
+namespace Belmeza.Utility.Data
+{
+}

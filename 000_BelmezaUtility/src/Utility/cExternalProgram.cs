@@ -1,0 +1,27 @@
+using System.Diagnostics;
+
+namespace Belmeza.Utility
+{
+    /// <summary>
+    /// Starts outside programs: a file with the program registered for it, or a web address in
+    /// the browser.
+    /// </summary>
+    public static partial class cExternalProgram
+    {
+        #region methods
+
+        /// <summary>Opens a file or a web address with the system's program for it.</summary>
+        public static void openFileOrUrl(string fileOrUrl)
+        {
+            Process.Start(new ProcessStartInfo(fileOrUrl) { UseShellExecute = true });
+        }
+
+        /// <summary>Opens a web address in the browser.</summary>
+        public static void openUrl(string url)
+        {
+            openFileOrUrl(url);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the separate admin tool cCleanupStore (Belmeza.Utility.Info), not part of this product's sources: the menu item
+// only starts it; the stand-in shows a window naming the tool. No business logic.
+using System.Windows.Forms;
+using Belmeza.StandIn;
+
+namespace Belmeza.Utility.Info
+{
+    public static partial class cCleanupStore
+    {
+        #region methods
+
+        public static void start(IWin32Window owner)
+        {
+            cStandIn.showToolForm(owner, "Cleanup store");
+        }
+
+        #endregion
+    }
+}

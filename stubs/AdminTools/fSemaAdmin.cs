@@ -1,0 +1,15 @@
+// Stand-in for the separate admin tool fSemaAdmin (Belmeza.Project.Sema), not part of this product's sources: the menu item
+// only starts it; the stand-in shows a window naming the tool. No business logic.
+using System.Windows.Forms;
+using Belmeza.StandIn;
+
+namespace Belmeza.Project.Sema
+{
+    public static class fSemaAdmin
+    {
+        public static void start(IWin32Window owner)
+        {
+            cStandIn.showToolForm(owner, "Sema");
+        }
+    }
+}

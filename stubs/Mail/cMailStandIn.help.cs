@@ -1,0 +1,42 @@
+// Stand-in for the mail module (Belmeza.Mail), not part of this product's sources: its admin tools
+// show a window naming them; the desktop mail client's add-in is not installed.
+using System.Windows.Forms;
+using Belmeza.StandIn;
+using Belmeza.Utility.Basics;
+
+namespace Belmeza.Mail
+{
+    public partial class cMailStandIn
+    {
+        /// <summary>Whether the mail admin tools may be opened: they only show their names, so always.</summary>
+        public bool allowEmailAdmin(bool showMessage) => true;
+
+        /// <summary>Whether the mail client's add-in is active: it is not installed.</summary>
+        public bool outlookAddInActive(IWin32Window owner) => false;
+
+        public void outlookAddInActive(IWin32Window owner, Tristate active)
+        {
+            cStandIn.showToolForm(owner, "Mail client add-in (not installed): " + active);
+        }
+
+        public void startMailConfiguration(IWin32Window owner)
+        {
+            cStandIn.showToolForm(owner, "Mail profile");
+        }
+
+        public void startFavoriteMailAddressAdministration(IWin32Window owner)
+        {
+            cStandIn.showToolForm(owner, "Favourite mail addresses");
+        }
+
+        public void startMailStatusAdministration(IWin32Window owner)
+        {
+            cStandIn.showToolForm(owner, "Mail status");
+        }
+
+        public void startLocalEmailDomainAdministration(IWin32Window owner)
+        {
+            cStandIn.showToolForm(owner, "Local mail domains");
+        }
+    }
+}

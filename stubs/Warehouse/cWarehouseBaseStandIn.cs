@@ -1,0 +1,18 @@
+// Stand-in for the warehouse module's base functions (Belmeza.Warehouse), not part of this product's
+// sources: the product picker shows a window naming it and the record it was given; nothing is picked.
+using System.Windows.Forms;
+using Belmeza.StandIn;
+using Belmeza.Utility.Basics;
+
+namespace Belmeza.Warehouse
+{
+    public class cWarehouseBaseStandIn : IWarehouseBase
+    {
+        /// <summary>Returns the picked id: -1, the stand-in picks nothing.</summary>
+        public int selectProductId(IWin32Window owner, sIdOt current, objectT filter)
+        {
+            cStandIn.showToolForm(owner, "Product selection (" + current.ot + " " + current.id + ")");
+            return -1;
+        }
+    }
+}
