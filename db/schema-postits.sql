@@ -158,13 +158,14 @@ CREATE TABLE IF NOT EXISTS dbo.tPortalPostItQuery (
 
 --#region Project post-its
 
--- dbo.portalProjects: the active portal projects of the user and the shared ones
+-- dbo.portalProjects: the active portal projects of the user and the shared ones, each once
 CREATE OR REPLACE FUNCTION dbo.portalProjects(p_userName text)
 RETURNS TABLE (projectId integer, isCommon boolean, sequence integer, portalName varchar)
 LANGUAGE sql STABLE AS $$
-    SELECT pp.projectId, pp.userName IS NULL, pp.sequence, pp.portalName
+    SELECT pp.projectId, pp.userName IS NULL, min(pp.sequence), min(pp.portalName)
     FROM dbo.tPortalProject pp
     WHERE pp.active <> 0 AND (pp.userName IS NULL OR pp.userName = p_userName)
+    GROUP BY pp.projectId, pp.userName IS NULL
 $$;
 
 -- dbo.portalAppDate: the first appointment of the type (-1: none) of the project

@@ -11,8 +11,14 @@ namespace Belmeza.Main
     /// </summary>
     static class Program
     {
+        #region fields
+
         /// <summary>Name of the connection string setting in the .config file.</summary>
         private const string connectionSetting = "whDb";
+
+        #endregion
+
+        #region methods
 
         [STAThread]
         static void Main()
@@ -28,5 +34,7 @@ namespace Belmeza.Main
             dw.startForm = portal;
             Application.Run(portal);
         }
+
+        #endregion
     }
 }

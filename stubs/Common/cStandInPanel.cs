@@ -1,6 +1,7 @@
 // Base of the plain stand-ins for the module panels of the larger product (stubs/): a cDwPanel that
 // shows its module's name and the record it was last asked to show. No business logic.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Belmeza.Utility.ControlLib;
 
@@ -9,7 +10,7 @@ namespace Belmeza.StandIn
     /// <summary>
     /// Stand-in module panel: a label with the module's name and the last record asked for.
     /// </summary>
-    public partial class cStandInPanel : cDwPanel
+    public partial class cStandInPanel : cDwPanel, IDwApplication
     {
         #region fields
 
@@ -36,6 +37,12 @@ namespace Belmeza.StandIn
 
         /// <summary>the record the panel was last asked to show, null before the first</summary>
         public string lastRecord { get; private set; }
+
+        /// <summary>the module's name in the main window's status bar</summary>
+        public string applicationName => moduleName;
+
+        /// <summary>the colour of the main window's status bar while the panel is shown</summary>
+        public Color applicationColor => SystemColors.ControlLight;
 
         #endregion
 

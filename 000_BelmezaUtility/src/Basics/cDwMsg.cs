@@ -22,17 +22,11 @@ namespace Belmeza.Utility.Basics
             public override string ToString() => kind + ": " + text;
         }
 
-        /// <summary>The exception a check throws when it has told the user already; error() shows nothing for it.</summary>
-        private class cNoErrorException : Exception
-        {
-            public cNoErrorException() : base("no error") { }
-        }
-
         #endregion Types
 
         #region Fields
 
-        private static readonly Exception _noErrorException = new cNoErrorException();
+        private static readonly Exception _noErrorException = new cDwNoErrorException();
 
         #endregion Fields
 

@@ -32,6 +32,9 @@ namespace Belmeza.Utility.Basics
             return new ApplicationException(formatMessage(fmt, args), inner);
         }
 
+        /// <summary>Writes a text and the exception to the log (the text is not a format).</summary>
+        public static void writeLine(string msg, Exception ex) => cErrLog.writeLine("{0}: {1}", msg, ex);
+
         /// <summary>Shows an information with details (the detail exception's message).</summary>
         public static void info(IWin32Window owner, string msg, Exception detail) => show(owner, MessageBoxIcon.Information, msg, detail, null);
 

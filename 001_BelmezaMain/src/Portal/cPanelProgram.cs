@@ -79,8 +79,9 @@ namespace Belmeza.Main.Portal
             foreach (SchemaPortalProgram.tPortalProgramRow row in _portalProgramDs.tPortalProgram.Where(ppr => ppr.active)
                 .OrderBy(ppr => !ppr.IssequenceNull() ? ppr.sequence : 0).ThenBy(ppr => ppr.name))
             {
+                // The program's name is shown below its icon (or alone when it has none).
                 var item = new MozItem() {
-                    ItemStyle = MozItemStyle.BigImageOnly,
+                    ItemStyle = MozItemStyle.Picture,
                     Text = row.name
                 };
                 if (!row.IsiconNull())
