@@ -87,3 +87,17 @@ CREATE TABLE IF NOT EXISTS dbo.tDwLinkList (
 
 -- the root folder of the tutorials; the update adds its folders below it
 INSERT INTO dbo.tPMFolder (objectType, name) VALUES (107, 'BelvaLia Ressourcen');
+
+-- transports and carts of a project, which the context dialog picks from (fContext.cs)
+CREATE TABLE IF NOT EXISTS dbo.tWhTransport (
+    id serial PRIMARY KEY,
+    projectId integer,
+    name varchar(255)
+);
+
+CREATE TABLE IF NOT EXISTS dbo.tCart (
+    id serial PRIMARY KEY,
+    parentId integer,
+    parentObjectType integer,
+    name varchar(255)
+);

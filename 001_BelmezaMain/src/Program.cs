@@ -29,6 +29,7 @@ namespace Belmeza.Main
             dw.openDb(connectionSetting);
             dw.login();
             dw.startModule = dw.startModuleT.mainProduct;
+            Belmeza.StandIn.cStandInSelectors.register();
 
             var portal = new fPortal();
             dw.startForm = portal;

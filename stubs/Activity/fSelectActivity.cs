@@ -1,5 +1,5 @@
 // Stand-in for the activity picker (Belmeza.Activity.fSelectActivity), not part of this product's
-// sources: shows a window naming the picker and what it was asked for; nothing is picked.
+// sources: shows a window naming the picker and what it was asked for, and returns the id it is given.
 using System.Windows.Forms;
 using Belmeza.StandIn;
 using Belmeza.Utility.Basics;
@@ -8,11 +8,11 @@ namespace Belmeza.Activity
 {
     public static class fSelectActivity
     {
-        /// <summary>Returns the picked id: -1, the stand-in picks nothing.</summary>
+        /// <summary>Returns the id it is given.</summary>
         public static int selectActivityObject(IWin32Window owner, int currentId, objectT objectType)
         {
             cStandIn.showToolForm(owner, "Activity selection (" + objectType + " " + currentId + ")");
-            return -1;
+            return currentId;
         }
     }
 }

@@ -2,13 +2,20 @@
 // only starts it; the stand-in shows a window naming the tool. No business logic.
 using System.Windows.Forms;
 using Belmeza.StandIn;
+using Belmeza.Utility.Basics;
 
 namespace Belmeza.Utility.Appointments
 {
     public static class fAppointmentTypeAdmin
     {
-        /// <summary>Whether the tool may be opened: the stand-in only shows its name, so always.</summary>
-        public static bool allowAdmin() => true;
+        /// <summary>right id (table tUserRight) of the appointment type administration</summary>
+        private const int rightAppointmentTypeAdmin = 1002;
+
+        /// <summary>Whether the user may administer appointment types: with the edit right of that administration.</summary>
+        public static bool allowAdmin()
+        {
+            return dw.userRights().hasUserRight(rightAppointmentTypeAdmin, rightsT.edit);
+        }
 
         public static void start(IWin32Window owner)
         {

@@ -1,5 +1,5 @@
 // Stand-in for the building picker (Belmeza.Building.cBuildingSelect), not part of this product's
-// sources: shows a window naming the picker and the building it was given; nothing is picked.
+// sources: shows a window naming the picker and the building it was given, and returns that building.
 using System.Windows.Forms;
 using Belmeza.StandIn;
 
@@ -7,11 +7,11 @@ namespace Belmeza.Building
 {
     public static class cBuildingSelect
     {
-        /// <summary>Returns the picked building id: -1, the stand-in picks nothing.</summary>
+        /// <summary>Returns the building id it is given.</summary>
         public static int selectBuildingId(IWin32Window owner, int currentId)
         {
             cStandIn.showToolForm(owner, "Building selection (buildId " + currentId + ")");
-            return -1;
+            return currentId;
         }
     }
 }

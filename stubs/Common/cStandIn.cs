@@ -2,8 +2,10 @@
 // larger product (not part of this product's sources): builds the label on which a stand-in shows
 // its module's name and the records it was last asked to show, and a module's main menu.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Belmeza.Utility.Basics;
 
 namespace Belmeza.StandIn
 {
@@ -12,6 +14,13 @@ namespace Belmeza.StandIn
     /// </summary>
     public static partial class cStandIn
     {
+        #region properties
+
+        /// <summary>The tools and dialogs shown by showToolForm since the start, latest last.</summary>
+        public static List<string> shownTools { get; } = new List<string>();
+
+        #endregion
+
         #region methods
 
         /// <summary>
@@ -59,6 +68,9 @@ namespace Belmeza.StandIn
         /// </summary>
         public static void showToolForm(IWin32Window owner, string toolName)
         {
+            shownTools.Add(toolName);
+            // while a test answers the messages (cDwMsg.autoAnswer), no window is shown
+            if (cDwMsg.autoAnswer.HasValue) return;
             using (Form fm = new Form())
             {
                 fm.Text = toolName;

@@ -10,7 +10,7 @@ namespace Belmeza.Utility.Basics
     {
         public void startLicenseManager(IWin32Window owner)
         {
-            cStandIn.showToolForm(owner, "Licence manager");
+            cStandIn.showToolForm(owner, "Licence manager: no licence is present");
         }
 
         public void openUserAdmin(IWin32Window owner)

@@ -1,5 +1,5 @@
 // Stand-in for the warehouse module's base functions (Belmeza.Warehouse), not part of this product's
-// sources: the product picker shows a window naming it and the record it was given; nothing is picked.
+// sources: the product picker shows a window naming it and the record it was given, and returns that id.
 using System.Windows.Forms;
 using Belmeza.StandIn;
 using Belmeza.Utility.Basics;
@@ -8,11 +8,11 @@ namespace Belmeza.Warehouse
 {
     public class cWarehouseBaseStandIn : IWarehouseBase
     {
-        /// <summary>Returns the picked id: -1, the stand-in picks nothing.</summary>
+        /// <summary>Returns the id it is given.</summary>
         public int selectProductId(IWin32Window owner, sIdOt current, objectT filter)
         {
             cStandIn.showToolForm(owner, "Product selection (" + current.ot + " " + current.id + ")");
-            return -1;
+            return current.id;
         }
     }
 }

@@ -134,6 +134,11 @@ namespace Belmeza.Tests.EventValidation
             ds.createSupplierValuation(events, groupEvents, null);
             Assert.Equal(2.0, companyValue(d.companyB, "VALNUM", "vReal"));
             Assert.Equal(3L, dw.whDb.dLookupSQL("count(*)", "tAddrAttribute", "companyId = " + d.companyB, 0));
+
+            // a run over group events only leaves the companies of the earlier events alone
+            ds.createSupplierValuation("", groupEvents, null);
+            Assert.Equal(2.0, companyValue(d.companyB, "VALNUM", "vReal"));
+            Assert.Equal(6.0, companyValue(d.companyA, "VALNUM", "vReal"));
         }
 
         private const System.Windows.Forms.MessageBoxIcon MessageBoxIconWarning = System.Windows.Forms.MessageBoxIcon.Warning;

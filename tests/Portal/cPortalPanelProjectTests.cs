@@ -134,7 +134,50 @@ namespace Belmeza.Tests.Portal
             Assert.Equal("tPortalUserContact", ds.sourceTableName);
 
             using (var card = new postItContactShort(row, true))
+            {
                 Assert.Equal(32, card.Height);
+
+                // the context menu gets the call entry of the contact after "Document", once per opening
+                MethodInfo popup = typeof(postItContactShort).GetMethod("mcPostIt_Popup", BindingFlags.Instance | BindingFlags.NonPublic);
+                popup.Invoke(card, new object[] { card, EventArgs.Empty });
+                popup.Invoke(card, new object[] { card, EventArgs.Empty });
+                ToolStripItem[] items = card.ContextMenuStrip.Items.Cast<ToolStripItem>().ToArray();
+                Assert.Single(items, i => i.Text == "Tel. 031 000 00 00");
+                // show contact, maps, document, then the call entry
+                Assert.Equal(3, Array.FindIndex(items, i => i.Text == "Tel. 031 000 00 00"));
+            }
+        }
+
+        [Fact]
+        public void addProjectToPortal_puts_the_project_on_the_users_portal_and_selects_it()
+        {
+            int project = cDbFixture.insert("INSERT INTO tProject (code, name) VALUES (?, ?)", "PA", "Neubau");
+
+            using (var panel = openPanel(buildingByProject))
+            {
+                panel.addProjectToPortal(project, int.MinValue);
+
+                Assert.Equal(project, panel.selectedProjectId);
+                Assert.False(Assert.Single(postIts(panel, project)).projectRow.isCommon);
+                Assert.Equal(1L, dw.whDb.dLookupSQL("count(*)", "tPortalProject", "active = 1 AND projectId = " + project, 0));
+            }
+        }
+
+        [Fact]
+        public void resequence_moves_a_users_project_before_another()
+        {
+            var first = new cData();
+            var second = new cData();
+            dw.whDb.execute("UPDATE tPortalProject SET sequence = 2 WHERE userName IS NOT NULL AND projectId = " + second.project);
+
+            using (var panel = openPanel(buildingByProject))
+            {
+                typeof(cPortalPanelProject).GetMethod("resequence", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(panel, new object[] { second.project, 1 });
+
+                var own = panel.Controls.OfType<postItProject>().Where(p => !p.projectRow.isCommon).Select(p => p.projectId).ToList();
+                Assert.True(own.IndexOf(second.project) < own.IndexOf(first.project));
+            }
         }
     }
 }

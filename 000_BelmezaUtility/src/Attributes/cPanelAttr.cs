@@ -168,7 +168,7 @@ namespace Belmeza.Utility.Attributes
 
         /// <summary>
         /// Lists the values of the attribute table by category (categories in their order, types by
-        /// name within a category).
+        /// sequence and name within a category).
         /// </summary>
         protected void preparePanelCategory()
         {
@@ -230,7 +230,7 @@ namespace Belmeza.Utility.Attributes
 
         private void addCategory(string categoryName, string typeFilter)
         {
-            DataRow[] types = _attrDs.tAttributeType.Select(typeFilter, _attrDs.tAttributeType.nameColumn.ColumnName);
+            DataRow[] types = _attrDs.tAttributeType.Select(typeFilter, _attrDs.tAttributeType.sequenceColumn.ColumnName + ", " + _attrDs.tAttributeType.nameColumn.ColumnName);
             ListViewGroup group = null;
             foreach (DataRow type in types)
             {

@@ -179,9 +179,12 @@ namespace Belmeza.Utility.Basics
             if (o == null || o.builder == null) throw new InvalidOperationException("table " + t.TableName + " is not opened for writing");
             if (o.adp.InsertCommand == null)
             {
-                o.adp.InsertCommand = o.builder.GetInsertCommand();
-                o.adp.UpdateCommand = o.builder.GetUpdateCommand();
-                o.adp.DeleteCommand = o.builder.GetDeleteCommand();
+                // a table read through a stored procedure is written to the table of its name
+                OleDbCommandBuilder b = o.adp.SelectCommand.CommandType != CommandType.StoredProcedure ? o.builder
+                    : new OleDbCommandBuilder(new OleDbDataAdapter(_db.newCommand("SELECT * FROM " + t.TableName)));
+                o.adp.InsertCommand = b.GetInsertCommand();
+                o.adp.UpdateCommand = b.GetUpdateCommand();
+                o.adp.DeleteCommand = b.GetDeleteCommand();
             }
             foreach (OleDbCommand c in new[] { o.adp.SelectCommand, o.adp.InsertCommand, o.adp.UpdateCommand, o.adp.DeleteCommand })
                 c.Transaction = _db.transaction;

@@ -25,9 +25,9 @@ namespace Belmeza.Utility.Basics
         public static string list(DataRow[] rows, string columnName)
             => list(rows.Where(r => r[columnName] != DBNull.Value).Select(r => Convert.ToInt32(r[columnName])).ToArray());
 
-        /// <summary>The values of the named column of the rows, joined by commas.</summary>
+        /// <summary>The values of the named column of the rows as SQL text literals joined by commas ('a','b').</summary>
         public static string nameList(DataRow[] rows, string columnName)
-            => string.Join(",", rows.Where(r => r[columnName] != DBNull.Value).Select(r => Convert.ToString(r[columnName])));
+            => string.Join(",", rows.Where(r => r[columnName] != DBNull.Value).Select(r => "'" + Convert.ToString(r[columnName]).Replace("'", "''") + "'"));
 
         /// <summary>The values of the column over all rows, joined by separator, each enclosed in quote ('\0': none).</summary>
         public static string nameList(DataColumn col, char separator, char quote)

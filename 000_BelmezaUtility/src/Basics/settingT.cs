@@ -37,5 +37,6 @@ namespace Belmeza.Utility.Basics
         showReminderPortal = 29,
         tutorial_file_path = 30,
         tutorial_http_login = 31,
+        newsConfigAddress = 66,
     }
 }

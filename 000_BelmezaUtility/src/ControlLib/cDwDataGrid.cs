@@ -20,6 +20,7 @@ namespace Belmeza.Utility.ControlLib {
     private bool _autoResize;
     private int _minWidth;
     private readonly List<string> _autoResizeColumns = new List<string>();
+    private readonly Dictionary<string, int> _autoResizeFloor = new Dictionary<string, int>();
     private readonly List<string> _externalColumns = new List<string>();
     private DataRow _lastRow;
     private int _lastClickRow = -1;
@@ -305,8 +306,12 @@ namespace Belmeza.Utility.ControlLib {
         return;
       }
       int free = ClientSize.Width - used - SystemInformation.VerticalScrollBarWidth - 4;
-      int width = Math.Max(_minWidth, free / auto.Count);
       foreach(DataGridColumnStyle col in auto) {
+        // the width the column was given in its table style is the floor, so it never vanishes
+        if(!_autoResizeFloor.ContainsKey(col.MappingName)) {
+          _autoResizeFloor[col.MappingName] = col.Width;
+        }
+        int width = Math.Max(Math.Max(_minWidth, _autoResizeFloor[col.MappingName]), free / auto.Count);
         if(col.Width != width) {
           col.Width = width;
         }
@@ -357,17 +362,13 @@ namespace Belmeza.Utility.ControlLib {
 
     protected override void OnDataSourceChanged(EventArgs e) {
       base.OnDataSourceChanged(e);
+      watchListManager();
       resizeColumns();
     }
 
     protected override void OnCurrentCellChanged(EventArgs e) {
       base.OnCurrentCellChanged(e);
-      DataRow row = currentRow;
-      if(row != _lastRow) {
-        DataRow old = _lastRow;
-        _lastRow = row;
-        rowChanged?.Invoke(this, new RowChangedEventArgs(old, row));
-      }
+      raiseRowChanged();
     }
 
     protected override void OnMouseDown(MouseEventArgs e) {
@@ -430,6 +431,9 @@ namespace Belmeza.Utility.ControlLib {
       }
       CurrentCell = new DataGridCell(hit.Row, hit.Column);
       col.buttonClicked(hit.Row, dataView[hit.Row].Row);
+      // the cell's edit box still holds the text from before the click: drop it, so the cell shows the row's new value
+      EndEdit(col, hit.Row, true);
+      Invalidate();
       return true;
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace Belmeza.Utility.ControlLib {
@@ -10,11 +11,14 @@ namespace Belmeza.Utility.ControlLib {
       Width = width;
       AllowNull = !twoState;
       ReadOnly = readOnly;
-      if(twoState) {
-        NullValue = false;
-      }
       ts.GridColumnStyles.Add(this);
       grd?.setDefaultValue(mappingName, defaultValue);
+    }
+
+    /// <summary>A two-state column shows an empty value as false (an unchecked box).</summary>
+    protected override object GetColumnValueAtRow(CurrencyManager source, int rowNum) {
+      object value = base.GetColumnValueAtRow(source, rowNum);
+      return !AllowNull && (value == null || value == DBNull.Value) ? FalseValue : value;
     }
 
     /// <summary>Read-only state of the column.</summary>

@@ -21,7 +21,7 @@ namespace Belmeza.Utility.ControlLib {
     private string _text = "";
     private Font _font = SystemFonts.DefaultFont;
     private Color _foreColor = SystemColors.ControlText;
-    private Color _backColor = Color.Transparent;
+    private Color _backColor = Color.Empty;
     private ContentAlignment _textAlign = ContentAlignment.TopLeft;
     private bool _autoSize;
     #endregion
@@ -45,7 +45,8 @@ namespace Belmeza.Utility.ControlLib {
     public Rectangle Bounds => _bounds;
     public Font Font { get { return _font; } set { _font = value; autoSize(); invalidate(); } }
     public Color ForeColor { get { return _foreColor; } set { _foreColor = value; invalidate(); } }
-    public Color BackColor { get { return _backColor; } set { _backColor = value; invalidate(); } }
+    /// <summary>Unset (Empty), the overlay takes its picture box's BackColor, as a control takes its parent's.</summary>
+    public Color BackColor { get { return _backColor.IsEmpty && owner != null ? owner.BackColor : _backColor; } set { _backColor = value; invalidate(); } }
 
     public string Text {
       get { return _text; }

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 
 namespace Belmeza.Utility
 {
@@ -8,22 +10,35 @@ namespace Belmeza.Utility
     /// </summary>
     public static class cIconExtractor
     {
-        /// <summary>The icon of the file.</summary>
+        /// <summary>The icon of the file, or null when there is no such file.</summary>
         public static Icon ExtractIconForFile(string fileName, bool small)
         {
-            throw new NotImplementedException("issue 6");
+            return File.Exists(fileName) ? Icon.ExtractAssociatedIcon(fileName) : null;
         }
 
-        /// <summary>The icon of the file type (extension with dot).</summary>
+        /// <summary>The icon of the file type (extension with dot): that of an empty file of the type.</summary>
         public static Icon ExtractIconForExtension(string extension, bool small)
         {
-            throw new NotImplementedException("issue 6");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+            File.WriteAllBytes(file, new byte[0]);
+            try
+            {
+                return ExtractIconForFile(file, small);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
-        /// <summary>The name of the file type (extension with dot).</summary>
+        /// <summary>The name of the file type (extension with dot): its MIME type in the system's list, else the extension.</summary>
         public static string ExtractTypeForExtension(string extension)
         {
-            throw new NotImplementedException("issue 6");
+            string ext = extension.TrimStart('.').ToLowerInvariant();
+            const string types = "/etc/mime.types";
+            string line = File.Exists(types) ? File.ReadLines(types).FirstOrDefault(l => !l.StartsWith("#")
+                && l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Contains(ext)) : null;
+            return line?.Split(new[] { ' ', '\t' }, 2)[0] ?? ext;
         }
     }
 }

@@ -52,6 +52,8 @@ namespace Belmeza.Main.Portal
                 setKey("id", true);
                 Columns["userName"].MaxLength = 50;
                 Columns["active"].DefaultValue = true;
+                foreach (string flag in new[] { "confirmFileName", "allowOverwrite", "projectActivationRequired", "centerPanelOnly" })
+                    Columns[flag].DefaultValue = false;
             }
 
             public event tPortalProgramRowChangeEventHandler tPortalProgramRowChanged;
@@ -108,6 +110,9 @@ namespace Belmeza.Main.Portal
             public string commandLine { get => str("commandLine"); set => set("commandLine", value); }
             public string targetDir { get => str("targetDir"); set => set("targetDir", value); }
             public string filePattern => str("filePattern");
+            public bool confirmFileName => get<bool>("confirmFileName");
+            public bool allowOverwrite => get<bool>("allowOverwrite");
+            public bool projectActivationRequired => get<bool>("projectActivationRequired");
             public string seedFile { get => str("seedFile"); set => set("seedFile", value); }
             public int originalId { get => get<int>("originalId"); set => set("originalId", value); }
 
@@ -116,6 +121,9 @@ namespace Belmeza.Main.Portal
             public bool IssequenceNull() => IsNull("sequence");
             public bool IsiconNull() => IsNull("icon");
             public bool IsapplicationIdNull() => IsNull("applicationId");
+            public bool IspathNull() => IsNull("path");
+            public bool IscommandLineNull() => IsNull("commandLine");
+            public bool IstargetDirNull() => IsNull("targetDir");
             public bool IsfilePatternNull() => IsNull("filePattern");
             public bool IsseedFileNull() => IsNull("seedFile");
             public bool IsoriginalIdNull() => IsNull("originalId");

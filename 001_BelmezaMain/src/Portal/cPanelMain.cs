@@ -202,9 +202,8 @@ namespace Belmeza.Main.Portal
 
 		public override void formClosing()
 		{
-			// Base closing logic runs only when no start module is set; in every other case it is
-			// skipped.
-			if (dw.startModule == dw.startModuleT.none)
+			// Base closing logic (saving the tab layout) runs only when a start module is set.
+			if (dw.startModule != dw.startModuleT.none)
 			{
 				base.formClosing();
 			}

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Belmeza.Utility;
+using Belmeza.Utility.Basics;
 using Belmeza.Utility.ControlLib;
 using Belmeza.Utility.ControlLib.MozBar;
 
@@ -20,7 +21,7 @@ namespace Belmeza.Main.Portal
 
         private MozPane mozProgram;
         private cPortalProgramDs _portalProgramDs;
-        private readonly Dictionary<MozItem, int> _itemIds = new Dictionary<MozItem, int>();
+        private readonly Dictionary<MozItem, SchemaPortalProgram.tPortalProgramRow> _itemRows = new Dictionary<MozItem, SchemaPortalProgram.tPortalProgramRow>();
 
         #endregion
 
@@ -74,8 +75,9 @@ namespace Belmeza.Main.Portal
         {
             mozProgram.BeginInit();
             mozProgram.Items.Clear();
-            _itemIds.Clear();
+            _itemRows.Clear();
             _portalProgramDs.fillByParent(-1);
+            _portalProgramDs.expandTemplateWildcards();
             foreach (SchemaPortalProgram.tPortalProgramRow row in _portalProgramDs.tPortalProgram.Where(ppr => ppr.active)
                 .OrderBy(ppr => !ppr.IssequenceNull() ? ppr.sequence : 0).ThenBy(ppr => ppr.name))
             {
@@ -95,9 +97,8 @@ namespace Belmeza.Main.Portal
                 item.Visible = true;
                 mozProgram.setToolTip(item, row.IstoolTipNull() ? row.name : row.toolTip);
                 mozProgram.Items.Add(item);
-                _itemIds.Add(item, row.id);
+                _itemRows.Add(item, row);
             }
-            _portalProgramDs.Clear();
             mozProgram.EndInit();
         }
 
@@ -105,22 +106,15 @@ namespace Belmeza.Main.Portal
         {
             // A strip item only starts its program; it never stays selected.
             e.Cancel = true;
-            if (e.Button != MouseButtons.Left || !_itemIds.TryGetValue(e.MozItem, out int id)) return;
+            if (e.Button != MouseButtons.Left || !_itemRows.TryGetValue(e.MozItem, out var row)) return;
             try
             {
-                _portalProgramDs.fill(id, true);
-                if (_portalProgramDs.tPortalProgram.Count > 0)
-                {
-                    programAction(this, _portalProgramDs.tPortalProgram[0]);
-                }
+                // The row as loaded (an expanded template keeps its own seed file).
+                programAction(this, row);
             }
             catch (Exception ex)
             {
-                Utility.Basics.cDwMsg.error(rscCaptions.cPanelProgram_mozProgramItemClick1, ex);
-            }
-            finally
-            {
-                _portalProgramDs.Clear();
+                cDwMsg.error(rscCaptions.cPanelProgram_mozProgramItemClick1, ex);
             }
         }
 
@@ -188,19 +182,124 @@ namespace Belmeza.Main.Portal
         }
 
         /// <summary>
-        /// Starts a portal program: the application, the template copy or the internal function.
+        /// Starts a portal program: the internal function, the document from the template or the
+        /// application (program, document or link) with its command line.
         /// </summary>
         internal static void programAction(Control owner, SchemaPortalProgram.tPortalProgramRow row)
         {
-            throw new NotImplementedException("issue 6");
+            string commandLine = row.IscommandLineNull() ? null : row.commandLine.replaceAttribs();
+            switch ((cPortalProgramDs.programT)row.programType)
+            {
+                case cPortalProgramDs.programT.Internal:
+                    programAction(owner, row.applicationId, commandLine);
+                    return;
+                case cPortalProgramDs.programT.Template:
+                    string document = createFromTemplate(owner, row);
+                    if (document == null) return;
+                    if (row.IspathNull())
+                        start(document, null);
+                    else
+                        start(row.path.replaceAttribs(), (commandLine + " \"" + document + "\"").Trim());
+                    return;
+                default:
+                    start(row.path.replaceAttribs(), commandLine);
+                    return;
+            }
         }
 
         /// <summary>
-        /// Starts a built-in application by its id with a command line.
+        /// Starts a built-in application by its id in the main window.
         /// </summary>
         internal static void programAction(Control owner, int applicationId, string commandLine)
         {
-            throw new NotImplementedException("issue 6");
+            objectT ot;
+            switch ((cPortalProgramDs.applicationT)applicationId)
+            {
+                case cPortalProgramDs.applicationT.Project: ot = objectT.project; break;
+                case cPortalProgramDs.applicationT.Warehouse: ot = objectT.dw_warehouse; break;
+                case cPortalProgramDs.applicationT.WarehouseProject: ot = objectT.wh_project; break;
+                case cPortalProgramDs.applicationT.Speedcalc: ot = objectT.calculation; break;
+                case cPortalProgramDs.applicationT.SpeedcalcProject: ot = objectT.calcProject; break;
+                case cPortalProgramDs.applicationT.Address: ot = objectT.address; break;
+                case cPortalProgramDs.applicationT.Event: ot = objectT.eventLog; break;
+                case cPortalProgramDs.applicationT.Activity: ot = objectT.activity; break;
+                case cPortalProgramDs.applicationT.Building: ot = objectT.building; break;
+                case cPortalProgramDs.applicationT.Contract: ot = objectT.contract; break;
+                case cPortalProgramDs.applicationT.OrderProcessing: ot = objectT.order; break;
+                case cPortalProgramDs.applicationT.PurchaseProcessing: ot = objectT.purchase; break;
+                case cPortalProgramDs.applicationT.PurchaseInvoice: ot = objectT.purchaseInvoice; break;
+                case cPortalProgramDs.applicationT.Service: ot = objectT.report; break;
+                case cPortalProgramDs.applicationT.PM: ot = objectT.reference_processManual; break;
+                case cPortalProgramDs.applicationT.ManPower: ot = objectT.manPower; break;
+                default:
+                    cDwMsg.info(rscMessages.cPanelProgram_noApplication, (cPortalProgramDs.applicationT)applicationId);
+                    return;
+            }
+            cSwitchPanel.ShowFWarehouse(owner, ot, null);
+        }
+
+        /// <summary>Starts the program, document or link; a missing file or a missing program to open it is reported.</summary>
+        private static void start(string path, string arguments)
+        {
+            try
+            {
+                cExternalProgram.start(path, arguments);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                cDwMsg.warning(File.Exists(path) || path.Contains("://") ? rscMessages.cPanelProgram_mozProgramItemClick3
+                    : rscMessages.cPanelProgram_mozProgramItemClick1, path);
+            }
+        }
+
+        /// <summary>
+        /// Copies the template's seed file into its target folder under the name of its file pattern
+        /// ('*' = the seed's name) and returns the new document, or null when nothing was created.
+        /// </summary>
+        private static string createFromTemplate(Control owner, SchemaPortalProgram.tPortalProgramRow row)
+        {
+            int projectId = cSwitchPanel.GetSelectedProjectId?.Invoke() ?? -1;
+            if (row.projectActivationRequired && projectId <= 0)
+            {
+                cDwMsg.info(rscMainMessages.fWarehouse_showWarehouse2);
+                return null;
+            }
+            string seedFile = row.seedFile.replaceAttribs();
+            int cut = seedFile.LastIndexOfAny(new[] { '\\', '/' });
+            if (seedFile.IndexOfAny(new[] { '*', '?' }, cut + 1) >= 0)
+            {
+                // a template not yet expanded: the user picks one of its files
+                using (var dialog = new OpenFileDialog { InitialDirectory = seedFile.Substring(0, cut + 1), Filter = row.name + "|" + seedFile.Substring(cut + 1) })
+                {
+                    if (dialog.ShowDialog(owner) != DialogResult.OK) return null;
+                    seedFile = dialog.FileName;
+                }
+            }
+            if (!File.Exists(seedFile))
+            {
+                cDwMsg.warning(rscMessages.cPanelProgram_mozProgramItemClick1, seedFile);
+                return null;
+            }
+            string name = row.IsfilePatternNull() ? Path.GetFileName(seedFile)
+                : row.filePattern.replaceAttribs().Replace("*", Path.GetFileNameWithoutExtension(seedFile));
+            string folder = row.IstargetDirNull() ? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) : row.targetDir.replaceAttribs();
+            string document = Path.Combine(folder, name);
+            if (row.confirmFileName)
+            {
+                using (var dialog = new SaveFileDialog { InitialDirectory = folder, FileName = name, OverwritePrompt = row.allowOverwrite })
+                {
+                    if (dialog.ShowDialog(owner) != DialogResult.OK) return null;
+                    document = dialog.FileName;
+                }
+            }
+            if (File.Exists(document) && !row.allowOverwrite)
+            {
+                cDwMsg.warning(rscMessages.cPanelProgram_mozProgramItemClick12, document);
+                return null;
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(document));
+            File.Copy(seedFile, document, true);
+            return document;
         }
 
         #endregion

@@ -173,7 +173,9 @@ namespace Belmeza.Event.Validation.Database
             int attrIdValuatedBy;
             if (!checkRequiredAttributes(owner, out attrIdValuationNumber, out attrIdValuatedOn, out attrIdValuatedBy)) return;
 
-            // An empty id list skips the query for its table.
+            // An empty id list skips the query for its table, which stays empty.
+            tActivityEventAttribute.Clear();
+            tActivityGroupEventAttribute.Clear();
             if (activityEventIdLst.Length > 0)
             {
                 OleDbParameter[] param = new OleDbParameter[]

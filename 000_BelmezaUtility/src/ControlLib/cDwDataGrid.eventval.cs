@@ -1,0 +1,91 @@
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Belmeza.Utility.ControlLib {
+  /// <summary>
+  /// Adjustments to Mono's DataGrid.
+  /// Mono's DataGrid empties DataMember when DataSource is set to null, and binding the source again
+  /// without its member drops the column styles of the table style. The grid therefore keeps the
+  /// member it was given and binds a source set again together with that member, as .NET's grid
+  /// keeps it.
+  /// When a row filter of the view hides the current row and brings it back, Mono's grid changes no
+  /// current cell, so the grid raises rowChanged after each change of its list as well.
+  /// </summary>
+  public partial class cDwDataGrid {
+    #region *** Fields ***
+    private string _dataMember = "";
+    private CurrencyManager _watchedListManager;
+    #endregion
+
+    #region *** Binding ***
+    /// <summary>The shown data source; set again after null, it is bound with the last DataMember.</summary>
+    public new object DataSource {
+      get { return base.DataSource; }
+      set {
+        if(value != null && base.DataSource == null && _dataMember.Length > 0) {
+          SetDataBinding(value, _dataMember);
+        } else {
+          base.DataSource = value;
+        }
+      }
+    }
+
+    /// <summary>The shown table of the data source.</summary>
+    public new string DataMember {
+      get { return base.DataMember; }
+      set {
+        _dataMember = value ?? "";
+        base.DataMember = value;
+        watchListManager();
+      }
+    }
+    #endregion
+
+    #region *** Current row ***
+    /// <summary>Follows the list changes of the shown list (none while nothing is bound).</summary>
+    private void watchListManager() {
+      CurrencyManager cm = listManager;
+      if(cm == _watchedListManager) {
+        return;
+      }
+      if(_watchedListManager != null) {
+        _watchedListManager.ListChanged -= listManager_ListChanged;
+      }
+      _watchedListManager = cm;
+      if(cm != null) {
+        cm.ListChanged += listManager_ListChanged;
+      }
+    }
+
+    private void listManager_ListChanged(object sender, ListChangedEventArgs e) {
+      raiseRowChanged();
+    }
+
+    /// <summary>Raises rowChanged when the current row is another than at the last call.</summary>
+    private void raiseRowChanged() {
+      DataRow row = currentRow;
+      if(row != _lastRow) {
+        DataRow old = _lastRow;
+        _lastRow = row;
+        rowChanged?.Invoke(this, new RowChangedEventArgs(old, row));
+      }
+    }
+    #endregion
+
+    #region *** Keys ***
+    /// <summary>
+    /// Mono's grid keeps Escape for its cell editor even when it is read-only, so the form's Cancel
+    /// button never sees it; a read-only grid passes Escape on to that button.
+    /// </summary>
+    protected override bool ProcessDialogKey(Keys keyData) {
+      IButtonControl cancel = FindForm()?.CancelButton;
+      if(keyData == Keys.Escape && ReadOnly && cancel != null) {
+        cancel.PerformClick();
+        return true;
+      }
+      return base.ProcessDialogKey(keyData);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Belmeza.Main.Portal;
+using Belmeza.Utility;
+using Belmeza.Utility.Basics;
+using Belmeza.Utility.ControlLib;
+using Xunit;
+
+namespace Belmeza.Tests.Portal
+{
+    /// <summary>
+    /// The centre tabs (issue 6, job 5): the tab shown when the portal closes is shown on the next
+    /// start; licensed tabs (refused here) are tried behind their check.
+    /// </summary>
+    [Collection("db")]
+    public class cPanelMainTests
+    {
+        public cPanelMainTests(cDbFixture db) { }
+
+        private static cPanelMain panelMain(fPortal portal)
+        {
+            var center = (cPanelCenter)typeof(fPortal).GetField("panelCenter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(portal);
+            return center.panelMain;
+        }
+
+        [Fact]
+        public void the_tab_shown_on_closing_is_shown_on_the_next_start_and_licensed_tabs_work_behind_the_check()
+        {
+            dw.startModule = dw.startModuleT.mainProduct;
+            dw.dwSetting[settingT.BelvaliaNews] = 999999999;
+            using (var portal = new fPortal())
+            {
+                portal.Show();
+                Application.DoEvents();
+                Assert.IsType<cPanelProgramStart>(panelMain(portal).showTab("tb_panelProgramStart"));
+                portal.Close();
+            }
+            using (var portal = new fPortal())
+            {
+                portal.Show();
+                Application.DoEvents();
+                cPanelMain main = panelMain(portal);
+                Assert.Equal("tb_panelProgramStart", main.tabCenter.SelectedTab.Name);
+
+                // project info and project files: licensed, so created here as the tab would after its check
+                foreach (string create in new[] { "createProjectInfoTab", "createProjectFilesTab" })
+                {
+                    var panel = (cPanelCenterBase)typeof(cPanelMain).GetMethod(create, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "x" });
+                    main.tabCenter.SelectedTab.Controls.Add(panel);
+                    panel.BringToFront();
+                    Application.DoEvents();
+                    Assert.True(panel.Visible);
+                    panel.close();
+                }
+                portal.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Belmeza.Main;
+using Belmeza.Main.Portal;
+using Belmeza.Project;
+using Belmeza.Utility;
+using Belmeza.Utility.ControlLib;
+using Xunit;
+
+namespace Belmeza.Tests.Portal
+{
+    /// <summary>
+    /// The program list (issue 6, job 2): the active programs, a double-click starts one, and its menu
+    /// opens fProgramSetup, whose saved rows the list shows afterwards.
+    /// </summary>
+    [Collection("db")]
+    public class cPanelProgramListTests
+    {
+        public cPanelProgramListTests(cDbFixture db) { }
+
+        private static T field<T>(Type type, object o, string name) =>
+            (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        [Fact]
+        public void lists_the_active_programs_starts_one_on_double_click_and_shows_what_the_setup_saved()
+        {
+            string started = Path.Combine(Path.GetTempPath(), "issue6-" + Guid.NewGuid().ToString("N"));
+            string user = dw.userName();
+            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = '" + user + "'");
+            cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, path, commandLine) VALUES (?, 'Touch', 0, 1, '/usr/bin/touch', ?)", user, started);
+            cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, active, path) VALUES (?, 'Off', 0, 2, 0, '/bin/true')", user);
+
+            using (var form = new Form())
+            {
+                var list = (cPanelProgramList)cProjectExe.createIProjectExe().createPanelProgramList();
+                form.Controls.Add(list);
+                form.Show();
+                list.init(true);
+                list.fill(-1);
+                var lst = field<ListView>(typeof(cPanelProgramList), list, "lstProgram");
+                ListViewItem touch = lst.Items.Cast<ListViewItem>().Single(i => i.Text == "Touch");
+                Assert.DoesNotContain(lst.Items.Cast<ListViewItem>(), i => i.Text == "Off");
+
+                touch.Selected = true;
+                typeof(cPanelProgramList).GetMethod("lstFile_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { lst, EventArgs.Empty });
+                Assert.True(cPanelProgramTests.waitFor(() => File.Exists(started)));
+
+                // menu Setup > Application: a new program is added in the dialog and saved with OK
+                EventHandler idle = null;
+                idle = (s, e) =>
+                {
+                    fProgramSetup setup = Application.OpenForms.OfType<fProgramSetup>().FirstOrDefault();
+                    if (setup == null) return;
+                    Application.Idle -= idle;
+                    var ds = field<cPortalProgramDs>(typeof(fProgramSetup), setup, "_portalProgramDs");
+                    SchemaPortalProgram.tPortalProgramRow row = ds.tPortalProgram.NewtPortalProgramRow();
+                    row.name = "Editor";
+                    row.path = "/bin/true";
+                    ds.tPortalProgram.AddtPortalProgramRow(row);
+                    field<Button>(typeof(fTableEdit), setup, "cmdOk").PerformClick();
+                };
+                Application.Idle += idle;
+                typeof(cPanelProgramList).GetMethod("mciSetupApplication_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProgram WHERE userName = '" + user + "' AND name = 'Editor' AND programType = 0", 0)));
+                Assert.Contains(lst.Items.Cast<ListViewItem>(), i => i.Text == "Editor");
+                list.formClosing();
+            }
+        }
+    }
+}
