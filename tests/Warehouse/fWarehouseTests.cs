@@ -358,7 +358,6 @@ namespace Belmeza.Tests.Warehouse
                     Assert.Empty(cDwMsg.messages);
 
                     // the tools of the File menu
-                    int tools = cStandIn.shownTools.Count;
                     call(fw, "mmiFutuPrice_Click", fw, EventArgs.Empty);
                     Assert.Equal("Price update", cStandIn.shownTools.Last());
                     call(fw, "mmiReminder_Click", fw, EventArgs.Empty);
@@ -431,6 +430,9 @@ namespace Belmeza.Tests.Warehouse
                     Assert.False(quickViewOn);
 
                     field<cDwToolStripMenuItem>(fw, "mmiViewLargeIconsToggle").PerformClick();
+                    Application.DoEvents();
+                    var toolbar = field<cDwToolStrip>(fw, "tbarProject");
+                    Assert.True(toolbar.Height > 32 && toolbar.Bottom <= field<ToolStripContainer>(fw, "toolStripContainer1").TopToolStripPanel.Height);
                     int largeButtonWidth = field<cDwToolStripButton>(fw, "tbbPortal").Width;
                     fw.Close();
 
@@ -504,14 +506,17 @@ namespace Belmeza.Tests.Warehouse
                 fWarehouse fw = open(portal);
                 try
                 {
-                    Task worker = Task.Run(() =>
+                    // four threads call the main thread at once, as cTestInvoke does
+                    int calls = 0, mainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+                    var count = new cSwitchPanel.dlgCallByString(s => { if (System.Threading.Thread.CurrentThread.ManagedThreadId == mainThread) calls++; });
+                    Task workers = Task.WhenAll(Enumerable.Range(0, 4).Select(t => Task.Run(() =>
                     {
+                        for (int i = 0; i < 25; i++) cSwitchPanel.mainInvoke(count, new object[] { "call " + i });
                         cSwitchPanel.setWorkerInfo(true, "loading", "worker");
-                        for (int i = 0; i < 4; i++) cSwitchPanel.mainInvoke(new cSwitchPanel.dlgCallByString(s => fw.Text = s), new object[] { "call " + i });
-                    });
-                    while (!worker.IsCompleted) Application.DoEvents();
-                    worker.Wait();
-                    Assert.Equal("call 3", fw.Text);
+                    })));
+                    while (!workers.IsCompleted) Application.DoEvents();
+                    workers.Wait();
+                    Assert.Equal(100, calls);
                     Assert.True(field<ToolStripStatusLabel>(fw, "lblWorkerThread").Visible);
                     Assert.Equal("loading", field<ToolStripStatusLabel>(fw, "lblWorkerThread").Text);
                     cSwitchPanel.setWorkerInfo(false);

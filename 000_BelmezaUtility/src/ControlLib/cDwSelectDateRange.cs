@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Belmeza.Utility.ControlLib {
@@ -39,6 +40,7 @@ namespace Belmeza.Utility.ControlLib {
       // dtpStart
       // 
       this.dtpStart.Name = "dtpStart";
+      this.dtpStart.Format = DateTimePickerFormat.Custom;
       this.dtpStart.ShowCheckBox = true;
       this.dtpStart.Checked = false;
       this.dtpStart.ValueChanged += new EventHandler(this.dtp_ValueChanged);
@@ -46,6 +48,7 @@ namespace Belmeza.Utility.ControlLib {
       // dtpEnd
       // 
       this.dtpEnd.Name = "dtpEnd";
+      this.dtpEnd.Format = DateTimePickerFormat.Custom;
       this.dtpEnd.ShowCheckBox = true;
       this.dtpEnd.Checked = false;
       this.dtpEnd.ValueChanged += new EventHandler(this.dtp_ValueChanged);
@@ -94,14 +97,12 @@ namespace Belmeza.Utility.ControlLib {
     #endregion
 
     #region *** Helpers ***
-    /// <summary>A set date shows as short date, an unset one shows the text of format.</summary>
+    /// <summary>
+    /// A set date shows as short date, an unset one shows the text of format. Only the custom format
+    /// changes: Mono's picker makes its window anew when Format changes and so loses the keys.
+    /// </summary>
     private void applyFormat(DateTimePicker dtp) {
-      if(dtp.Checked) {
-        dtp.Format = DateTimePickerFormat.Short;
-      } else {
-        dtp.Format = DateTimePickerFormat.Custom;
-        dtp.CustomFormat = string.IsNullOrEmpty(_format) ? " " : _format;
-      }
+      dtp.CustomFormat = dtp.Checked ? CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern : (string.IsNullOrEmpty(_format) ? " " : _format);
     }
 
     private void layoutPickers() {

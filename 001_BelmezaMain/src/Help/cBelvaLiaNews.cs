@@ -167,7 +167,7 @@ namespace Belmeza.Main.Help {
             ServicePointManager.SecurityProtocol = protocol;
             try {
               using (var webClient = new WebClient()) {
-                 webClient.DownloadFile("https://www.vendor.example/web/images/prognews/news.config", newsConfigPath);
+                 webClient.DownloadFile(dw.dwSetting.s(settingT.newsConfigAddress), newsConfigPath);
               }
               break;
             } catch (WebException) {

@@ -202,7 +202,10 @@ namespace Belmeza.Main.Portal
                         start(row.path.replaceAttribs(), (commandLine + " \"" + document + "\"").Trim());
                     return;
                 default:
-                    start(row.path.replaceAttribs(), commandLine);
+                    if (row.IspathNull())
+                        cDwMsg.warning(rscMessages.cPanelProgram_noApplicationPath, row.name);
+                    else
+                        start(row.path.replaceAttribs(), commandLine);
                     return;
             }
         }
@@ -269,7 +272,7 @@ namespace Belmeza.Main.Portal
             if (seedFile.IndexOfAny(new[] { '*', '?' }, cut + 1) >= 0)
             {
                 // a template not yet expanded: the user picks one of its files
-                using (var dialog = new OpenFileDialog { InitialDirectory = seedFile.Substring(0, cut + 1), Filter = row.name + "|" + seedFile.Substring(cut + 1) })
+                using (var dialog = new OpenFileDialog { InitialDirectory = seedFile.Substring(0, Math.Max(cut, 0)), Filter = row.name + "|" + seedFile.Substring(cut + 1) })
                 {
                     if (dialog.ShowDialog(owner) != DialogResult.OK) return null;
                     seedFile = dialog.FileName;
