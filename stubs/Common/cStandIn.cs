@@ -77,6 +77,9 @@ namespace Belmeza.StandIn
                 fm.StartPosition = FormStartPosition.CenterParent;
                 fm.Size = new Size(360, 140);
                 addLabel(fm, toolName);
+                // a longer text (a mail's body) gets the room it needs
+                Size text = TextRenderer.MeasureText(toolName, fm.Font) + new Size(40, 60);
+                fm.ClientSize = new Size(Math.Max(fm.ClientSize.Width, text.Width), Math.Max(fm.ClientSize.Height, text.Height));
                 fm.ShowDialog(owner);
             }
         }

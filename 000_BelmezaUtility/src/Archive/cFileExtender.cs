@@ -10,14 +10,17 @@ namespace Belmeza.Utility.Archive
     {
         #region methods
 
-        /// <summary>Whether the file exists, asking again up to retries times, 100 ms apart.</summary>
+        /// <summary>
+        /// Whether the file exists, asking again up to retries times, 100 ms apart. The FileInfo's own
+        /// state is not read, so it does not keep an answer from before the file is written.
+        /// </summary>
         public static bool Exists(FileInfo file, int retries)
         {
             for (int i = 0; ; i++)
             {
-                file.Refresh();
-                if (file.Exists || i >= retries)
-                    return file.Exists;
+                bool exists = File.Exists(file.FullName);
+                if (exists || i >= retries)
+                    return exists;
                 Thread.Sleep(100);
             }
         }

@@ -362,7 +362,6 @@ namespace Belmeza.Utility.ControlLib {
 
     protected override void OnDataSourceChanged(EventArgs e) {
       base.OnDataSourceChanged(e);
-      watchListManager();
       resizeColumns();
     }
 

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
@@ -10,12 +9,11 @@ namespace Belmeza.Utility.ControlLib {
   /// member it was given and binds a source set again together with that member, as .NET's grid
   /// keeps it.
   /// When a row filter of the view hides the current row and brings it back, Mono's grid changes no
-  /// current cell, so the grid raises rowChanged after each change of its list as well.
+  /// current cell (nor a current row): the filter bar lets the grid check its current row.
   /// </summary>
   public partial class cDwDataGrid {
     #region *** Fields ***
     private string _dataMember = "";
-    private CurrencyManager _watchedListManager;
     #endregion
 
     #region *** Binding ***
@@ -37,28 +35,20 @@ namespace Belmeza.Utility.ControlLib {
       set {
         _dataMember = value ?? "";
         base.DataMember = value;
-        watchListManager();
       }
     }
     #endregion
 
     #region *** Current row ***
-    /// <summary>Follows the list changes of the shown list (none while nothing is bound).</summary>
-    private void watchListManager() {
+    /// <summary>
+    /// Makes the first row current when rows came back after an empty list (Mono's currency manager
+    /// stays before the first row) and raises rowChanged when the current row is a new one.
+    /// </summary>
+    internal void checkCurrentRow() {
       CurrencyManager cm = listManager;
-      if(cm == _watchedListManager) {
-        return;
+      if(cm != null && cm.Position < 0 && cm.Count > 0) {
+        cm.Position = 0;
       }
-      if(_watchedListManager != null) {
-        _watchedListManager.ListChanged -= listManager_ListChanged;
-      }
-      _watchedListManager = cm;
-      if(cm != null) {
-        cm.ListChanged += listManager_ListChanged;
-      }
-    }
-
-    private void listManager_ListChanged(object sender, ListChangedEventArgs e) {
       raiseRowChanged();
     }
 

@@ -19,6 +19,7 @@ namespace Belmeza.Main.Portal
         public cPortalPanelPersonalContact() : base(cPortalContactDs.portalContactT.User)
         {
             if (designTime) return;
+            _contactTableName = _contactDs.sourceTableName;
             mciAdd.ToolTipText = rscPortalPICaptions.cPortalPanelContact_mciAddToolTipFavorite;
             mciNew.ToolTipText = rscPortalPICaptions.cPortalPanelContact_mciNewToolTipFavorite;
         }
@@ -79,19 +80,27 @@ namespace Belmeza.Main.Portal
             return header;
         }
 
+        /// <summary>The user's contacts are kept under the user.</summary>
+        protected override int contactParentId => dw.userId();
+
+        /// <summary>The picked contact is one of the user's: it is shown selected.</summary>
         protected override void selectContact_ItemSelected(object sender, selectionEventArgs e)
         {
-            throw new NotImplementedException("issue 5");
+            refresh(e.selectedId);
         }
 
+        /// <summary>The copy dialog stored the new contacts under the user: the first is shown selected.</summary>
         protected override void copyContact_ContactAdded(object sender, contactAddedEventArgs e)
         {
-            throw new NotImplementedException("issue 5");
+            refresh(e.addedContactRows.Length > 0 ? (int)e.addedContactRows[0]["id"] : -1);
         }
 
+        /// <summary>After the question, removes all the user's contacts.</summary>
         protected override void mciDeleteAll_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("issue 5");
+            if (cDwMsg.warning(rscMessages.cPortalPanelContact_mciDeleteAll_Click, MessageBoxButtons.OKCancel) == DialogResult.Cancel) return;
+            dw.whDb.execute("DELETE FROM tPortalUserContact WHERE parentId = ?", new[] { cDb.newParam("parentId", dw.userId()) });
+            refresh(-1);
         }
 
         #endregion
