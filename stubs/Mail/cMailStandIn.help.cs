@@ -8,8 +8,11 @@ namespace Belmeza.Mail
 {
     public partial class cMailStandIn
     {
-        /// <summary>Whether the mail admin tools may be opened: they only show their names, so always.</summary>
-        public bool allowEmailAdmin(bool showMessage) => true;
+        /// <summary>right id (table tUserRight) of the mail administration</summary>
+        private const int rightMailAdmin = 1003;
+
+        /// <summary>Whether the user may administer the mail settings: with the edit right of the mail administration.</summary>
+        public bool allowEmailAdmin(bool showMessage) => Belmeza.Utility.dw.userRights().hasUserRight(rightMailAdmin, rightsT.edit);
 
         /// <summary>Whether the mail client's add-in is active: it is not installed.</summary>
         public bool outlookAddInActive(IWin32Window owner) => false;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Belmeza.Main;
 using Belmeza.StandIn;
+using Belmeza.Utility;
 using Belmeza.Utility.Basics;
 using Xunit;
 
@@ -38,6 +39,11 @@ namespace Belmeza.Tests.Help
                 var mail = (ToolStripDropDownItem)item("mciMail");
                 mail.ShowDropDown();
                 Assert.False(item("mciMailFavorite").Available);
+                // the mail administration needs its right (1003)
+                Assert.False(item("mciMailProfile").Enabled);
+                cDbFixture.insert("INSERT INTO tUserRight (userName, rightId, rights) VALUES (?, 1003, 4)", dw.userName());
+                mail.HideDropDown();
+                mail.ShowDropDown();
                 Assert.True(item("mciMailProfile").Enabled);
                 var addIn = (ToolStripMenuItem)item("mciMailActivateOutlook");
                 Assert.False(addIn.Checked);
