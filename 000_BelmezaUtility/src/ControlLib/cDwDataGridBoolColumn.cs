@@ -15,8 +15,12 @@ namespace Belmeza.Utility.ControlLib {
       grd?.setDefaultValue(mappingName, defaultValue);
     }
 
-    /// <summary>A two-state column shows an empty value as false (an unchecked box).</summary>
+    /// <summary>
+    /// A two-state column shows an empty value as false (an unchecked box); a bit stored as an
+    /// integer shows as its truth value.
+    /// </summary>
     protected override object GetColumnValueAtRow(CurrencyManager source, int rowNum) {
+      if(PropertyDescriptor?.GetValue(source.List[rowNum]) is int bit) return bit != 0 ? TrueValue : FalseValue;
       object value = base.GetColumnValueAtRow(source, rowNum);
       return !AllowNull && (value == null || value == DBNull.Value) ? FalseValue : value;
     }

@@ -54,8 +54,8 @@ namespace Belmeza.Main.Portal
 
                     // Columns from the previous query's result are removed, while column 0 is id
                     // and stays. Rows are cleared first, and the loop runs backwards so indexes
-                    // stay valid. This is skipped when no query was loaded yet.
-                    if (this._customQueryId != -1)
+                    // stay valid. This is skipped while there are no columns besides id.
+                    if (this.tProjectCustomDetail.Columns.Count > 1)
                     {
                         this.tProjectCustomDetail.Clear();
                         for (int i = this.tProjectCustomDetail.Columns.Count - 1; i >= 1; i--)
