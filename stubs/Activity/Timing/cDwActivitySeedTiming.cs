@@ -7,9 +7,13 @@ namespace Belmeza.Activity.Timing
     {
         #region methods
 
+        /// <summary>the project whose times were last asked to be recalculated, -1 before the first</summary>
+        public static int lastProjectId { get; private set; } = -1;
+
         public static void calcProjectTimes(int projectId)
         {
-            throw new System.NotImplementedException("project time calculation of the activity module (stand-in)");
+            lastProjectId = projectId;
+            Belmeza.Utility.Basics.cDwMsg.writeLine("activity module (stand-in): recalculate the times of project {0}", projectId);
         }
 
         #endregion
