@@ -26,9 +26,15 @@ namespace Belmeza.Tests
         /// <summary>Executes an INSERT ... RETURNING id with parameters and returns the id.</summary>
         public static int insert(string sql, params object[] values)
         {
+            return Convert.ToInt32(dw.whDb.dLookupSQL(sql + " RETURNING id", pars(values), -1));
+        }
+
+        /// <summary>The values as parameters for the ? markers of a statement.</summary>
+        public static OleDbParameter[] pars(params object[] values)
+        {
             var pars = new OleDbParameter[values.Length];
             for (int i = 0; i < values.Length; i++) pars[i] = new OleDbParameter("p" + i, values[i] ?? DBNull.Value);
-            return Convert.ToInt32(dw.whDb.dLookupSQL(sql + " RETURNING id", pars, -1));
+            return pars;
         }
     }
 

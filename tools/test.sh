@@ -10,7 +10,7 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 display=()
 [ -n "${DISPLAY:-}" ] || display=(xvfb-run -a)
 set +e
-"${display[@]}" mono "$runner" tests/bin/Debug/net48/Belmeza.Tests.dll -noshadow -parallel none | tee /tmp/belmeza-tests.log
+timeout 1800 "${display[@]}" mono "$runner" tests/bin/Debug/net48/Belmeza.Tests.dll -noshadow -parallel none | tee /tmp/belmeza-tests.log
 rc=${PIPESTATUS[0]}
 set -e
 # the closing line: N passed, N failed

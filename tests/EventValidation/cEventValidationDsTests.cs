@@ -130,10 +130,10 @@ namespace Belmeza.Tests.EventValidation
             Assert.Contains(" 2 ", cDwMsg.messages.Single().text);
 
             // a second run updates the rows instead of adding others
-            dw.whDb.execute("UPDATE tActivityEventAttribute SET vReal = 1 WHERE parentId = " + d.contractEvent);
+            dw.whDb.execute("UPDATE tActivityEventAttribute SET vReal = 1 WHERE parentId = ?", cDbFixture.pars(d.contractEvent));
             ds.createSupplierValuation(events, groupEvents, null);
             Assert.Equal(2.0, companyValue(d.companyB, "VALNUM", "vReal"));
-            Assert.Equal(3L, dw.whDb.dLookupSQL("count(*)", "tAddrAttribute", "companyId = " + d.companyB, 0));
+            Assert.Equal(3L, dw.whDb.dLookupSQL("SELECT count(*) FROM tAddrAttribute WHERE companyId = ?", cDbFixture.pars(d.companyB), 0));
 
             // a run over group events only leaves the companies of the earlier events alone
             ds.createSupplierValuation("", groupEvents, null);

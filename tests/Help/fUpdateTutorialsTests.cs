@@ -90,7 +90,7 @@ namespace Belmeza.Tests.Help
                 Assert.Equal("manual.pdf 1", File.ReadAllText(Path.Combine(root, "tutorials", "manual.pdf")));
                 Assert.True(File.Exists(Path.Combine(root, "templates", "offer.dotx")));
                 Assert.Equal(objectT.folderPM, shownPM.ot);
-                Assert.Equal("Basics", dw.whDb.dLookupSQL("name", "tPMFolder", "id = " + shownPM.id, ""));
+                Assert.Equal("Basics", dw.whDb.dLookup("name", "tPMFolder", "id", shownPM.id));
 
                 string before = snapshot();
                 Assert.Equal(rscMainMessages.fUpdateTutorials_start2, update());

@@ -41,13 +41,14 @@ namespace Belmeza.Tests.Portal
                 postItNews welcome = cards.Single(c => c.newsRow.id == first);
                 typeof(postItNews).GetMethod("mciHideNews_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(welcome, new object[] { null, EventArgs.Empty });
                 Assert.Single(news.Controls.OfType<postItNews>());
-                Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT status FROM tNewsUser WHERE newsId = " + first, 0)));
+                Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT status FROM tNewsUser WHERE newsId = ?", cDbFixture.pars(first), 0)));
             }
 
             // the product news file: news_7, shown for 5 starts, with a button starting program 31
+            string page = new Uri(Path.Combine(Path.GetTempPath(), "news7.html")).AbsoluteUri;
             var config = new SchemaUpdateTutorials();
             config.Tables["Daten"].Rows.Add(1, "news_7", "News 7");
-            config.Tables["Links"].Rows.Add(1, 1, "page", "http://127.0.0.1:8765/news7.html", null, null, "News");
+            config.Tables["Links"].Rows.Add(1, 1, "page", page, null, null, "News");
             config.Tables["Attribute"].Rows.Add(1, "$DW.news.dc", null, null, null, null, null, 5);
             config.Tables["Attribute"].Rows.Add(1, "$DW.news.b", null, null, null, null, null, null, null, "btnManual;31");
             string file = Path.Combine(Path.GetTempPath(), "news-" + Guid.NewGuid().ToString("N") + ".config");
@@ -60,17 +61,17 @@ namespace Belmeza.Tests.Portal
             object loader = Activator.CreateInstance(typeof(cBelvaLiaNews), true);
             typeof(cBelvaLiaNews).GetMethod("startGetInfoThread", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loader, null);
             Assert.Equal(7 | (5 << 16), dw.dwSetting.Int(settingT.BelvaliaNews));
-            Assert.Equal("http://127.0.0.1:8765/news7.html", dw.dwSetting.getValue2(settingT.BelvaliaNews));
+            Assert.Equal(page, dw.dwSetting.getValue2(settingT.BelvaliaNews));
             typeof(cBelvaLiaNews).GetField("WAIT_BEFORE_LOAD", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 10d);
 
             // the next start shows it (4 more starts) ...
-            Assert.Equal("http://127.0.0.1:8765/news7.html", cBelvaLiaNews.start(out bool hide));
+            Assert.Equal(page, cBelvaLiaNews.start(out bool hide));
             Assert.False(hide);
             Assert.Equal(7 | (4 << 16), dw.dwSetting.Int(settingT.BelvaliaNews));
             using (var panel = new cPanelBelvaLiaNews())
             {
-                panel.loadNews("http://127.0.0.1:8765/news7.html");
-                Assert.Equal("http://127.0.0.1:8765/news7.html", typeof(cPanelBelvaLiaNews).GetField("_primaryUri", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel));
+                panel.loadNews(page);
+                Assert.Equal(page, typeof(cPanelBelvaLiaNews).GetField("_primaryUri", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel));
                 // ... "do not show again"
                 ((CheckBox)typeof(cPanelBelvaLiaNews).GetField("chkDoNotShowAgain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Checked = true;
                 panel.beforeUnload();

@@ -29,7 +29,7 @@ namespace Belmeza.Tests.Portal
         {
             string started = Path.Combine(Path.GetTempPath(), "issue6-" + Guid.NewGuid().ToString("N"));
             string user = dw.userName();
-            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = '" + user + "'");
+            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = ?", cDbFixture.pars(user));
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, path, commandLine) VALUES (?, 'Touch', 0, 1, '/usr/bin/touch', ?)", user, started);
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, active, path) VALUES (?, 'Off', 0, 2, 0, '/bin/true')", user);
 
@@ -65,7 +65,7 @@ namespace Belmeza.Tests.Portal
                 Application.Idle += idle;
                 typeof(cPanelProgramList).GetMethod("mciSetupApplication_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, EventArgs.Empty });
 
-                Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProgram WHERE userName = '" + user + "' AND name = 'Editor' AND programType = 0", 0)));
+                Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProgram WHERE userName = ? AND name = 'Editor' AND programType = 0", cDbFixture.pars(user), 0)));
                 Assert.Contains(lst.Items.Cast<ListViewItem>(), i => i.Text == "Editor");
                 list.formClosing();
             }

@@ -44,7 +44,7 @@ namespace Belmeza.Tests.Portal
             File.WriteAllText(Path.Combine(dir, "seeds", "b.odt"), "b");
             string started = Path.Combine(dir, "started.txt");
             string user = dw.userName();
-            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = '" + user + "'");
+            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = ?", cDbFixture.pars(user));
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, path, commandLine) VALUES (?, 'Touch', 0, 1, '/usr/bin/touch', ?)", user, started);
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, seedFile, targetDir, filePattern) VALUES (?, 'Offer', 1, 1, ?, ?, 'New_*.txt')",
                 user, Path.Combine(dir, "seeds", "offer.txt"), Path.Combine(dir, "docs"));

@@ -159,7 +159,7 @@ namespace Belmeza.Tests.Portal
 
                 Assert.Equal(project, panel.selectedProjectId);
                 Assert.False(Assert.Single(postIts(panel, project)).projectRow.isCommon);
-                Assert.Equal(1L, dw.whDb.dLookupSQL("count(*)", "tPortalProject", "active = 1 AND projectId = " + project, 0));
+                Assert.Equal(1L, dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProject WHERE active = 1 AND projectId = ?", cDbFixture.pars(project), 0));
             }
         }
 
@@ -168,7 +168,7 @@ namespace Belmeza.Tests.Portal
         {
             var first = new cData();
             var second = new cData();
-            dw.whDb.execute("UPDATE tPortalProject SET sequence = 2 WHERE userName IS NOT NULL AND projectId = " + second.project);
+            dw.whDb.execute("UPDATE tPortalProject SET sequence = 2 WHERE userName IS NOT NULL AND projectId = ?", cDbFixture.pars(second.project));
 
             using (var panel = openPanel(buildingByProject))
             {

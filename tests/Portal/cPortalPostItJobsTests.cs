@@ -63,7 +63,7 @@ namespace Belmeza.Tests.Portal
         private static System.Collections.Generic.IEnumerable<T> all<T>(Control c) where T : Control =>
             c.Controls.Cast<Control>().SelectMany(x => (x is T t ? new[] { t } : new T[0]).Concat(all<T>(x)));
 
-        private static object db(string column, string table, string where) => dw.whDb.dLookupSQL(column, table, where, DBNull.Value);
+        private static object db(string column, string table, string where, params object[] values) => dw.whDb.dLookupSQL("SELECT " + column + " FROM " + table + " WHERE " + where, cDbFixture.pars(values), DBNull.Value);
 
         #endregion Test data
 
@@ -105,23 +105,23 @@ namespace Belmeza.Tests.Portal
                     c = card<postItProject>(panel, p => p.projectId == d.project);
 
                     // make common: the user's row becomes the shared one
-                    dw.whDb.execute("INSERT INTO tUserRight (userName, rightId, rights) VALUES ('" + dw.userName() + "', 5001, 2)");
+                    dw.whDb.execute("INSERT INTO tUserRight (userName, rightId, rights) VALUES (?, 5001, 2)", cDbFixture.pars(dw.userName()));
                     call(c, "mcPostIt_Popup", c, EventArgs.Empty);
                     call(c, "mciPublish_Click", c, EventArgs.Empty);
-                    Assert.Equal(DBNull.Value, db("userName", "tPortalProject", "id = " + d.portalProject));
+                    Assert.Equal(DBNull.Value, db("userName", "tPortalProject", "id = ?", d.portalProject));
                     c = card<postItProject>(panel, p => p.projectId == d.project);
                     Assert.True(c.projectRow.isCommon);
 
                     // hide through sp_portalProjectActivate: the card goes
                     call(c, "mciHideProject_Click", c, EventArgs.Empty);
-                    Assert.Equal(0, Convert.ToInt32(db("active", "tPortalProject", "id = " + d.portalProject)));
+                    Assert.Equal(0, Convert.ToInt32(db("active", "tPortalProject", "id = ?", d.portalProject)));
                     Assert.DoesNotContain(panel.Controls.OfType<postItProject>(), p => p.projectId == d.project);
 
                     // shown again and removed from the portal
                     panel.addProjectToPortal(d.project, int.MinValue);
                     c = card<postItProject>(panel, p => p.projectId == d.project && !p.projectRow.isCommon);
                     call(c, "mciDelete_Click", c, EventArgs.Empty);
-                    Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalProject", "userName IS NOT NULL AND projectId = " + d.project)));
+                    Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalProject", "userName IS NOT NULL AND projectId = ?", d.project)));
 
                     Assert.DoesNotContain(panel.Controls.OfType<postItProject>(), p => p.projectId == d.project);
                 }
@@ -172,8 +172,8 @@ namespace Belmeza.Tests.Portal
                 call(f, "saveTableChanges");
                 f.Close();
             }
-            Assert.StartsWith("SELECT tProject.id, tProject.code", (string)db("sqlSource", "tPortalPostItQuery", "id = " + q));
-            Assert.Equal(dw.userName(), db("changedBy", "tPortalPostItQuery", "id = " + q));
+            Assert.StartsWith("SELECT tProject.id, tProject.code", (string)db("sqlSource", "tPortalPostItQuery", "id = ?", q));
+            Assert.Equal(dw.userName(), db("changedBy", "tPortalPostItQuery", "id = ?", q));
 
             // the portal reads the edited query again (as after "edit query"): the card shows its result only
             using (panel)
@@ -182,7 +182,7 @@ namespace Belmeza.Tests.Portal
                 call(ds, "forceReloadQueries");
                 call(panel, "mciUpdate_Click", panel, EventArgs.Empty);
                 var c = card<postItProjectCustom>(panel, p => p.projectId == d.project);
-                Assert.Equal((string)db("code", "tProject", "id = " + d.project), c.Controls["txtTitle"].Text);
+                Assert.Equal((string)db("code", "tProject", "id = ?", d.project), c.Controls["txtTitle"].Text);
                 Assert.Equal("Halle", c.Controls["txt1"].Text);
                 Assert.False(c.projectRow.GettProjectCustomDetailRows()[0].Table.Columns.Contains("line2"));
             }
@@ -215,7 +215,7 @@ namespace Belmeza.Tests.Portal
                     call(contacts, "copyContact_ContactAdded", contacts, new contactAddedEventArgs(new[] { made.Rows.Add(d.contact2) }));
                     call(contacts, "selectContact_ItemSelected", contacts, new selectionEventArgs(d.contact2));
                     Assert.Equal(2, all<postItContact>(contacts).Count());
-                    Assert.Equal(2L, Convert.ToInt64(db("count(*)", "tPortalProjectContact", "portalProjectId = " + d.portalProject)));
+                    Assert.Equal(2L, Convert.ToInt64(db("count(*)", "tPortalProjectContact", "portalProjectId = ?", d.portalProject)));
 
                     // a card's own actions: jump to the address, call
                     c = all<postItContactLong>(contacts).First();
@@ -243,7 +243,7 @@ namespace Belmeza.Tests.Portal
                     call(contacts, "mciDeleteAll_Click", contacts, EventArgs.Empty);
                     Assert.Single(cDwMsg.messages);
                     Assert.Empty(all<postItContact>(contacts));
-                    Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalProjectContact", "portalProjectId = " + d.portalProject)));
+                    Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalProjectContact", "portalProjectId = ?", d.portalProject)));
                 }
             }
             finally
@@ -276,7 +276,7 @@ namespace Belmeza.Tests.Portal
 
                 call(panel, "mciDeleteAll_Click", panel, EventArgs.Empty);
                 Assert.Empty(all<postItContact>(panel));
-                Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalUserContact", "parentId = " + dw.userId())));
+                Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalUserContact", "parentId = ?", dw.userId())));
             }
         }
 
@@ -290,8 +290,7 @@ namespace Belmeza.Tests.Portal
             int every = info.fill(Tristate.UseDefault);
             int active = info.fill(Tristate.True);
             Assert.Contains(info.tProjectInfo, r => r.id == d.project && !r.isCommon);
-            string user = "userName = '" + dw.userName() + "'";
-            Assert.Equal(Convert.ToInt64(db("count(*)", "tPortalProject", user + " AND active = 0")), every - active);
+            Assert.Equal(Convert.ToInt64(db("count(*)", "tPortalProject", "userName = ? AND active = 0", dw.userName())), every - active);
 
             var visible = new cPortalProjectVisibleDs();
             Assert.Equal(active, visible.fill(new[] { d.project }));

@@ -149,7 +149,7 @@ namespace Belmeza.Tests.Warehouse
                     cSwitchPanel.dlgShowFWarehouse portalOpener = cSwitchPanel.ShowFWarehouse;
                     Assert.Same(portal, portalOpener.Target);
 
-                    var fw = (fWarehouse)cSwitchPanel.ShowFWarehouse(portal, objectT._fWarehouse, null);
+                    var fw = (fWarehouse)cSwitchPanel.ShowFWarehouse(portal, objectT.fw, null);
                     try
                     {
                         Assert.True(fw.Visible);
@@ -470,7 +470,7 @@ namespace Belmeza.Tests.Warehouse
                     Assert.False(field<cDwToolStripMenuItem>(fw, "mmiExtraAttrType").Enabled);
                     int right = cDbFixture.insert("INSERT INTO tUserRight (userName, rightId, rights) VALUES (?, 1001, ?)", dw.userName(), (int)rightsT.edit);
                     call(fw, "mmiExtraAttribute_DropDownOpening", fw, EventArgs.Empty);
-                    dw.whDb.execute("DELETE FROM tUserRight WHERE id = " + right);
+                    dw.whDb.execute("DELETE FROM tUserRight WHERE id = ?", cDbFixture.pars(right));
                     Assert.True(field<cDwToolStripMenuItem>(fw, "mmiExtraAttrType").Enabled);
 
                     // link lists: the common list only tells that it moved; cleanup only for "administrator"

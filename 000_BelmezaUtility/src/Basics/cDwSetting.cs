@@ -23,15 +23,12 @@ namespace Belmeza.Utility.Basics
         /// </summary>
         private static readonly Dictionary<settingT, object> _defaults = new Dictionary<settingT, object>
         {
-            { settingT.ACTIVE_PROJECT_NEEDS_LICENSE, false },
+            { settingT.ACTIVE_PROJECT_NEEDS_LICENSE, true },
             { settingT.BelvaliaNews, 0 },
             { settingT.ContactTypeSuffixOption, 0 },
             { settingT.DW_PORTAL_INFO_LINKS_READ_WRITE, false },
             { settingT.g_reminder_disabled, false },
             { settingT.large_icons, false },
-            { settingT.logoBackColor, System.Drawing.Color.White.ToArgb() },
-            { settingT.logoHeight, 0 },
-            { settingT.logoOutOfOfficeColor, System.Drawing.Color.Black.ToArgb() },
             { settingT.newsOnStart, 0 },
             { settingT.noDualScreenOptimization, false },
             { settingT.portalContactDisplay, 1 },

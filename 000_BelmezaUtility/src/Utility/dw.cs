@@ -88,7 +88,7 @@ namespace Belmeza.Utility
                 _whDb.execute("INSERT INTO tUser (userName, userNameLong) VALUES (?, ?)", new[] {
                     new OleDbParameter("userName", OleDbType.VarWChar, 50) { Value = _userName },
                     new OleDbParameter("userNameLong", OleDbType.VarWChar, 100) { Value = _userName } });
-                _userId = (int)_whDb.dLookupSQL("id", "tUser", "userName = '" + sqlString(_userName, true) + "'", -1);
+                _userId = (int)_whDb.dLookup("id", "tUser", "userName", _userName);
                 _userNameLong = _userName;
             }
             _dwSetting = new cDwSetting(_whDb, _userName);

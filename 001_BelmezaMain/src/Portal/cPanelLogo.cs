@@ -55,7 +55,7 @@ namespace Belmeza.Main.Portal
 
         private void lblUser_click(object sender, EventArgs e)
         {
-            fUserLocation.start(this, this.Parent.PointToScreen(new Point(this.Right, this.Top)), picLogo.BackColor, dw.dwSetting.Color(settingT.portal_floorFooterTextColor), showOutOfOffice);
+            fUserLocation.start(this, this.Parent.PointToScreen(new Point(this.Right, this.Top)), picLogo.BackColor, dw.dwSetting.Color(settingT.logoOutOfOfficeColor), showOutOfOffice);
         }
 
         private void showOutOfOffice()
@@ -145,7 +145,7 @@ namespace Belmeza.Main.Portal
 
         private void setPosition(int imageHeight)
         {
-            int height = dw.dwSetting.Int(settingT.portal_floorFooter);
+            int height = dw.dwSetting.Int(settingT.logoHeight);
             // A logoHeight setting of 0 means automatic: follow the image height, but at least
             // 100. A 60 px logo or no logo (0) gives 100.
             if (height == 0)
@@ -174,8 +174,8 @@ namespace Belmeza.Main.Portal
             _lblOutOfOffice.Width = sizeOutOfOffice.Width;
             _lblOutOfOffice.Left = _lblUserButton.Left - 10 - _lblOutOfOffice.Width;
 
-            _lblDate.ForeColor = _lblOutOfOffice.ForeColor = _lblUserButton.ForeColor = dw.dwSetting.Color(settingT.portal_floorFooterTextColor);
-            picLogo.BackColor = dw.dwSetting.Color(settingT.portal_floorFooterBackgroundColor);
+            _lblDate.ForeColor = _lblOutOfOffice.ForeColor = _lblUserButton.ForeColor = dw.dwSetting.Color(settingT.logoOutOfOfficeColor);
+            picLogo.BackColor = dw.dwSetting.Color(settingT.logoBackColor);
         }
 
         private void startDateUpdate()

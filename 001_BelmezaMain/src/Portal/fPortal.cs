@@ -371,11 +371,11 @@ namespace Belmeza.Main.Portal {
     /// <param name="ot">dedicated application</param>
     /// <param name="afterOpenDialog">action running after the dialog was opened. </param>
     /// <returns>The opened dialog</returns>
-    public Project.IFWarehouse showFWarehouse(Control sourceCtrl, objectT ot = objectT._fWarehouse, Action afterOpenDialog = null) {
+    public Project.IFWarehouse showFWarehouse(Control sourceCtrl, objectT ot = objectT.fw, Action afterOpenDialog = null) {
 
       // Redraw is suspended only when extra work follows the open, that is a callback or a
-      // non-default application; a plain open with objectT._fWarehouse skips it.
-      var performanceArgs = afterOpenDialog != null || ot != objectT._fWarehouse;
+      // non-default application; a plain open with objectT.fw skips it.
+      var performanceArgs = afterOpenDialog != null || ot != objectT.fw;
 
       if(InvokeRequired) {
         // Invoke blocks until the dialog exists, so _fmWarehouse is set before it is returned
@@ -400,7 +400,7 @@ namespace Belmeza.Main.Portal {
               _fmWarehouse.suspendRedrawContentPermanent(true);
             }
             _fmWarehouse.Show();
-            if(ot != objectT._fWarehouse) {
+            if(ot != objectT.fw) {
               _fmWarehouse.displayApplication(ot);
             }
             afterOpenDialog?.Invoke();
@@ -434,7 +434,7 @@ namespace Belmeza.Main.Portal {
             if(performanceArgs) {
               _fmWarehouse.suspendRedrawContentPermanent(true);
             }
-            if(ot != objectT._fWarehouse) {
+            if(ot != objectT.fw) {
               _fmWarehouse.displayApplication(ot);
             }
             afterOpenDialog?.Invoke();

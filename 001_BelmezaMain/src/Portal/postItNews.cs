@@ -11,6 +11,7 @@ using Belmeza.Utility.ControlLib;
 using Belmeza.Project;
 using Belmeza.Project.News;
 
+using Belmeza.Main.Portal.Resources;
 
 
 namespace Belmeza.Main.Portal {

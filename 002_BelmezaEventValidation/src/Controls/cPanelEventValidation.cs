@@ -511,7 +511,7 @@ namespace Belmeza.Event.Validation.Controls
                             }
                             break;
                         default:
-                            cDwMsg.info(this, rsc.cPanelEventValidation_showEvent_unknownEventType, actEvRow.eventType);
+                            cDwMsg.info(rsc.cPanelEventValidation_showEvent_unknownEventType, actEvRow.eventType);
                             return;
                     }
                 }
