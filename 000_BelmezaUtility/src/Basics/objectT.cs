@@ -2,6 +2,7 @@ namespace Belmeza.Utility.Basics
 {
     /// <summary>
     /// The kinds of objects of the program (database code of an object type, e.g. tActivityEvent.parentObjectType).
+    /// fw and _fWarehouse are two names of the main window's "no module".
     /// </summary>
     public enum objectT
     {
@@ -50,7 +51,7 @@ namespace Belmeza.Utility.Basics
         eventLog = 42,
         eventMail = 43,
         folderPM = 44,
-        fw = 45,
+        fw = _fWarehouse,
         hidCompany = 46,
         hidPerson = 47,
         manPower = 48,
