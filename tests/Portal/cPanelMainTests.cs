@@ -56,5 +56,29 @@ namespace Belmeza.Tests.Portal
                 portal.Close();
             }
         }
+
+        [Fact]
+        public void the_restored_tab_stays_in_front_when_the_news_tab_is_removed_at_start()
+        {
+            dw.startModule = dw.startModuleT.mainProduct;
+            dw.dwSetting[settingT.BelvaliaNews] = 999999999;
+            using (var portal = new fPortal())
+            {
+                portal.Show();
+                Application.DoEvents();
+                panelMain(portal).showTab("tb_panelProgramStart");
+                portal.Close();
+            }
+            dw.dwSetting[settingT.BelvaliaNews] = 0; // no news days left: restoreSettings removes the news tab
+            using (var portal = new fPortal())
+            {
+                portal.Show();
+                Application.DoEvents();
+                cPanelMain main = panelMain(portal);
+                Assert.False(main.tabCenter.TabPages.ContainsKey("tb_panelBelvaLiaNews"));
+                Assert.Equal("tb_panelProgramStart", main.tabCenter.SelectedTab.Name);
+                portal.Close();
+            }
+        }
     }
 }

@@ -224,6 +224,8 @@ namespace Belmeza.Utility.ControlLib {
 
     /// <summary>Puts the pages of the chosen group into the center strip.</summary>
     private void fillCenter() {
+      // The page in front stays in front when it is still in the strip after the refill.
+      TabPage selected = tabCenter.SelectedTab;
       _filling = true;
       try {
         tabCenter.TabPages.Clear();
@@ -234,6 +236,9 @@ namespace Belmeza.Utility.ControlLib {
               tabCenter.TabPages.Add(h.page);
             }
           }
+        }
+        if(selected != null && tabCenter.TabPages.Contains(selected)) {
+          tabCenter.SelectedTab = selected;
         }
       } finally {
         _filling = false;
