@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Belmeza.Main.Portal;
+using Belmeza.Project.News;
 using Belmeza.Utility;
 using Belmeza.Utility.Basics;
 using Belmeza.Utility.ControlLib;
@@ -50,6 +52,48 @@ namespace Belmeza.Tests.Portal
                 right.init();
                 Assert.True(field<cDwPanel>(right, "_panelNews").Visible);
                 Assert.Null(right._panelPersonalContact);
+            }
+        }
+
+        /// <summary>Two news items for everyone; returns the id of the second.</summary>
+        private static int addNews()
+        {
+            dw.whDb.execute("DELETE FROM tNewsUser");
+            dw.whDb.execute("DELETE FROM tNews");
+            cDbFixture.insert("INSERT INTO tNews (name, description, priority) VALUES ('Welcome', 'new portal', 1)");
+            return cDbFixture.insert("INSERT INTO tNews (name, description, priority) VALUES ('Maintenance', 'Friday', 0)");
+        }
+
+        [Fact]
+        public void news_cards_built_while_the_portal_is_hidden_show_their_descriptions()
+        {
+            addNews();
+            dw.dwSetting[settingT.portalPanelRight] = 3;
+            using (var form = new Form())
+            {
+                var right = new cPanelRight { Dock = DockStyle.Fill };
+                form.Controls.Add(right);
+                right.init(); // as fPortal's constructor, before the window is shown
+                form.Show();
+                postItNews[] cards = field<cDwPanel>(right, "_panelNews").Controls.OfType<postItNews>().ToArray();
+                Assert.Equal(2, cards.Length);
+                foreach (postItNews card in cards)
+                    Assert.Equal(((Label)typeof(postItNews).GetField("txtDescription", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(card)).Bottom, card.Height);
+            }
+        }
+
+        [Fact]
+        public void the_news_menu_shows_the_hidden_news_again_and_then_the_current_ones()
+        {
+            new cNewsDisplayDs(dw.whDb).setNewsStatus(addNews(), cNewsDs.newsStatusT.read);
+            using (var news = new cPortalPanelNews())
+            {
+                news.init(new MozItem());
+                Assert.Single(news.Controls.OfType<postItNews>());
+                news.ContextMenuStrip.Items["mciShowHiddenNews"].PerformClick();
+                Assert.Equal(2, news.Controls.OfType<postItNews>().Count());
+                news.ContextMenuStrip.Items["mciShowNews"].PerformClick();
+                Assert.Single(news.Controls.OfType<postItNews>());
             }
         }
     }

@@ -1,8 +1,10 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Belmeza.Project.News;
 using Belmeza.Utility;
+using Belmeza.Utility.Basics;
 using Belmeza.Utility.ControlLib;
 using Belmeza.Utility.ControlLib.MozBar;
 
@@ -18,10 +20,14 @@ namespace Belmeza.Main.Portal
 
         private System.ComponentModel.IContainer components;
         private cDwContextMenuStrip mcNews;
+        private cDwToolStripMenuItem mciShowHiddenNews;
+        private cDwToolStripMenuItem mciShowNews;
         private cNewsDisplayDs _newsDs;
         private MozItem _newsItem;
         private string _newsItemText;
         private postItNews _selectedNews;
+        private bool _showHidden;
+        private bool _cardsPending;
 
         #endregion
 
@@ -45,16 +51,37 @@ namespace Belmeza.Main.Portal
         {
             this.components = new System.ComponentModel.Container();
             this.mcNews = new cDwContextMenuStrip(this.components);
+            this.mciShowHiddenNews = new cDwToolStripMenuItem();
+            this.mciShowNews = new cDwToolStripMenuItem();
+            this.mcNews.SuspendLayout();
             this.SuspendLayout();
             // 
             // mcNews
             // 
+            this.mcNews.Items.AddRange(new ToolStripItem[] {
+            this.mciShowHiddenNews,
+            this.mciShowNews});
             this.mcNews.Name = "mcNews";
+            this.mcNews.Opening += new System.ComponentModel.CancelEventHandler(this.mcNews_Opening);
+            // 
+            // mciShowHiddenNews
+            // 
+            this.mciShowHiddenNews.Name = "mciShowHiddenNews";
+            this.mciShowHiddenNews.Text = rscMessages.cPortalPanelNews_mciShowHiddenNewsClick1;
+            this.mciShowHiddenNews.Click += new EventHandler(this.mciShowHiddenNews_Click);
+            // 
+            // mciShowNews
+            // 
+            this.mciShowNews.Name = "mciShowNews";
+            this.mciShowNews.Text = rscCaptions.cPortalPanelNews_mciShowCurrentInstance1;
+            this.mciShowNews.Click += new EventHandler(this.mciShowNews_Click);
             // 
             // cPortalPanelNews
             // 
             this.AutoScaleMode = AutoScaleMode.Inherit;
+            this.ContextMenuStrip = this.mcNews;
             this.Name = "cPortalPanelNews";
+            this.mcNews.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -74,14 +101,23 @@ namespace Belmeza.Main.Portal
         }
 
         /// <summary>
-        /// Rebuilds the tiles, reloading the news first when updateData is set; the tile of id is
-        /// selected.
+        /// Rebuilds the tiles, reloading the news first when updateData is set (the hidden ones too
+        /// while the menu says so); the tile of id is selected.
         /// </summary>
         private void refresh(int id, bool updateData = true)
         {
             if (updateData)
             {
-                _newsDs.fill();
+                _newsDs.fill(_showHidden);
+            }
+            int countNew = _newsDs.tNews.Count(n => !n.displayed);
+            _newsItem.Text = countNew > 0 ? _newsItemText + " (" + countNew.ToString() + ")" : _newsItemText;
+            // A tile sizes itself by its description's Visible, which is false while this panel or
+            // a parent is hidden: the tiles are built when the panel is shown.
+            _cardsPending = !Visible;
+            if (_cardsPending)
+            {
+                return;
             }
             postItNews selectedPostIt = null;
             try
@@ -126,8 +162,15 @@ namespace Belmeza.Main.Portal
                 selectedPostIt.selected = true;
                 postItNews_Selected(selectedPostIt, null);
             }
-            int countNew = _newsDs.tNews.Count(n => !n.displayed);
-            _newsItem.Text = countNew > 0 ? _newsItemText + " (" + countNew.ToString() + ")" : _newsItemText;
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && _cardsPending)
+            {
+                refresh(-1, false);
+            }
         }
 
         private void postItNews_Selected(object sender, System.EventArgs e)
@@ -137,6 +180,37 @@ namespace Belmeza.Main.Portal
             {
                 if (_selectedNews != null) _selectedNews.selected = false;
                 _selectedNews = postIt;
+            }
+        }
+
+        private void mcNews_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            mcNews.mergeMenu(null);
+        }
+
+        private void mciShowHiddenNews_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                _showHidden = true;
+                refresh(-1);
+            }
+            catch (Exception ex)
+            {
+                cDwMsg.error(rscMessages.cPortalPanelNews_mciShowHiddenNewsClick1, ex);
+            }
+        }
+
+        private void mciShowNews_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                _showHidden = false;
+                refresh(-1);
+            }
+            catch (Exception ex)
+            {
+                cDwMsg.error(rscMessages.cPortalPanelNews_mciShowNewsClick1, ex);
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the news module's display DataSet (Belmeza.Project.News.cNewsDisplayDs), not part
 // of this product's sources: reads the news items of table tNews meant for the current user (or
-// for everyone) that he has not yet marked read (table tNewsUser), and stores his reading state.
+// for everyone) that he has not yet marked read (table tNewsUser, or all of them when asked), and
+// stores his reading state.
 // No further business logic.
 using System.Data;
 using System.Data.OleDb;
@@ -19,9 +20,10 @@ namespace Belmeza.Project.News
         }
 
         /// <summary>
-        /// Loads the user's unread news, highest priority and newest first.
+        /// Loads the user's unread news (with withRead also those he marked read), highest priority
+        /// and newest first.
         /// </summary>
-        public int fill()
+        public int fill(bool withRead = false)
         {
             tNews.Clear();
             string sql = "SELECT n.id, n.name, CASE WHEN s.newsId IS NULL THEN 0 ELSE 1 END AS displayed, n.changedBy AS userPersonName, n.changedOn, " +
@@ -31,7 +33,7 @@ namespace Belmeza.Project.News
             using (OleDbCommand cmd = _db.newCommand(sql, new[] {
                 new OleDbParameter("userName", OleDbType.VarWChar, 50) { Value = dw.userName() },
                 new OleDbParameter("newsUserName", OleDbType.VarWChar, 50) { Value = dw.userName() },
-                new OleDbParameter("status", OleDbType.Integer) { Value = (int)cNewsDs.newsStatusT.read } }))
+                new OleDbParameter("status", OleDbType.Integer) { Value = withRead ? int.MaxValue : (int)cNewsDs.newsStatusT.read } }))
             using (OleDbDataAdapter adp = new OleDbDataAdapter(cmd))
             {
                 adp.Fill(tNews);
