@@ -1,16 +1,21 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Belmeza.Main;
+using Belmeza.Main.Portal;
 using Belmeza.StandIn;
+using Belmeza.Utility;
 using Belmeza.Utility.Basics;
+using Belmeza.Utility.ControlLib.MozBar;
 using Xunit;
 
 namespace Belmeza.Tests.Help
 {
     /// <summary>
     /// The help menu as the portal's right icon bar opens it (issue 8): the log, licence and support
-    /// mail entries.
+    /// mail entries; the framework's opener of links and web addresses (issue 15).
     /// </summary>
     [Collection("db")]
     public class cHelpContextMenuTests
@@ -52,6 +57,23 @@ namespace Belmeza.Tests.Help
                 Assert.Contains("attachments: " + log, mail);
                 Assert.Contains("-------- Supportinformation --------", mail);
             }
+        }
+
+        [Fact]
+        public void a_link_that_cannot_be_opened_is_reported_and_the_program_goes_on()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "news.pdf");
+            dw.whDb.execute("DELETE FROM tNewsUser");
+            dw.whDb.execute("DELETE FROM tNews");
+            cDbFixture.insert("INSERT INTO tNews (name, url) VALUES ('Manual', ?)", missing);
+            using (var news = new cPortalPanelNews { Width = 300 })
+            {
+                news.init(new MozItem());
+                postItNews card = news.Controls.OfType<postItNews>().Single();
+                typeof(postItNews).GetMethod("mciShowUrl_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(card, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(MessageBoxIcon.Error, cDwMsg.messages.Single().kind);
+            Assert.Contains(missing, cDwMsg.messages.Single().text);
         }
     }
 }

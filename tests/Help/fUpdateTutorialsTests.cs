@@ -14,8 +14,9 @@ namespace Belmeza.Tests.Help
 {
     /// <summary>
     /// The tutorial update from the help menu (issue 8) against the replacement of the maker's
-    /// service, serving two tutorials and a template from a temp folder: the import, a second run that
-    /// changes nothing, and a changed file that is fetched again.
+    /// service, serving two tutorials and a template from a temp folder: the import (with the document
+    /// date of a step with several attributes), a second run that changes nothing, and a changed file
+    /// that is fetched again.
     /// </summary>
     [Collection("db")]
     public class fUpdateTutorialsTests
@@ -25,6 +26,8 @@ namespace Belmeza.Tests.Help
         private const string tutorials = "<SchemaUpdateTutorials>"
             + "<Daten><id>10</id><code>$DW.T.0001</code><name>Getting started</name><fullPath>Tutorials&#13;&#10;Basics</fullPath><Status_code>$DW.T01</Status_code><pmType_code>$DW.TUT</pmType_code></Daten>"
             + "<Daten><id>11</id><code>$DW.T.0002</code><name>Intro video</name><fullPath>Tutorials</fullPath><Status_code>$DW.T01</Status_code></Daten>"
+            + "<Attribute><parentId>10</parentId><attrCode>$DW.DOCDAT</attrCode><categoryCode>$DW.DOC</categoryCode></Attribute>"
+            + "<Attribute><parentId>10</parentId><attrCode>$DW.AUTHOR</attrCode><categoryCode>$DW.DOC</categoryCode><vString>Team</vString></Attribute>"
             + "<Links><parentId>10</parentId><name>Manual</name><urlExpanded>files/manual.pdf</urlExpanded><keywords>Tutorials</keywords></Links>"
             + "<Links><parentId>11</parentId><name>Video</name><urlExpanded>files/intro.mp4</urlExpanded><keywords>Tutorials</keywords></Links>"
             + "</SchemaUpdateTutorials>";
@@ -91,6 +94,9 @@ namespace Belmeza.Tests.Help
                 Assert.True(File.Exists(Path.Combine(root, "templates", "offer.dotx")));
                 Assert.Equal(objectT.folderPM, shownPM.ot);
                 Assert.Equal("Basics", dw.whDb.dLookup("name", "tPMFolder", "id", shownPM.id));
+                // a step with several attributes gets its document date from the file time
+                object docDate = dw.whDb.dLookupSQL("a.vDateTime", "tPMAttribute a JOIN tPMAttributeType t ON t.id = a.attrId", "t.code = '$DW.DOCDAT'", DBNull.Value);
+                Assert.Equal(File.GetLastWriteTime(Path.Combine(server, "files", "manual.pdf")), (DateTime)docDate, TimeSpan.FromSeconds(1));
 
                 string before = snapshot();
                 Assert.Equal(rscMainMessages.fUpdateTutorials_start2, update());

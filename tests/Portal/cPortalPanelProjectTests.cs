@@ -123,6 +123,7 @@ namespace Belmeza.Tests.Portal
             int contact = cDbFixture.insert("INSERT INTO tPortalUserContact (parentId, personId, contactTypeId) VALUES (?, ?, ?)", dw.userId(), person, type);
 
             var ds = new cPortalContactDs(cPortalContactDs.portalContactT.User);
+            ds.tContact.Clear(); // as the panel refreshes: fillContact adds to the rows held
             ds.fillContact(-1, false);
 
             SchemaPortalContact.tContactRow row = ds.tContact.Single(r => r.id == contact);

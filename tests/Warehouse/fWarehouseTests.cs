@@ -156,6 +156,12 @@ namespace Belmeza.Tests.Warehouse
                         Assert.Same(fw, dw.fmWarehouse);
                         Assert.Same(portalOpener, cSwitchPanel.ShowFWarehouse);
                         Assert.Empty(cDwMsg.messages.Where(m => m.kind == MessageBoxIcon.Error));
+
+                        // after its "Portal" button a second open from the portal shows the same window again
+                        field<cDwToolStripButton>(fw, "tbbPortal").PerformClick();
+                        Assert.False(fw.Visible);
+                        Assert.Same(fw, cSwitchPanel.ShowFWarehouse(portal, objectT.fw, null));
+                        Assert.True(fw.Visible);
                     }
                     finally
                     {
@@ -383,6 +389,7 @@ namespace Belmeza.Tests.Warehouse
                 call(fw, "mmiProject_Click", fw, EventArgs.Empty);
                 panel.txt.Text = "pending";
                 int validations = panel.validations;
+                Assert.NotNull(field<cDwToolStripButton>(fw, "cmdSave").Image);
                 field<cDwToolStripButton>(fw, "cmdSave").PerformClick();
                 Assert.True(panel.validations > validations);
 
@@ -422,12 +429,12 @@ namespace Belmeza.Tests.Warehouse
                     cDbFixture.insert("INSERT INTO tUserRight (userName, rightId, rights) VALUES (?, 4002, ?)", dw.userName(), (int)rightsT.newEditable);
                     call(fw, "mmiViewMain_Popup", viewMain, EventArgs.Empty);
                     Assert.True(quickView.Available);
-                    bool? quickViewOn = null;
-                    cSwitchPanel.displayQuickView = on => quickViewOn = on;
+                    // the quick view's stand-in as Program.Main registers it
+                    cStandInSelectors.register();
                     field<cDwToolStripMenuItem>(fw, "mmiViewQuickViewOn").PerformClick();
-                    Assert.True(quickViewOn);
+                    Assert.Single(Application.OpenForms.Cast<Form>(), f => f.Text == "Quick view" && f.Visible);
                     field<cDwToolStripMenuItem>(fw, "mmiViewQuickViewOff").PerformClick();
-                    Assert.False(quickViewOn);
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Text == "Quick view");
 
                     field<cDwToolStripMenuItem>(fw, "mmiViewLargeIconsToggle").PerformClick();
                     Application.DoEvents();

@@ -106,8 +106,11 @@ namespace Belmeza.Utility.Basics
 
         #region Fill
 
-        /// <summary>Fills the opened table through its adapter (clear: empties it first); returns the rows read.</summary>
-        public int fillTable(DataTable t, bool clear = true)
+        /// <summary>
+        /// Fills the opened table through its adapter; returns the rows read. The rows it holds stay
+        /// (rows read again are updated by their key) unless clear empties it first.
+        /// </summary>
+        public int fillTable(DataTable t, bool clear = false)
         {
             cOpenTable o = find(t);
             if (o == null) throw new InvalidOperationException("table " + t.TableName + " is not opened");

@@ -23,12 +23,15 @@ namespace Belmeza.Utility.ControlLib {
 
     #region *** Window ***
     /// <summary>
-    /// Brings the form to the front (restoring it when minimized), on the form's own thread; topMost keeps it above all other windows.
+    /// Brings the form to the front (showing it when hidden, restoring it when minimized), on the form's own thread; topMost keeps it above all other windows.
     /// </summary>
     public static void windowOnTop(Form form, bool topMost = false) {
       if(form.InvokeRequired) {
         form.Invoke(new System.Action(() => windowOnTop(form, topMost)));
         return;
+      }
+      if(!form.Visible) {
+        form.Show();
       }
       if(form.WindowState == FormWindowState.Minimized) {
         form.WindowState = FormWindowState.Normal;

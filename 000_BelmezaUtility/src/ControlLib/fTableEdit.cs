@@ -189,7 +189,8 @@ namespace Belmeza.Utility.ControlLib {
       }
       _helper.update(_localDs.Tables[tblName]);
       if(refillDatasetAfterSave) {
-        _helper.fillTable(_localDs.Tables[tblName]);
+        // reloads the saved table as the database holds it now
+        _helper.fillTable(_localDs.Tables[tblName], true);
       }
       _dataModified = false;
     }

@@ -10,10 +10,10 @@ namespace Belmeza.Utility
     {
         #region methods
 
-        /// <summary>Opens a file or a web address with the system's program for it.</summary>
+        /// <summary>Opens a file or a web address with the system's program for it; one that cannot be opened is reported.</summary>
         public static void openFileOrUrl(string fileOrUrl)
         {
-            Process.Start(new ProcessStartInfo(fileOrUrl) { UseShellExecute = true });
+            openFileOrUrl(fileOrUrl, -1, -1, null, true);
         }
 
         /// <summary>Opens a web address in the browser.</summary>

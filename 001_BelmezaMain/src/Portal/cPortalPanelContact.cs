@@ -218,6 +218,8 @@ namespace Belmeza.Main.Portal
             // Shared projects are frozen for users without edit right 5001. The cards and the Add,
             // New and Delete all items honour this flag.
             _freezeCommon = projectRow.isCommon && !dw.userRights().hasUserRight(5001, rightsT.edit);
+            // fillContact adds to the rows held: the contacts of another project or deleted ones must go
+            _contactDs.tContact.Clear();
             _contactDs.fillContact(projectId, projectRow.isCommon);
             //Objekte löschen für die der Benutzer keine Berechtigung hat
             dw.userRights().deleteSecretObjects(_contactDs.tContact.combinedCompanyIdColumn, objectT.addrCompany, rightsT.view);

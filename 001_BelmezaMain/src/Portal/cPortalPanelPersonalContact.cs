@@ -40,6 +40,8 @@ namespace Belmeza.Main.Portal
         {
             // The user is the parent of personal contacts, so the context menu is always enabled.
             _parentId = dw.userId();
+            // fillContact adds to the rows held: deleted contacts must go
+            _contactDs.tContact.Clear();
             _contactDs.fillContact(-1, false);
             dw.userRights().deleteSecretObjects(_contactDs.tContact.combinedCompanyIdColumn, objectT.addrCompany, rightsT.view);
             try

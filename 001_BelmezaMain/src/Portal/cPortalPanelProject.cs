@@ -218,6 +218,8 @@ namespace Belmeza.Main.Portal
                 _postIts.Clear();
                 _selectedPostIt = null;
 
+                // the fill adds to the rows held: a hidden or removed project and its details must go
+                fPortal.portalProjectDs.Clear();
                 fPortal.portalProjectDs.fill(_projectDisplayType);
                 foreach (SchemaPortalProject.tProjectRow row in fPortal.portalProjectDs.tProject)
                 {
