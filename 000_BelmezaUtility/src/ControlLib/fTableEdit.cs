@@ -189,7 +189,7 @@ namespace Belmeza.Utility.ControlLib {
       }
       _helper.update(_localDs.Tables[tblName]);
       if(refillDatasetAfterSave) {
-        // reloads the saved table as the database holds it now
+        // cleared first: the saved table is read again as the database holds it
         _helper.fillTable(_localDs.Tables[tblName], true);
       }
       _dataModified = false;
