@@ -189,7 +189,8 @@ namespace Belmeza.Utility.ControlLib {
       }
       _helper.update(_localDs.Tables[tblName]);
       if(refillDatasetAfterSave) {
-        _helper.fillTable(_localDs.Tables[tblName]);
+        // cleared first: the saved table is read again as the database holds it
+        _helper.fillTable(_localDs.Tables[tblName], true);
       }
       _dataModified = false;
     }
