@@ -284,8 +284,12 @@ namespace Belmeza.Tests.EventValidation
                 cDwDataGrid g = grid(p);
                 var summary = field<cPanelAttrEventValidation>(p, "pAttrEventValidation");
                 var attrDs = (cAttrEventValuationDs)field<object>(summary, "_attrDs");
-                Func<double[]> values = () => attrDs.tAttribute.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["vReal"])).OrderBy(v => v).ToArray();
+                // the averages the summary list shows
+                Func<double[]> values = () => field<ListView>(summary, "lvAttr").Items.Cast<ListViewItem>().Select(i => double.Parse(i.SubItems[2].Text)).OrderBy(v => v).ToArray();
                 int categories = attrDs.tAttributeType.Rows.Count;
+
+                // on opening: the company's activity events (4, 2, 5) and its group event (3)
+                Assert.Equal(new[] { 3.0, 3.667 }, values());
 
                 // nothing selected: the rows that pass the filter
                 field<cGrdFilter>(p, "grdFltrEvent").filterText = "Kontrolle";

@@ -1,3 +1,5 @@
+using System;
+
 namespace Belmeza.Utility.Attributes
 {
     /// <summary>
@@ -11,6 +13,17 @@ namespace Belmeza.Utility.Attributes
         public new void Clear()
         {
             tAttribute.Clear();
+        }
+
+        /// <summary>
+        /// Raised after the values were filled, so that the panels showing them list them again.
+        /// </summary>
+        public event EventHandler filled;
+
+        /// <summary>Raises <see cref="filled"/>.</summary>
+        protected void onFilled()
+        {
+            filled?.Invoke(this, EventArgs.Empty);
         }
     }
 }

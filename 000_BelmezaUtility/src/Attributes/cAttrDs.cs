@@ -75,13 +75,15 @@ namespace Belmeza.Utility.Attributes
         }
 
         /// <summary>
-        /// Fills the values: the values are given to the value query's parameters in their order.
+        /// Fills the values: the values are given to the value query's parameters in their order;
+        /// the panels showing them list them again.
         /// </summary>
         public void fillTable(params string[] values)
         {
             OleDbParameterCollection pars = _adpTAttribute.SelectCommand.Parameters;
             for (int i = 0; i < values.Length; i++) pars[i].Value = values[i];
             ds.fillTable(tAttribute, true);
+            onFilled();
         }
 
         #endregion Methods

@@ -130,7 +130,6 @@ namespace Belmeza.Utility.Attributes
         {
             _attrDs.Clear();
             ((cAttrDs)_attrDs).fillTable(parentId.ToString(CultureInfo.InvariantCulture));
-            preparePanelCategory();
         }
 
         /// <summary>
@@ -168,7 +167,7 @@ namespace Belmeza.Utility.Attributes
 
         /// <summary>
         /// Lists the values of the attribute table by category (categories in their order, types by
-        /// sequence and name within a category).
+        /// sequence and name within a category), and again after each later fill of the values.
         /// </summary>
         protected void preparePanelCategory()
         {
@@ -179,6 +178,8 @@ namespace Belmeza.Utility.Attributes
 
             if (_attrDs != null)
             {
+                _attrDs.filled -= attrDs_filled;
+                _attrDs.filled += attrDs_filled;
                 foreach (DataRow cat in _attrDs.tAttributeCategory.Rows)
                 {
                     addCategory(cat[_attrDs.tAttributeCategory.nameColumn] as string,
@@ -268,6 +269,11 @@ namespace Belmeza.Utility.Attributes
             if (!value.Table.Columns.Contains(colName) || value.IsNull(colName))
                 return "";
             return Convert.ToString(value[colName], CultureInfo.CurrentCulture);
+        }
+
+        private void attrDs_filled(object sender, EventArgs e)
+        {
+            preparePanelCategory();
         }
 
         private void lvAttr_SelectedIndexChanged(object sender, EventArgs e)
