@@ -66,17 +66,32 @@ CREATE TABLE IF NOT EXISTS dbo.tProjectAppointment (
     dtStart timestamp NOT NULL
 );
 
+-- the project attributes (parentId = project id), as the general attributes (tDw...); the portal's
+-- attributes tab lists the types with showInPortal <> 0
+CREATE TABLE IF NOT EXISTS dbo.tProjectAttributeCategory (
+    id serial PRIMARY KEY,
+    name varchar(100),
+    sequence integer
+);
+
 CREATE TABLE IF NOT EXISTS dbo.tProjectAttributeType (
     id serial PRIMARY KEY,
+    categoryId integer REFERENCES dbo.tProjectAttributeCategory (id),
     code varchar(50),
-    name varchar(100)
+    name varchar(100),
+    dataType integer NOT NULL DEFAULT 0,
+    sequence integer,
+    showInPortal integer NOT NULL DEFAULT 0
 );
 
 CREATE TABLE IF NOT EXISTS dbo.tProjectAttribute (
     id serial PRIMARY KEY,
-    projectId integer NOT NULL,
-    attrTypeId integer NOT NULL,
-    value varchar(255)
+    attrId integer NOT NULL REFERENCES dbo.tProjectAttributeType (id),
+    parentId integer NOT NULL,
+    vString varchar(1000),
+    vInt integer,
+    vReal double precision,
+    vDateTime timestamp
 );
 
 CREATE TABLE IF NOT EXISTS dbo.tProjectType (
@@ -174,10 +189,11 @@ RETURNS timestamp LANGUAGE sql STABLE AS $$
     SELECT min(a.dtStart) FROM dbo.tProjectAppointment a WHERE a.projectId = p_projectId AND a.appTypeId = p_appTypeId
 $$;
 
--- dbo.portalAttrValue: the value of the project attribute of the type (-1: none)
+-- dbo.portalAttrValue: the value of the project attribute of the type (-1: none) as text
 CREATE OR REPLACE FUNCTION dbo.portalAttrValue(p_projectId integer, p_attrTypeId integer)
 RETURNS varchar LANGUAGE sql STABLE AS $$
-    SELECT min(a.value) FROM dbo.tProjectAttribute a WHERE a.projectId = p_projectId AND a.attrTypeId = p_attrTypeId
+    SELECT min(COALESCE(a.vString, a.vInt::varchar, a.vReal::varchar, a.vDateTime::varchar))
+    FROM dbo.tProjectAttribute a WHERE a.parentId = p_projectId AND a.attrId = p_attrTypeId
 $$;
 
 -- sp_portalPostItProjectBuilding: project, customer and the project's dates
