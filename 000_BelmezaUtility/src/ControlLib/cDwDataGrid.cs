@@ -363,6 +363,21 @@ namespace Belmeza.Utility.ControlLib {
     protected override void OnDataSourceChanged(EventArgs e) {
       base.OnDataSourceChanged(e);
       resizeColumns();
+      if(dataView != null) {
+        dataView.ListChanged -= dataView_ListChanged;
+        dataView.ListChanged += dataView_ListChanged;
+      }
+    }
+
+    /// <summary>
+    /// After a reset of the shown view (a refill of the table clears it first; the rows an adapter
+    /// then loads are not always announced) the grid reads its rows again once the refill is done,
+    /// so that it lists, and selects among, the rows the table now holds.
+    /// </summary>
+    private void dataView_ListChanged(object sender, ListChangedEventArgs e) {
+      if(e.ListChangedType == ListChangedType.Reset && IsHandleCreated) {
+        BeginInvoke(new Action(() => listManager?.Refresh()));
+      }
     }
 
     protected override void OnCurrentCellChanged(EventArgs e) {
