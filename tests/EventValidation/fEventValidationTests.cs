@@ -458,6 +458,12 @@ namespace Belmeza.Tests.EventValidation
                 Assert.Equal(rsc.supplierNameColumn, supplier.HeaderText);
                 Assert.Subset(ids(g).ToHashSet(), new[] { d.projectEvent, d.eventB }.ToHashSet());
                 Assert.Equal("Beta", g.dataView.Cast<DataRowView>().Single(r => (int)r["id"] == d.eventB && (int)r["eventLevel"] == 1)["companyName"]);
+
+                // then one company: its summary tab, looked at later, shows that company's averages
+                p.fill(d.companyA);
+                Application.DoEvents();
+                field<TabControl>(p, "tabEvent").SelectedTab = field<TabPage>(p, "tbSummary");
+                Assert.Equal(new[] { 3.0, 3.667 }, field<ListView>(field<cPanelAttrEventValidation>(p, "pAttrEventValidation"), "lvAttr").Items.Cast<ListViewItem>().Select(i => double.Parse(i.SubItems[2].Text)).OrderBy(v => v));
             }
         }
     }

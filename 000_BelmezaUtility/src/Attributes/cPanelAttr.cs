@@ -202,6 +202,17 @@ namespace Belmeza.Utility.Attributes
         }
 
         /// <summary>
+        /// Reads the attributes again each time the panel is shown after init (e.g. its tab is
+        /// brought to the front), so that it shows those of the parent at that moment.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (_initialized && Visible)
+                requery2();
+        }
+
+        /// <summary>
         /// Excel item of the context menu: writes the attribute values to an Excel file.
         /// </summary>
         protected virtual void createExcelList()
