@@ -284,8 +284,12 @@ namespace Belmeza.Tests.EventValidation
                 cDwDataGrid g = grid(p);
                 var summary = field<cPanelAttrEventValidation>(p, "pAttrEventValidation");
                 var attrDs = (cAttrEventValuationDs)field<object>(summary, "_attrDs");
-                Func<double[]> values = () => attrDs.tAttribute.Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["vReal"])).OrderBy(v => v).ToArray();
+                // the averages the summary list shows
+                Func<double[]> values = () => field<ListView>(summary, "lvAttr").Items.Cast<ListViewItem>().Select(i => double.Parse(i.SubItems[2].Text)).OrderBy(v => v).ToArray();
                 int categories = attrDs.tAttributeType.Rows.Count;
+
+                // on opening: the company's activity events (4, 2, 5) and its group event (3)
+                Assert.Equal(new[] { 3.0, 3.667 }, values());
 
                 // nothing selected: the rows that pass the filter
                 field<cGrdFilter>(p, "grdFltrEvent").filterText = "Kontrolle";
@@ -454,6 +458,12 @@ namespace Belmeza.Tests.EventValidation
                 Assert.Equal(rsc.supplierNameColumn, supplier.HeaderText);
                 Assert.Subset(ids(g).ToHashSet(), new[] { d.projectEvent, d.eventB }.ToHashSet());
                 Assert.Equal("Beta", g.dataView.Cast<DataRowView>().Single(r => (int)r["id"] == d.eventB && (int)r["eventLevel"] == 1)["companyName"]);
+
+                // then one company: its summary tab, looked at later, shows that company's averages
+                p.fill(d.companyA);
+                Application.DoEvents();
+                field<TabControl>(p, "tabEvent").SelectedTab = field<TabPage>(p, "tbSummary");
+                Assert.Equal(new[] { 3.0, 3.667 }, field<ListView>(field<cPanelAttrEventValidation>(p, "pAttrEventValidation"), "lvAttr").Items.Cast<ListViewItem>().Select(i => double.Parse(i.SubItems[2].Text)).OrderBy(v => v));
             }
         }
     }
