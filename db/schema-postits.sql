@@ -281,19 +281,23 @@ RETURNS void LANGUAGE sql AS $$
     WHERE projectId = p_projectId::integer AND userName IS NOT DISTINCT FROM p_userName
 $$;
 
--- sp_portalProjectInfo: the user's portal projects (with includeCommon <> 0 also the shared ones),
--- of the given active state (NULL: all), with status and project type
+-- sp_portalProjectInfo: the projects the user may put on the portal, each with the user's portal
+-- row (with includeCommon <> 0 also the shared one; none while not on the portal), with status,
+-- project type, code and name; active 1: the projects active in the last 120 days (their end, or
+-- their start, within them), 0: the others, NULL: all
 CREATE OR REPLACE FUNCTION dbo.sp_portalProjectInfo(p_userName text, p_includeCommon integer, p_active integer)
 RETURNS TABLE (id integer, isCommon boolean, statusId integer, statusName varchar, projectTypeId integer,
-    projectTypeName varchar)
+    projectTypeName varchar, code varchar, name varchar)
 LANGUAGE sql STABLE AS $$
-    SELECT p.id, pp.userName IS NULL, p.statusId, s.name, p.projectTypeId, t.name
-    FROM dbo.tPortalProject pp
-    INNER JOIN dbo.tProject p ON p.id = pp.projectId
+    SELECT p.id, COALESCE(pp.userName IS NULL AND pp.id IS NOT NULL, false), p.statusId, s.name, p.projectTypeId,
+        t.name, p.code, p.name
+    FROM dbo.tProject p
+    LEFT JOIN dbo.tPortalProject pp ON pp.projectId = p.id
+        AND (pp.userName = p_userName OR (COALESCE(p_includeCommon, 0) <> 0 AND pp.userName IS NULL))
     LEFT JOIN dbo.tProjectInfoTurnOverStatus s ON s.id = p.statusId
     LEFT JOIN dbo.tProjectType t ON t.id = p.projectTypeId
-    WHERE (pp.userName = p_userName OR (COALESCE(p_includeCommon, 0) <> 0 AND pp.userName IS NULL))
-      AND (p_active IS NULL OR pp.active = p_active)
+    WHERE p_active IS NULL
+       OR COALESCE(COALESCE(p.dtEnd, p.dtStart) >= dbo.getdate() - interval '120 days', false) = (p_active <> 0)
 $$;
 
 --#endregion

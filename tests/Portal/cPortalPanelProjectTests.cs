@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -50,10 +51,17 @@ namespace Belmeza.Tests.Portal
             return panel;
         }
 
-        private static postItProject[] postIts(cPortalPanelProject panel, int projectId)
+        private static postItProject[] postIts(Control panel, int projectId)
         {
             return panel.Controls.OfType<postItProject>().Where(p => p.projectId == projectId).ToArray();
         }
+
+        private static object call(object target, string method, params object[] args) =>
+            target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Concat(target.GetType().BaseType.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
+
+        private static ToolStripMenuItem item(ToolStripItemCollection items, string name) => (ToolStripMenuItem)items[name];
 
         #endregion Test data
 
@@ -177,6 +185,159 @@ namespace Belmeza.Tests.Portal
 
                 var own = panel.Controls.OfType<postItProject>().Where(p => !p.projectRow.isCommon).Select(p => p.projectId).ToList();
                 Assert.True(own.IndexOf(second.project) < own.IndexOf(first.project));
+            }
+        }
+
+        [Fact]
+        public void the_layout_menu_switches_between_the_kinds_and_the_custom_queries_in_setting_65()
+        {
+            var d = new cData();
+            int q = cDbFixture.insert("INSERT INTO tPortalPostItQuery (class, active, name, sequence, sqlSource) VALUES (0, 1, ?, 1, ?)",
+                "Q" + d.project, "SELECT tProject.id AS projectId, tProject.code AS title FROM tProject");
+
+            using (var panel = openPanel(buildingByProject))
+            {
+                ToolStripMenuItem layout = item(panel.ContextMenuStrip.Items, "mciLayout");
+                call(panel, "mciLayout_Popup", layout, EventArgs.Empty);
+                ToolStripMenuItem[] kinds = layout.DropDownItems.OfType<ToolStripMenuItem>().ToArray();
+                Assert.Equal("Verkleinerte Darstellung", Assert.Single(kinds, k => k.Checked).Text);
+
+                call(panel, "mciLayout_Click", kinds.Single(k => k.Text == "Q" + d.project), EventArgs.Empty);
+                // what the query admin reads to name the query's users
+                Assert.Equal(custom, dw.whDb.dLookupSQL("SELECT vInt FROM tSettings WHERE userName = ? AND setting = 65", cDbFixture.pars(dw.userName()), -1));
+                Assert.Equal(q.ToString(), dw.dwSetting.getValue2(settingT.portal_customProjectQuery));
+                Assert.All(postIts(panel, d.project), c => Assert.IsType<postItProjectCustom>(c));
+
+                call(panel, "mciLayout_Click", kinds[0], EventArgs.Empty);
+                Assert.All(postIts(panel, d.project), c => Assert.IsType<postItProjectEvent>(c));
+                Assert.Equal(eventKind, dw.dwSetting.Int(settingT.portal_customProjectQuery));
+            }
+        }
+
+        [Fact]
+        public void show_puts_a_hidden_and_a_new_project_on_the_list_and_asks_when_many_are_visible()
+        {
+            var d = new cData();
+            dw.whDb.execute("UPDATE tPortalProject SET active = 0 WHERE userName IS NOT NULL AND projectId = ?", cDbFixture.pars(d.project));
+            int fresh = cDbFixture.insert("INSERT INTO tProject (code, name) VALUES (?, ?)", "N" + d.project, "Neu");
+            int many = cDbFixture.insert("INSERT INTO tProject (code, name) VALUES ('M', 'Viele')");
+            dw.whDb.execute("INSERT INTO tPortalProject (projectId, userName) SELECT ?, ? FROM generate_series(1, 20)", cDbFixture.pars(many, dw.userName()));
+            try
+            {
+                using (var panel = openPanel(buildingByProject))
+                {
+                    cDwMsg.autoAnswer = DialogResult.Cancel;
+                    call(panel, "mciShowHiddenProject_Click", panel, EventArgs.Empty);
+                    Assert.Contains("Projekte eingeblendet", cDwMsg.messages.Last().text);
+                    cDwMsg.autoAnswer = DialogResult.OK;
+
+                    // in the picker both projects are chosen
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        fSelectId f = Application.OpenForms.OfType<fSelectId>().FirstOrDefault();
+                        if (f == null) return;
+                        timer.Stop();
+                        var grid = (cDwDataGrid)f.Controls["grdSelect"];
+                        DataColumn id = ((System.Data.DataView)grid.DataSource).Table.Columns["id"];
+                        grid.setCurrentRowById(d.project, id, true);
+                        grid.setCurrentRowById(fresh, id, true);
+                        call(f, "cmdOk_Click", f, EventArgs.Empty);
+                    };
+                    timer.Start();
+                    call(panel, "mciShowHiddenProject_Click", panel, EventArgs.Empty);
+
+                    Assert.Equal(2, postIts(panel, d.project).Length);
+                    Assert.False(Assert.Single(postIts(panel, fresh)).projectRow.isCommon);
+                }
+            }
+            finally
+            {
+                dw.whDb.execute("DELETE FROM tPortalProject WHERE projectId = ?", cDbFixture.pars(many));
+            }
+        }
+
+        [Fact]
+        public void add_hands_a_new_project_to_the_project_module()
+        {
+            int shown = 0;
+            var oldShow = cSwitchPanel.ShowFWarehouse;
+            var oldProject = cSwitchPanel.ShowProject;
+            cSwitchPanel.ShowFWarehouse = (ctrl, ot, after) => { after(); return null; };
+            cSwitchPanel.ShowProject = (id, a, b) => shown = id;
+            try
+            {
+                using (var panel = openPanel(buildingByProject))
+                    call(panel, "mciAdd_Click", panel, EventArgs.Empty);
+                Assert.Equal(-1, shown);
+            }
+            finally
+            {
+                cSwitchPanel.ShowFWarehouse = oldShow;
+                cSwitchPanel.ShowProject = oldProject;
+            }
+        }
+
+        [Fact]
+        public void delete_all_hides_the_users_projects_and_removes_the_shown_ones_after_the_questions()
+        {
+            var d = new cData();
+            int hidden = cDbFixture.insert("INSERT INTO tProject (code, name) VALUES ('H', 'Versteckt')");
+            cDbFixture.insert("INSERT INTO tPortalProject (projectId, userName, active) VALUES (?, ?, 0)", hidden, dw.userName());
+
+            using (var panel = openPanel(buildingByProject))
+            {
+                cDwMsg.messages.Clear();
+                call(panel, "mciDeleteAll_Click", panel, EventArgs.Empty);
+
+                Assert.Contains("'Verkleinerte Darstellung'", cDwMsg.messages.Last().text);
+                Assert.Equal(0L, dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProject WHERE userName IS NOT NULL AND projectId = ?", cDbFixture.pars(d.project), -1));
+                Assert.Equal(0, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT active FROM tPortalProject WHERE projectId = ?", cDbFixture.pars(hidden), -1)));
+                // the shared one stays
+                Assert.True(Assert.Single(postIts(panel, d.project)).projectRow.isCommon);
+            }
+        }
+
+        [Fact]
+        public void the_list_menu_has_its_items_again_after_a_card_menu_was_opened()
+        {
+            var d = new cData();
+
+            using (var panel = openPanel(buildingByProject))
+            {
+                postItProject card = postIts(panel, d.project)[0];
+                call(card, "mcPostIt_Popup", card, EventArgs.Empty);
+                Assert.Empty(panel.ContextMenuStrip.Items);
+
+                call(panel, "cPortalPanelProject_MouseDown", panel, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.Equal(7, panel.ContextMenuStrip.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void publish_on_the_contact_panels_header_card_updates_the_list()
+        {
+            int project = cDbFixture.insert("INSERT INTO tProject (code, name) VALUES ('PB', 'Teilen')");
+            cDbFixture.insert("INSERT INTO tPortalProject (projectId, userName) VALUES (?, ?)", project, dw.userName());
+            dw.whDb.execute("INSERT INTO tUserRight (userName, rightId, rights) VALUES (?, 5001, 2)", cDbFixture.pars(dw.userName()));
+            try
+            {
+                using (var list = openPanel(buildingByProject))
+                using (var contacts = new cPortalPanelContact())
+                {
+                    list.ProjectSelected += contacts.ProjectSelected;
+                    list.selectedProjectId = project;
+                    postItProject header = contacts.Controls.OfType<postItProject>().Single();
+                    call(header, "mcPostIt_Popup", header, EventArgs.Empty);
+                    call(header, "mciPublish_Click", header, EventArgs.Empty);
+
+                    Assert.True(Assert.Single(postIts(list, project)).projectRow.isCommon);
+                    Assert.True(contacts.Controls.OfType<postItProject>().Single().projectRow.isCommon);
+                }
+            }
+            finally
+            {
+                dw.whDb.execute("DELETE FROM tUserRight WHERE rightId = 5001");
             }
         }
     }

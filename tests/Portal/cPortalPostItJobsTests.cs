@@ -139,7 +139,7 @@ namespace Belmeza.Tests.Portal
         {
             var d = new cData();
             int q = cDbFixture.insert("INSERT INTO tPortalPostItQuery (class, active, name, sequence, sqlSource) VALUES (0, 1, ?, 1, ?)", "Q" + d.project,
-                "SELECT tProject.id, tProject.name AS title, 'alt' AS line2 FROM tProject");
+                "SELECT tProject.id AS projectId, tProject.name AS title, 'alt' AS line2 FROM tProject");
             cDbFixture.insert("INSERT INTO tSettings (userName, setting, vInt, vString2) VALUES (?, 65, 6, ?)", "kollege", q.ToString());
             cPortalPanelProject panel = openPanel(6, q);
             Assert.Equal("alt", card<postItProjectCustom>(panel, p => p.projectId == d.project).Controls["txt2"].Text);
@@ -163,7 +163,7 @@ namespace Belmeza.Tests.Portal
                     Form edit = Application.OpenForms.OfType<fPostItSqlCommandEdit>().FirstOrDefault();
                     if (edit == null) return;
                     timer.Stop();
-                    all<TextBox>(edit).First(t => t.Name == "txtSql").Text = "SELECT tProject.id, tProject.code AS title, 1 AS lineCount, tProject.name AS line1 FROM tProject";
+                    all<TextBox>(edit).First(t => t.Name == "txtSql").Text = "SELECT tProject.id AS projectId, tProject.code AS title, 1 AS lineCount, tProject.name AS line1 FROM tProject";
                     edit.DialogResult = DialogResult.OK;
                 };
                 all<cDwDataGrid>(f).First().setCurrentRowById(q, "id");
@@ -172,7 +172,7 @@ namespace Belmeza.Tests.Portal
                 call(f, "saveTableChanges");
                 f.Close();
             }
-            Assert.StartsWith("SELECT tProject.id, tProject.code", (string)db("sqlSource", "tPortalPostItQuery", "id = ?", q));
+            Assert.StartsWith("SELECT tProject.id AS projectId, tProject.code", (string)db("sqlSource", "tPortalPostItQuery", "id = ?", q));
             Assert.Equal(dw.userName(), db("changedBy", "tPortalPostItQuery", "id = ?", q));
 
             // the portal reads the edited query again (as after "edit query"): the card shows its result only
@@ -284,16 +284,21 @@ namespace Belmeza.Tests.Portal
         public void the_portal_data_sets_read_what_their_callers_need()
         {
             var d = new cData();
-            cDbFixture.insert("INSERT INTO tPortalProject (projectId, userName, active) VALUES (?, ?, 0)", new cData().project, dw.userName());
+            int hidden = new cData().project;
+            cDbFixture.insert("INSERT INTO tPortalProject (projectId, userName, active) VALUES (?, ?, 0)", hidden, dw.userName());
+            int fresh = cDbFixture.insert("INSERT INTO tProject (code, name, dtEnd) VALUES ('N', 'Neu', ?)", DateTime.Today);
 
+            // all projects (also hidden ones and those on no portal), or the active ones of the last 120 days
             var info = new cPortalProjectInfoDs();
-            int every = info.fill(Tristate.UseDefault);
-            int active = info.fill(Tristate.True);
+            info.fill(Tristate.UseDefault);
             Assert.Contains(info.tProjectInfo, r => r.id == d.project && !r.isCommon);
-            Assert.Equal(Convert.ToInt64(db("count(*)", "tPortalProject", "userName = ? AND active = 0", dw.userName())), every - active);
+            Assert.Contains(info.tProjectInfo, r => r.id == hidden);
+            info.fill(Tristate.True);
+            Assert.Equal("Neu", info.tProjectInfo.Single(r => r.id == fresh)["name"]);
+            Assert.DoesNotContain(info.tProjectInfo, r => r.id == d.project);
 
             var visible = new cPortalProjectVisibleDs();
-            Assert.Equal(active, visible.fill(new[] { d.project }));
+            Assert.Equal(Convert.ToInt32(db("count(*)", "tPortalProject", "userName = ? AND active = 1", dw.userName())), visible.fill(new[] { d.project }));
             Assert.Equal(d.portalProject, (int)((DataRow)Assert.Single(visible.tPortalProject.Rows))[visible.tPortalProject.idColumn]);
         }
     }

@@ -34,7 +34,7 @@ namespace Belmeza.Main.Portal
             // A project id may be listed twice (shared and private), so the relation has no
             // constraint: tProject.id alone is not unique.
             _relProjectCustomDetail = new DataRelation("tProject_tProjectCustomDetail",
-                _tProject.idColumn, _tProjectCustomDetail.idColumn, false);
+                _tProject.idColumn, _tProjectCustomDetail.projectIdColumn, false);
             Relations.Add(_relProjectCustomDetail);
         }
 
@@ -127,7 +127,7 @@ namespace Belmeza.Main.Portal
             public bool IspersonId2Null() => IsNull("personId2");
             public bool IscompanyId2Null() => IsNull("companyId2");
 
-            /// <summary>The custom detail rows of this project (relation on id).</summary>
+            /// <summary>The custom detail rows of this project (relation on id = projectId).</summary>
             public tProjectCustomDetailRow[] GettProjectCustomDetailRows()
             {
                 DataRow[] rows = GetChildRows(Table.ChildRelations["tProject_tProjectCustomDetail"]);
@@ -142,14 +142,15 @@ namespace Belmeza.Main.Portal
         #region tProjectCustomDetail
 
         /// <summary>
-        /// Only column 0 (the project id) is fixed; the stored query adds its own columns when filled.
+        /// Only column 0 (the project id, named projectId as the SQL editor's help says) is fixed;
+        /// the stored query adds its own columns when filled.
         /// </summary>
         public class tProjectCustomDetailDataTable : cTypedTable<tProjectCustomDetailRow>
         {
             public tProjectCustomDetailDataTable()
-                : base("tProjectCustomDetail", b => new tProjectCustomDetailRow(b), "id", typeof(int)) { }
+                : base("tProjectCustomDetail", b => new tProjectCustomDetailRow(b), "projectId", typeof(int)) { }
 
-            public DataColumn idColumn => Columns["id"];
+            public DataColumn projectIdColumn => Columns["projectId"];
         }
 
         public class tProjectCustomDetailRow : cTypedRow
@@ -164,7 +165,11 @@ namespace Belmeza.Main.Portal
         public class tPortalPostItQueryDataTable : cTypedTable<tPortalPostItQueryRow>
         {
             public tPortalPostItQueryDataTable()
-                : base("tPortalPostItQuery", b => new tPortalPostItQueryRow(b), "id", typeof(int), "name", typeof(string)) { }
+                : base("tPortalPostItQuery", b => new tPortalPostItQueryRow(b), "id", typeof(int), "name", typeof(string))
+            {
+                // keyed, so a fill that does not clear the table first updates its rows
+                PrimaryKey = new[] { Columns["id"] };
+            }
 
             public DataColumn idColumn => Columns["id"];
 

@@ -31,6 +31,8 @@ namespace Belmeza.Main.Portal
         private bool _readOnly;
         private bool _freezeCommon;
         private readonly cPortalContactDs.portalContactT _panelContactType;
+        // the refresh of the project list that selected the project, for the header card
+        private postItProject.dlgRefreshList _refreshProjectList;
 
         protected override void Dispose(bool disposing)
         {
@@ -186,6 +188,7 @@ namespace Belmeza.Main.Portal
         {
             projectId = e.projectId;
             _isCommon = e.isCommon;
+            _refreshProjectList = sender is cPortalPanelProject list ? new postItProject.dlgRefreshList(list.refresh) : null;
             System.Text.StringBuilder whereClause = new System.Text.StringBuilder(50);
             whereClause.AppendFormat("(projectId = {0}) AND (userName ", projectId);
             // Shared projects match rows with no user; personal ones match the current user's
@@ -258,6 +261,9 @@ namespace Belmeza.Main.Portal
                 postItHeader.minimized = true; //Es gab einmal die Idee des umschaltbaren minimized-Objektes. In der Darstellung gab es dann aber doch Probleme, so u.a. dass eine Nachricht verdeckt wurde.
                 postItHeader.Name = "postItProject";
                 postItHeader.TabIndex = 0;
+                // The header's publish, hide and delete change the list, which then selects the
+                // project again and so rebuilds this header.
+                postItHeader.RefreshList = _refreshProjectList;
 
                 showContacts(postItHeader, portalContactId);
             }

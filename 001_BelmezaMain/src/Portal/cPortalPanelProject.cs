@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using Belmeza.Utility;
@@ -13,7 +15,8 @@ namespace Belmeza.Main.Portal
     /// <summary>
     /// The portal's project list: one post-it per project of fPortal.portalProjectDs, of the kind the
     /// user chose (projectDisplayType), shared projects first. Clicking a post-it selects the project
-    /// and raises ProjectSelected.
+    /// and raises ProjectSelected. Its menu shows projects, hands a new one to the project module,
+    /// hides or removes them all, and chooses the display (setting portal_customProjectQuery).
     /// </summary>
     public class cPortalPanelProject : cDwPanel
     {
@@ -21,8 +24,15 @@ namespace Belmeza.Main.Portal
 
         private System.ComponentModel.IContainer components;
         private cDwContextMenuStrip mcPostIt;
+        private cDwToolStripMenuItem mciShow;
+        private cDwToolStripMenuItem mciShowHiddenProject;
+        private cDwToolStripMenuItem mciShowProject;
+        private cDwToolStripMenuItem mciAdd;
+        private cDwToolStripMenuItem mciDeleteAll;
+        private cDwToolStripSeparator mciLine1;
         private cDwToolStripMenuItem mciUpdate;
-        private cDwToolStripMenuItem mciEditCustomQuery;
+        private cDwToolStripMenuItem mciLayout;
+        private cDwToolStripMenuItem mciLayoutEdit;
 
         protected override void Dispose(bool disposing)
         {
@@ -37,27 +47,76 @@ namespace Belmeza.Main.Portal
         {
             this.components = new System.ComponentModel.Container();
             this.mcPostIt = new Belmeza.Utility.ControlLib.cDwContextMenuStrip(this.components);
+            this.mciShow = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciShowHiddenProject = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciShowProject = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciAdd = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciDeleteAll = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciLine1 = new Belmeza.Utility.ControlLib.cDwToolStripSeparator();
             this.mciUpdate = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
-            this.mciEditCustomQuery = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciLayout = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
+            this.mciLayoutEdit = new Belmeza.Utility.ControlLib.cDwToolStripMenuItem();
             this.mcPostIt.SuspendLayout();
             this.SuspendLayout();
             // 
             // mcPostIt
             // 
             this.mcPostIt.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mciShow,
+            this.mciAdd,
+            this.mciDeleteAll,
+            this.mciLine1,
             this.mciUpdate,
-            this.mciEditCustomQuery});
+            this.mciLayout,
+            this.mciLayoutEdit});
             this.mcPostIt.Name = "mcPostIt";
+            this.mcPostIt.Opening += new System.ComponentModel.CancelEventHandler(this.mcPostIt_Popup);
+            // 
+            // mciShow
+            // 
+            this.mciShow.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mciShowHiddenProject,
+            this.mciShowProject});
+            this.mciShow.Name = "mciShow";
+            // 
+            // mciShowHiddenProject
+            // 
+            this.mciShowHiddenProject.Name = "mciShowHiddenProject";
+            this.mciShowHiddenProject.Click += new System.EventHandler(this.mciShowHiddenProject_Click);
+            // 
+            // mciShowProject
+            // 
+            this.mciShowProject.Name = "mciShowProject";
+            this.mciShowProject.Click += new System.EventHandler(this.mciShowProject_Click);
+            // 
+            // mciAdd
+            // 
+            this.mciAdd.Name = "mciAdd";
+            this.mciAdd.Click += new System.EventHandler(this.mciAdd_Click);
+            // 
+            // mciDeleteAll
+            // 
+            this.mciDeleteAll.Name = "mciDeleteAll";
+            this.mciDeleteAll.Click += new System.EventHandler(this.mciDeleteAll_Click);
+            // 
+            // mciLine1
+            // 
+            this.mciLine1.Name = "mciLine1";
             // 
             // mciUpdate
             // 
             this.mciUpdate.Name = "mciUpdate";
             this.mciUpdate.Click += new System.EventHandler(this.mciUpdate_Click);
             // 
-            // mciEditCustomQuery
+            // mciLayout
             // 
-            this.mciEditCustomQuery.Name = "mciEditCustomQuery";
-            this.mciEditCustomQuery.Click += new System.EventHandler(this.mciEditCustomQuery_Click);
+            this.mciLayout.Name = "mciLayout";
+            this.mciLayout.DropDownOpening += new System.EventHandler(this.mciLayout_Popup);
+            // 
+            // mciLayoutEdit
+            // 
+            this.mciLayoutEdit.Name = "mciLayoutEdit";
+            this.mciLayoutEdit.Click += new System.EventHandler(this.mciLayoutEdit_Click);
             // 
             // cPortalPanelProject
             // 
@@ -66,6 +125,7 @@ namespace Belmeza.Main.Portal
             this.ContextMenuStrip = this.mcPostIt;
             this.Name = "cPortalPanelProject";
             this.Size = new System.Drawing.Size(200, 400);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cPortalPanelProject_MouseDown);
             this.mcPostIt.ResumeLayout(false);
             this.ResumeLayout(false);
         }
@@ -85,6 +145,9 @@ namespace Belmeza.Main.Portal
         private readonly List<postItProject> _postIts = new List<postItProject>();
         private postItProject _selectedPostIt;
 
+        /// <summary>From this count of visible projects on, "Anzeigen" asks before more are shown.</summary>
+        private const int maxVisibleProjects = 20;
+
         #endregion Fields
 
         #region Constructor
@@ -94,8 +157,14 @@ namespace Belmeza.Main.Portal
             InitializeComponent();
             if (designTime)
                 return;
+            mciShow.Text = rscCaptions.cPortalPanelProject_mciShow;
+            mciShowHiddenProject.Text = rscMessages.cPortalPanelProject_mciShowHiddenProjectClick1;
+            mciShowProject.Text = rscMessages.cPortalPanelProject_mciShowProjectClick1;
+            mciAdd.Text = rscCaptions.cPortalPanelProject_mciAdd;
+            mciDeleteAll.Text = rscCaptions.cPortalPanelProject_mciDeleteAll;
             mciUpdate.Text = rscCaptions.cPortalPanelProject_mciUpdate;
-            mciEditCustomQuery.Text = rscPortalPICaptions.postItProject_mciEditCustomQuery;
+            mciLayout.Text = rscCaptions.cPortalPanelProject_mciLayout;
+            mciLayoutEdit.Text = rscCaptions.cPortalPanelProject_mciLayoutEdit;
         }
 
         #endregion Constructor
@@ -202,7 +271,7 @@ namespace Belmeza.Main.Portal
         /// Reads the projects again and rebuilds the post-its; selectProjectId (or, with -1, the
         /// project selected so far) is selected again when it is still listed.
         /// </summary>
-        private void refresh(int selectProjectId)
+        internal void refresh(int selectProjectId)
         {
             if (selectProjectId == -1)
                 selectProjectId = selectedProjectId;
@@ -210,6 +279,8 @@ namespace Belmeza.Main.Portal
             SuspendLayout();
             try
             {
+                // The list's items go back from a card's menu before the cards are disposed.
+                mcPostIt.mergeMenu(null);
                 foreach (postItProject old in _postIts)
                 {
                     Controls.Remove(old);
@@ -304,18 +375,144 @@ namespace Belmeza.Main.Portal
             ProjectSelected?.Invoke(this, new cPanelCenterBase.ProjectSelectedArgs(postIt.projectId, projectIds, postIt.projectRow.isCommon));
         }
 
+        private void cPortalPanelProject_MouseDown(object sender, MouseEventArgs e)
+        {
+            mcPostIt.mergeMenu(null);
+        }
+
+        private void mcPostIt_Popup(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // A card's menu may still hold the list's items; they come back before the list's menu opens.
+            mcPostIt.mergeMenu(null);
+            e.Cancel = false;
+        }
+
         private void mciUpdate_Click(object sender, EventArgs e)
         {
             refresh(-1);
         }
 
-        private void mciEditCustomQuery_Click(object sender, EventArgs e)
+        private void mciLayout_Popup(object sender, EventArgs e)
+        {
+            // Rebuilt on each opening: the built-in kinds in the enum's order, then the active
+            // custom queries; the current one is checked.
+            mciLayout.DropDownItems.Clear();
+            string[] captions = { rscCaptions.cPortalPanelProject_mciLayout1, rscCaptions.cPortalPanelProject_mciLayout2,
+                rscCaptions.cPortalPanelProject_mciLayout3, rscCaptions.cPortalPanelProject_mciLayout4, rscCaptions.cPortalPanelProject_mciLayout5 };
+            for (int i = 0; i < captions.Length; i++)
+            {
+                var kind = (cPortalProjectDs.projectDisplayT)(i + 1);
+                mciLayout.addItem(captions[i], mciLayout_Click, kind).Checked = _projectDisplayType == kind;
+            }
+            string queryId = dw.dwSetting.getValue2(settingT.portal_customProjectQuery);
+            // fillQueries reads the active queries into this table (keyed on id); cleared so a
+            // query made inactive is gone.
+            fPortal.portalProjectDs.tPortalPostItQuery.Clear();
+            fPortal.portalProjectDs.fillQueries();
+            foreach (DataRow row in fPortal.portalProjectDs.tPortalPostItQuery.Rows)
+                mciLayout.addItem(row["name"].ToString(), mciLayout_Click, (int)row["id"]).Checked =
+                    _projectDisplayType == cPortalProjectDs.projectDisplayT.Custom && queryId == row["id"].ToString();
+        }
+
+        private void mciLayout_Click(object sender, EventArgs e)
+        {
+            // Tag is a built-in kind or the id of a custom query (kind Custom). The kind goes into
+            // value 1 through the indexer (so vInt is set too), the query id into value 2.
+            object tag = ((IDwMenuItem)sender).Tag;
+            var kind = tag is cPortalProjectDs.projectDisplayT t ? t : cPortalProjectDs.projectDisplayT.Custom;
+            dw.dwSetting[settingT.portal_customProjectQuery] = kind;
+            dw.dwSetting.setValue1and2(settingT.portal_customProjectQuery, ((int)kind).ToString(),
+                kind == cPortalProjectDs.projectDisplayT.Custom ? tag.ToString() : "-1");
+            init();
+        }
+
+        private void mciLayoutEdit_Click(object sender, EventArgs e)
         {
             if (fPostItQueryAdmin.start(FindForm()))
             {
                 fPortal.portalProjectDs.forceReloadQueries();
                 refresh(-1);
             }
+        }
+
+        private void mciShowHiddenProject_Click(object sender, EventArgs e)
+        {
+            showProjects(Tristate.UseDefault, rscMessages.cPortalPanelProject_mciShowHiddenProjectClick1);
+        }
+
+        private void mciShowProject_Click(object sender, EventArgs e)
+        {
+            showProjects(Tristate.True, rscMessages.cPortalPanelProject_mciShowProjectClick1);
+        }
+
+        /// <summary>
+        /// Lets the user pick projects (all, or the active ones) and puts them on the portal; with
+        /// many visible projects the user is asked first.
+        /// </summary>
+        private void showProjects(Tristate active, string caption)
+        {
+            try
+            {
+                int visible = new cPortalProjectVisibleDs().fill(projectIds);
+                if (visible >= maxVisibleProjects
+                    && cDwMsg.question(rscMessages.cPortalPanelProject_tooManyVisibleProjects, MessageBoxButtons.OKCancel, visible) != DialogResult.OK)
+                    return;
+                var infoDs = new cPortalProjectInfoDs();
+                infoDs.fill(active);
+                // one line per project (a project may come as the user's and as a shared one)
+                DataTable projects = infoDs.tProjectInfo.DefaultView.ToTable(true, "id", "code", "name");
+                using (var fSelect = new fSelectId(projects, "id", "name", null, null, "code", -1, false))
+                {
+                    fSelect.Text = caption;
+                    fSelect.allowMultiSelect = true;
+                    fSelect.ItemSelected += (s, a) => addProjectToPortal(a.selectedId, int.MinValue);
+                    fSelect.ShowDialog(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                cDwMsg.error(caption, ex);
+            }
+        }
+
+        private void mciAdd_Click(object sender, EventArgs e)
+        {
+            // The project module records the new project; it puts it on the portal through
+            // IProjectExeBase.addProjectToPortal.
+            cSwitchPanel.ShowFWarehouse(this, objectT.STEUERZENTRALE, () =>
+                cSwitchPanel.ShowProject?.Invoke(-1, new cSwitchPanel.cShowProjectDetails(), null));
+        }
+
+        private void mciDeleteAll_Click(object sender, EventArgs e)
+        {
+            // The user's own projects of the list; shared ones stay.
+            string shown = cIdList.list(fPortal.portalProjectDs.tProject.Where(r => !r.isCommon).Select(r => r.id).ToArray());
+            if (cDwMsg.warning(rscMessages.cPortalPanelProject_mciDeleteAll_Click, MessageBoxButtons.OKCancel) != DialogResult.OK)
+                return;
+            try
+            {
+                dw.whDb.execute("UPDATE tPortalProject SET active = 0 WHERE userName = ?", new[] { cDb.newParam("userName", OleDbType.VarWChar, 50, dw.userName()) });
+            }
+            catch (Exception ex)
+            {
+                cDwMsg.error(rscMessages.cPortalPanelProject_mciHideProjectClick1, ex);
+            }
+            // the category is the display the list shows
+            mciLayout_Popup(mciLayout, EventArgs.Empty);
+            string category = mciLayout.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Checked)?.Text;
+            if (cDwMsg.warning(rscMessages.cPortalPanelProject_mciDeleteAll_Click1, MessageBoxButtons.OKCancel, category) == DialogResult.OK)
+            {
+                try
+                {
+                    dw.whDb.execute("DELETE FROM tPortalProject WHERE userName = ? AND projectId IN (SELECT id FROM tblFromListDistinct(?))",
+                        new[] { cDb.newParam("userName", OleDbType.VarWChar, 50, dw.userName()), cDb.newParam("projectIdList", OleDbType.VarChar, int.MaxValue, shown) });
+                }
+                catch (Exception ex)
+                {
+                    cDwMsg.error(rscMessages.cPortalPanelProject_mciRemoveProjectClick1, ex);
+                }
+            }
+            refresh(-1);
         }
 
         #endregion Methods

@@ -52,9 +52,9 @@ namespace Belmeza.Main.Portal
                     // Query hat sich geändert -->> alle Spalten entfernen
                     this.ds.removeAdp(this.tProjectCustomDetail);
 
-                    // Columns from the previous query's result are removed, while column 0 is id
+                    // Columns from the previous query's result are removed, while column 0 is projectId
                     // and stays. Rows are cleared first, and the loop runs backwards so indexes
-                    // stay valid. This is skipped while there are no columns besides id.
+                    // stay valid. This is skipped while there are no columns besides projectId.
                     if (this.tProjectCustomDetail.Columns.Count > 1)
                     {
                         this.tProjectCustomDetail.Clear();
