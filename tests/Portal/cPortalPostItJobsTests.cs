@@ -293,6 +293,7 @@ namespace Belmeza.Tests.Portal
             info.fill(Tristate.UseDefault);
             Assert.Contains(info.tProjectInfo, r => r.id == d.project && !r.isCommon);
             Assert.Contains(info.tProjectInfo, r => r.id == hidden);
+            info.tProjectInfo.Clear();
             info.fill(Tristate.True);
             Assert.Equal("Neu", info.tProjectInfo.Single(r => r.id == fresh)["name"]);
             Assert.DoesNotContain(info.tProjectInfo, r => r.id == d.project);

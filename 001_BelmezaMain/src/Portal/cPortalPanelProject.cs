@@ -460,6 +460,8 @@ namespace Belmeza.Main.Portal
                     && cDwMsg.question(rscMessages.cPortalPanelProject_tooManyVisibleProjects, MessageBoxButtons.OKCancel, visible) != DialogResult.OK)
                     return;
                 var infoDs = new cPortalProjectInfoDs();
+                // only the projects of this fill (the data set's opening fill is cleared first)
+                infoDs.tProjectInfo.Clear();
                 infoDs.fill(active);
                 // one line per project (a project may come as the user's and as a shared one)
                 DataTable projects = infoDs.tProjectInfo.DefaultView.ToTable(true, "id", "code", "name");
