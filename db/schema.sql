@@ -30,6 +30,10 @@ CREATE FUNCTION dbo.stringTblFromList2(list text) RETURNS TABLE (s text) LANGUAG
     SELECT trim(x) FROM unnest(string_to_array(list, ',')) AS x WHERE trim(x) <> ''
 $$;
 
+-- '+' between strings joins them as in SQL Server (NULL when one is NULL); numeric '+' is unchanged
+CREATE FUNCTION dbo.textPlus(text, text) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT $1 || $2';
+CREATE OPERATOR dbo.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = dbo.textPlus);
+
 --#endregion
 
 --#region Users, settings, rights, translations
