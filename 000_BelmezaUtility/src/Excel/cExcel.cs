@@ -62,12 +62,14 @@ namespace Belmeza.Utility.Excel
 
         /// <summary>
         /// Writes the workbook to xlFileName, after asking for the name when setDialogShow is set.
-        /// Nothing is written when the user cancels the dialog.
+        /// Nothing is written when the user cancels the dialog. A template export goes to the word
+        /// processor instead.
         /// </summary>
         /// <param name="owner">owner of the save dialog</param>
         /// <param name="exportParam">further export arguments; a table export takes none</param>
         public void export(IWin32Window owner, object exportParam)
         {
+            if (exportTemplate(owner)) return;
             string fileName = xlFileName;
             if (setDialogShow)
             {

@@ -1,4 +1,4 @@
-using System;
+using System.Windows.Forms;
 
 namespace Belmeza.Utility.Excel
 {
@@ -10,16 +10,35 @@ namespace Belmeza.Utility.Excel
             WordTemplate
         }
 
+        #region variables
+
+        private readonly int _templateId = -1;
+        private readonly targetT? _target;
+
+        #endregion
+
         /// <summary>
-        /// A document from the template templateId (e.g. a Word letter to the current address). The
-        /// word processor is an outside program not available here: the caller shows this as its error.
+        /// A document from the template templateId (e.g. a Word letter to the current address).
         /// </summary>
         public cExcel(int templateId, targetT target)
         {
-            throw new NotSupportedException(target + " " + templateId + ": the word processor is not available");
+            _templateId = templateId;
+            _target = target;
         }
 
         /// <summary>true: the template export takes the current project into account.</summary>
         public bool setProjectDep { get; set; }
+
+        /// <summary>
+        /// A template export hands the template, the document's name and the current address (and
+        /// project, with setProjectDep) to the word processor; false for a table export.
+        /// </summary>
+        private bool exportTemplate(IWin32Window owner)
+        {
+            if (_target != targetT.WordTemplate) return false;
+            cWordProcessor.createDocument(owner, _templateId, xlFileName, dw.context.companyId, dw.context.personId,
+                setProjectDep ? dw.context.projectId : -1);
+            return true;
+        }
     }
 }
