@@ -224,6 +224,8 @@ namespace Belmeza.Tests.Portal
                     Assert.Equal(d.person, person);
                     call(c, "cmdPhone_Click", c, EventArgs.Empty);
                     Assert.Contains("031 000", cStandIn.shownTools.Last());
+                    call(c, "mciDocument_Click", c, EventArgs.Empty);
+                    Assert.Contains($"template 2017 (company {d.company}, person {d.person}, project {d.project})", cStandIn.shownTools.Last());
 
                     // layout short and grouped: the group header, then the short cards
                     call(contacts, "mciLayout_Click", new cDwToolStripMenuItem { Tag = cPortalContactDs.contactDisplayT.ShortAndGrouped }, EventArgs.Empty);
@@ -277,6 +279,48 @@ namespace Belmeza.Tests.Portal
                 call(panel, "mciDeleteAll_Click", panel, EventArgs.Empty);
                 Assert.Empty(all<postItContact>(panel));
                 Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalUserContact", "parentId = ?", dw.userId())));
+            }
+        }
+
+        [Fact]
+        public void add_puts_a_picked_address_person_once_on_the_personal_contacts()
+        {
+            var d = new cData();
+            int other = cDbFixture.insert("INSERT INTO tAddrPerson (compId, name) VALUES (?, ?)", d.company, "Zeller");
+            dw.whDb.execute("DELETE FROM tPortalUserContact");
+            cDbFixture.insert("INSERT INTO tPortalUserContact (parentId, personId) VALUES (?, ?)", dw.userId(), d.person);
+
+            using (var panel = new cPortalPanelPersonalContact())
+            {
+                panel.init();
+                for (int i = 0; i < 2; i++)
+                {
+                    cPanelProgramTests.pickNext(other);
+                    call(panel, "mciAdd_Click", panel, EventArgs.Empty);
+                }
+                Assert.Equal(2, all<postItContact>(panel).Count());
+                Assert.True(all<postItContact>(panel).Single(c => c.personId == other).selected);
+            }
+        }
+
+        [Fact]
+        public void a_contacts_type_suffix_is_named_from_its_list()
+        {
+            var d = new cData();
+            object lbve = dw.whDb.dLookupSQL("id", "tAddrContactType", "code = 'LBVE'", null) ?? cDbFixture.insert("INSERT INTO tAddrContactType (code, name) VALUES ('LBVE', 'Leistung')");
+            cDbFixture.insert("INSERT INTO tLbVe (LB, VE, name) VALUES (?, ?, ?)", "12", "3", "Stahlbau");
+            int contact = cDbFixture.insert("INSERT INTO tProjectContact (parentId, personId, contactTypeId, contactTypeSuffix) VALUES (?, ?, ?, '12/3')", d.project, d.person, lbve);
+            int link = cDbFixture.insert("INSERT INTO tPortalProjectContact (portalProjectId, sequence, contactId) VALUES (?, 0, ?)", d.portalProject, contact);
+            dw.dwSetting[settingT.ContactTypeSuffixOption] = 1;
+            try
+            {
+                var ds = new cPortalContactDs(cPortalContactDs.portalContactT.Project);
+                ds.fillContact(d.project, false);
+                Assert.EndsWith("!Stahlbau", ds.tContact.Single(r => r.id == link).contactType);
+            }
+            finally
+            {
+                dw.dwSetting[settingT.ContactTypeSuffixOption] = 0;
             }
         }
 

@@ -459,7 +459,7 @@ namespace Belmeza.Main.Portal
             }
         }
 
-        private void mciAdd_Click(object sender, EventArgs e)
+        protected virtual void mciAdd_Click(object sender, EventArgs e)
         {
             string sql = string.Format(@"SELECT {1}.id, tAddrPerson.name, tAddrPerson.firstName, tAddrPerson.description, {1}.contactTypeId, tAddrContactType.name AS contactTypeName, tAddrCompany.name AS companyName FROM {1} INNER JOIN tAddrPerson ON {1}.personId = tAddrPerson.id INNER JOIN tAddrContactType ON {1}.contactTypeId = tAddrContactType.id INNER JOIN tAddrCompany ON tAddrPerson.compId = tAddrCompany.id WHERE ({1}.parentId = {0}) ORDER BY tAddrContactType.sequence, tAddrCompany.name, tAddrPerson.name ", contactParentId, _contactTableName);
             using (cUntypedDs contactDs = new cUntypedDs(dw.whDb, false))

@@ -83,10 +83,30 @@ namespace Belmeza.Main.Portal
         /// <summary>The user's contacts are kept under the user.</summary>
         protected override int contactParentId => dw.userId();
 
-        /// <summary>The picked contact is one of the user's: it is shown selected.</summary>
+        /// <summary>Lists the address persons with their company; each picked one is added to the user's contacts.</summary>
+        protected override void mciAdd_Click(object sender, EventArgs e)
+        {
+            const string sql = "SELECT tAddrPerson.id, tAddrPerson.name, tAddrPerson.firstName, tAddrPerson.description, tAddrCompany.name AS companyName FROM tAddrPerson LEFT JOIN tAddrCompany ON tAddrPerson.compId = tAddrCompany.id ORDER BY tAddrCompany.name, tAddrPerson.name";
+            using (cUntypedDs personDs = new cUntypedDs(dw.whDb, false))
+            {
+                personDs.ds.openTableSp("tAddrPerson", sql);
+                using (fSelectId fSelectId = new fSelectId(personDs.Tables["tAddrPerson"], "id", "name", new[] { "firstName", "companyName" },
+                    new[] { rscCaptions.cPortalPanelContact_mciAddClick1, rscCaptions.cPortalPanelContact_mciAddClick2 }, "description", -1, false))
+                {
+                    fSelectId.allowMultiSelect = true;
+                    fSelectId.ItemSelected += selectContact_ItemSelected;
+                    fSelectId.ShowDialog(this);
+                }
+            }
+        }
+
+        /// <summary>The picked person becomes one of the user's contacts (once) and is shown selected.</summary>
         protected override void selectContact_ItemSelected(object sender, selectionEventArgs e)
         {
-            refresh(e.selectedId);
+            dw.whDb.execute("INSERT INTO tPortalUserContact (parentId, personId, sequence) SELECT ?, ?, 0 WHERE NOT EXISTS (SELECT id FROM tPortalUserContact WHERE parentId = ? AND personId = ?)",
+                new[] { cDb.newParam("parentId", dw.userId()), cDb.newParam("personId", e.selectedId), cDb.newParam("parentId2", dw.userId()), cDb.newParam("personId2", e.selectedId) });
+            refresh((int)dw.whDb.dLookupSQL("SELECT id FROM tPortalUserContact WHERE parentId = ? AND personId = ?",
+                new[] { cDb.newParam("parentId", dw.userId()), cDb.newParam("personId", e.selectedId) }, -1));
         }
 
         /// <summary>The copy dialog stored the new contacts under the user: the first is shown selected.</summary>
