@@ -31,9 +31,12 @@ ALTER TABLE dbo.tPortalProgram ADD COLUMN IF NOT EXISTS projectActivationRequire
 ALTER TABLE dbo.tPortalProgram ADD COLUMN IF NOT EXISTS centerPanelOnly integer NOT NULL DEFAULT 0;
 
 -- sp_tPortalProgram: the programs of one type (NULL = all) for a user, a project manager context
--- or the standard entries, or one entry by id. A user without own entries of a type gets the
--- standard entries of that type. ignoreCenterPanelOnly = 0 leaves out the entries meant only for
--- the center panel's list; activeOnly <> 0 leaves out inactive entries.
+-- or the standard entries, or one entry by id (whatever its type and the other filters). In the
+-- read-only loads of a user - the strips (one type, ignoreCenterPanelOnly = 0) and the list (all
+-- types) - a user without own entries of a type gets the standard entries of that type; the setup
+-- (one type, ignoreCenterPanelOnly <> 0) edits only the user's own entries. ignoreCenterPanelOnly
+-- = 0 leaves out the entries meant only for the center panel's list; activeOnly <> 0 leaves out
+-- inactive entries.
 CREATE OR REPLACE FUNCTION dbo.sp_tPortalProgram(p_programType integer, p_userName text, p_id integer,
     p_ignoreCenterPanelOnly integer, p_pmId integer, p_activeOnly integer)
 RETURNS TABLE (id integer, name varchar, toolTip varchar, description varchar, programType integer,
@@ -46,16 +49,18 @@ LANGUAGE sql STABLE AS $$
         t.confirmFileName <> 0, t.allowOverwrite <> 0, t.seedFile, t.projectActivationRequired <> 0,
         t.centerPanelOnly <> 0
     FROM dbo.tPortalProgram t
-    WHERE (p_programType IS NULL OR t.programType = p_programType)
-      AND (COALESCE(p_ignoreCenterPanelOnly, 0) <> 0 OR t.centerPanelOnly = 0)
-      AND (COALESCE(p_activeOnly, 0) = 0 OR t.active <> 0)
-      AND ((p_id IS NOT NULL AND t.id = p_id)
-        OR (p_id IS NULL AND p_pmId IS NOT NULL AND t.pmId = p_pmId)
-        OR (p_id IS NULL AND p_pmId IS NULL AND p_userName IS NULL AND t.userName IS NULL AND t.pmId IS NULL)
-        OR (p_id IS NULL AND p_pmId IS NULL AND p_userName IS NOT NULL
+    WHERE (p_id IS NOT NULL AND t.id = p_id)
+      OR (p_id IS NULL
+        AND (p_programType IS NULL OR t.programType = p_programType)
+        AND (COALESCE(p_ignoreCenterPanelOnly, 0) <> 0 OR t.centerPanelOnly = 0)
+        AND (COALESCE(p_activeOnly, 0) = 0 OR t.active <> 0)
+        AND ((p_pmId IS NOT NULL AND t.pmId = p_pmId)
+          OR (p_pmId IS NULL AND p_userName IS NULL AND t.userName IS NULL AND t.pmId IS NULL)
+          OR (p_pmId IS NULL AND p_userName IS NOT NULL
             AND (t.userName = p_userName
-              OR (t.userName IS NULL AND t.pmId IS NULL AND NOT EXISTS (
-                  SELECT 1 FROM dbo.tPortalProgram u WHERE u.userName = p_userName AND u.programType = t.programType)))))
+              OR ((p_programType IS NULL OR COALESCE(p_ignoreCenterPanelOnly, 0) = 0)
+                AND t.userName IS NULL AND t.pmId IS NULL AND NOT EXISTS (
+                  SELECT 1 FROM dbo.tPortalProgram u WHERE u.userName = p_userName AND u.programType = t.programType))))))
     ORDER BY t.sequence, t.name
 $$;
 

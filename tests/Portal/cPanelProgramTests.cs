@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Belmeza.Main.Portal;
 using Belmeza.Utility;
+using Belmeza.Utility.ControlLib;
 using Belmeza.Utility.ControlLib.MozBar;
 using Xunit;
 
@@ -26,6 +27,21 @@ namespace Belmeza.Tests.Portal
             var moz = (MozPane)typeof(cPanelProgram).GetField("mozProgram", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(strip);
             MozItem item = moz.Items.Cast<MozItem>().First(i => i.Text == name);
             typeof(MozPane).GetMethod("itemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(moz, new object[] { item, MouseButtons.Left });
+        }
+
+        /// <summary>Picks the row with that id in the next id picker that opens and confirms it, as the user does.</summary>
+        internal static void pickNext(int id)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                fSelectIdBase dlg = Application.OpenForms.OfType<fSelectIdBase>().FirstOrDefault();
+                if (dlg == null) return;
+                Application.Idle -= idle;
+                ((cDwDataGrid)typeof(fSelectIdBase).GetField("grdSelect", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).setCurrentRowById(id, "id");
+                ((Button)typeof(fSelectIdBase).GetField("cmdOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg)).PerformClick();
+            };
+            Application.Idle += idle;
         }
 
         internal static bool waitFor(Func<bool> done)
@@ -71,6 +87,42 @@ namespace Belmeza.Tests.Portal
                 Assert.True(File.Exists(Path.Combine(dir, "docs", "a.odt")) || File.Exists(Path.Combine(dir, "docs", "b.odt")));
             }
             Belmeza.Utility.Basics.cSwitchPanel.GetSelectedProjectId = null;
+        }
+    
+        [Fact]
+        public void a_users_template_setup_copies_a_standard_template_as_own_and_the_strip_follows()
+        {
+            string user = dw.userName(), standard = "Std " + Guid.NewGuid().ToString("N");
+            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = ? AND programType = 1", cDbFixture.pars(user));
+            int seed = cDbFixture.insert("INSERT INTO tPortalProgram (name, programType, sequence) VALUES (?, 1, 1)", standard);
+
+            using (var templates = new cPanelProgram())
+            {
+                templates.init(cPortalProgramDs.programT.Template);
+                var moz = (MozPane)typeof(cPanelProgram).GetField("mozProgram", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(templates);
+                Assert.Contains(moz.Items.Cast<MozItem>(), i => i.Text == standard);
+
+                // Einrichten > Vorlagen: the standard rows are not in the user's set; "Vorlage" copies one, renamed, OK
+                EventHandler idle = null;
+                idle = (s, e) =>
+                {
+                    fProgramSetup setup = Application.OpenForms.OfType<fProgramSetup>().FirstOrDefault();
+                    if (setup == null) return;
+                    Application.Idle -= idle;
+                    var ds = (cPortalProgramDs)typeof(fProgramSetup).GetField("_portalProgramDs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(setup);
+                    Assert.DoesNotContain(ds.tPortalProgram, r => r.IsNull(ds.tPortalProgram.userNameColumn));
+                    pickNext(seed);
+                    ((Button)typeof(fProgramSetup).GetField("cmdCopyTemplate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(setup)).PerformClick();
+                    ds.tPortalProgram.Single().name = "Own copy";
+                    ((Button)typeof(fTableEdit).GetField("cmdOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(setup)).PerformClick();
+                };
+                Application.Idle += idle;
+                fProgramSetup.start(null, cPortalProgramDs.programT.Template, false, -1);
+
+                Assert.Equal(standard, dw.whDb.dLookupSQL("SELECT name FROM tPortalProgram WHERE id = ? AND userName IS NULL", cDbFixture.pars(seed), null));
+                Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProgram WHERE userName = ? AND name = 'Own copy' AND programType = 1", cDbFixture.pars(user), 0)));
+                Assert.Equal(new[] { "Own copy" }, moz.Items.Cast<MozItem>().Select(i => i.Text).ToArray());
+            }
         }
     }
 }

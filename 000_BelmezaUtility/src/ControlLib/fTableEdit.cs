@@ -215,14 +215,23 @@ namespace Belmeza.Utility.ControlLib {
 
     private void cmdAccept_Click(object sender, EventArgs e) {
       try {
+        noteListChanges();
         saveTableChanges();
       } catch(Exception ex) {
         cDwMsg.error(ex.Message, ex);
       }
     }
 
+    /// <summary>Changes of a list that the derived form set in _ListDs count as modified data too.</summary>
+    private void noteListChanges() {
+      if(_ListDs != null && _ListDs.HasChanges()) {
+        _dataModified = true;
+      }
+    }
+
     private void cmdOk_Click(object sender, EventArgs e) {
       try {
+        noteListChanges();
         saveTableChanges();
         DialogResult = DialogResult.OK;
         Close();

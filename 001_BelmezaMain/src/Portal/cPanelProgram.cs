@@ -69,6 +69,19 @@ namespace Belmeza.Main.Portal
             if (dw.whDb == null) return;
             _portalProgramDs = new cPortalProgramDs(dw.whDb, true, programType, false, false, true);
             refreshMozBar();
+            // A user's setup shows at once; the event is static, so Dispose removes the handler.
+            fProgramSetup.refreshDisplay += fProgramSetup_refreshDisplay;
+        }
+
+        private void fProgramSetup_refreshDisplay(object sender, EventArgs e)
+        {
+            refreshMozBar();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) fProgramSetup.refreshDisplay -= fProgramSetup_refreshDisplay;
+            base.Dispose(disposing);
         }
 
         private void refreshMozBar()
