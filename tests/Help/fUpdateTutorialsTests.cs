@@ -44,7 +44,8 @@ namespace Belmeza.Tests.Help
             cDwMsg.messages.Clear();
             fUpdateTutorials.start(null);
             fUpdateTutorials fm = null;
-            Assert.True(SpinWait.SpinUntil(() => (fm = (fUpdateTutorials)openForm.GetValue(null)) != null && fm.IsHandleCreated, 30000));
+            // Mono reports the handle before the form knows its thread; until then Invoke would run the click on this thread
+            Assert.True(SpinWait.SpinUntil(() => (fm = (fUpdateTutorials)openForm.GetValue(null)) != null && fm.InvokeRequired, 30000));
             MethodInfo ok = typeof(fUpdateTutorials).GetMethod("cmdOk_Click", BindingFlags.NonPublic | BindingFlags.Instance);
             fm.Invoke(new Action(() => ok.Invoke(fm, new object[] { fm, EventArgs.Empty })));
             Assert.True(SpinWait.SpinUntil(() => openForm.GetValue(null) == null, 30000));
@@ -62,6 +63,8 @@ namespace Belmeza.Tests.Help
 
         public fUpdateTutorialsTests(cDbFixture db)
         {
+            // the help menu sits in the main window, so the window system is up on this thread before the dialog's thread starts
+            System.Windows.Forms.Application.DoEvents();
         }
 
         [Fact]
