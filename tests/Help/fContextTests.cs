@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Belmeza.Main;
@@ -61,6 +63,63 @@ namespace Belmeza.Tests.Help
             {
                 dw.context.setPersonId(-1, -1);
                 dw.context.contractId = -1;
+            }
+        }
+
+        private static Control focused(Control c) =>
+            c.Controls.Cast<Control>().Select(x => x.Focused ? x : focused(x)).FirstOrDefault(x => x != null);
+
+        /// <summary>Hands a key message to the control as the message loop does.</summary>
+        private static void send(Control c, int msg, int key)
+        {
+            Message m = Message.Create(c.Handle, msg, (IntPtr)key, IntPtr.Zero);
+            if (msg != 0x100 || !c.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
+        }
+
+        [Fact]
+        public void the_transport_picker_narrows_its_list_while_the_user_types_and_Enter_picks_the_row()
+        {
+            cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Nord");
+            int sued = cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Sued");
+            // the user types "Sued" where the focus is (the picker's filter box), key by key, then Enter
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form picker = Application.OpenForms.OfType<fSelectIdBase>().FirstOrDefault();
+                if (picker == null) return;
+                Application.Idle -= idle;
+                foreach (char c in "Sued")
+                {
+                    Control box = focused(picker);
+                    send(box, 0x100, char.ToUpper(c));
+                    send(box, 0x102, c);
+                    send(box, 0x101, char.ToUpper(c));
+                    Application.DoEvents();
+                }
+                send(focused(picker), 0x100, (int)Keys.Enter);
+                if (picker.DialogResult != DialogResult.OK) picker.DialogResult = DialogResult.Cancel;
+            };
+            Application.Idle += idle;
+            try
+            {
+                using (var fm = new fContext())
+                {
+                    fm.Show();
+                    var grid = (cDwDataGrid)typeof(fTableEdit).GetField("grdMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fm);
+                    var rows = (DataView)grid.DataSource;
+                    int transport = rows.Cast<DataRowView>().ToList().FindIndex(r => (int)r["contextId"] == 5);
+                    Rectangle cell = grid.GetCellBounds(transport, 2);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                        new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 2, cell.Top + cell.Height / 2, 0) });
+                    Assert.Equal(sued, dw.context.transportId);
+                    Assert.Equal("LKW Sued", rows[transport]["name"]);
+                }
+            }
+            finally
+            {
+                Application.Idle -= idle;
+                dw.context.transportId = -1;
             }
         }
     }

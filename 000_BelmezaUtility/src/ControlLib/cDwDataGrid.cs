@@ -27,6 +27,7 @@ namespace Belmeza.Utility.ControlLib {
     private int _dragRow = -1;
     private string _settingKey;
     private string _dndSequenceName;
+    private DataTable _table;
     #endregion
 
     #region *** Events ***
@@ -363,19 +364,23 @@ namespace Belmeza.Utility.ControlLib {
     protected override void OnDataSourceChanged(EventArgs e) {
       base.OnDataSourceChanged(e);
       resizeColumns();
-      if(dataView != null) {
-        dataView.ListChanged -= dataView_ListChanged;
-        dataView.ListChanged += dataView_ListChanged;
+      if(_table != null) {
+        _table.TableCleared -= table_TableCleared;
+      }
+      _table = dataView?.Table;
+      if(_table != null) {
+        _table.TableCleared += table_TableCleared;
       }
     }
 
     /// <summary>
-    /// After a reset of the shown view (a refill of the table clears it first; the rows an adapter
-    /// then loads are not always announced) the grid reads its rows again once the refill is done,
-    /// so that it lists, and selects among, the rows the table now holds.
+    /// After the shown table is cleared for a refill (the rows an adapter then loads are not always
+    /// announced) the grid reads its rows again once the refill is done, so that it lists, and
+    /// selects among, the rows the table now holds. A filter or sort of the view is no refill: the
+    /// grid follows it by itself, and the focus stays where it is (in a filter box, say).
     /// </summary>
-    private void dataView_ListChanged(object sender, ListChangedEventArgs e) {
-      if(e.ListChangedType == ListChangedType.Reset && IsHandleCreated) {
+    private void table_TableCleared(object sender, DataTableClearEventArgs e) {
+      if(IsHandleCreated) {
         BeginInvoke(new Action(() => listManager?.Refresh()));
       }
     }
