@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Belmeza.Main.Portal;
 using Belmeza.Project.News;
@@ -94,6 +95,41 @@ namespace Belmeza.Tests.Portal
                 Assert.Equal(2, news.Controls.OfType<postItNews>().Count());
                 news.ContextMenuStrip.Items["mciShowNews"].PerformClick();
                 Assert.Single(news.Controls.OfType<postItNews>());
+            }
+        }
+
+        [DllImport("libX11")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        [Fact]
+        public void news_cards_built_in_the_shown_panel_show_their_link_button_and_priority_light_above_the_title_band()
+        {
+            addNews();
+            using (var form = new Form())
+            {
+                var news = new cPortalPanelNews { Dock = DockStyle.Fill };
+                form.Controls.Add(news);
+                form.Show();
+                news.init(new MozItem());
+                Application.DoEvents();
+                var display = (IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                    .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                foreach (postItNews card in news.Controls.OfType<postItNews>())
+                {
+                    // each child's window lies in a frame window; the screen stacks the frames from the bottom
+                    XQueryTree(display, card.Handle, out _, out _, out IntPtr list, out int count);
+                    var frames = new IntPtr[count];
+                    Marshal.Copy(list, frames, 0, count);
+                    Func<string, int> level = name =>
+                    {
+                        XQueryTree(display, card.Controls[name].Handle, out _, out IntPtr frame, out _, out _);
+                        return Array.IndexOf(frames, frame);
+                    };
+                    int band = level("panel1");
+                    Assert.True(band >= 0);
+                    Assert.True(level("cmdShowLink") > band);
+                    Assert.True(level("picPriority") > band);
+                }
             }
         }
     }

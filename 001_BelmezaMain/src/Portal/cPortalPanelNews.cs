@@ -142,6 +142,11 @@ namespace Belmeza.Main.Portal
                     postIt.Selected += postItNews_Selected;
                     Controls.Add(postIt);
                     postIt.fillAndFormat(row, ClientSize.Width);
+                    // Under Mono the children of a tile added to the shown panel are stacked on
+                    // screen in another order than the tile's Controls (the title band above the
+                    // link button and the priority light): bringing each to the front, the last
+                    // first, stacks them in that order again.
+                    foreach (Control c in postIt.Controls.Cast<Control>().Reverse().ToArray()) c.BringToFront();
                     postIt.Top = top;
                     top += postIt.Height + 6;
                     if (row.id == id)
