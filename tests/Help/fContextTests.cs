@@ -43,6 +43,8 @@ namespace Belmeza.Tests.Help
                     var grid = (cDwDataGrid)typeof(fTableEdit).GetField("grdMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fm);
                     var rows = (DataView)grid.DataSource;
                     Assert.Equal(20, rows.Count);
+                    // no filter is joined to its list, so the dialog shows no filter bar
+                    Assert.False(fm.Controls.OfType<cGrdFilter>().Single().Visible);
                     Assert.Equal("K100 / L20", rows[3]["code"]);
                     Assert.Equal("Miller Ltd", rows[3]["name"]);
                     Assert.Equal("C-7", rows[10]["code"]);
@@ -77,26 +79,33 @@ namespace Belmeza.Tests.Help
                 typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
         }
 
-        [Fact]
-        public void the_transport_picker_narrows_its_list_while_the_user_types_and_Enter_picks_the_row()
+        /// <summary>Types the text key by key (key-down, char, key-up) where the focus of the form is; '\b' is BackSpace.</summary>
+        private static void type(Form form, string text)
         {
-            cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Nord");
-            int sued = cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Sued");
-            // the user types "Sued" where the focus is (the picker's filter box), key by key, then Enter
+            foreach (char c in text)
+            {
+                Control box = focused(form);
+                int key = c == '\b' ? 8 : char.ToUpper(c);
+                send(box, 0x100, key);
+                send(box, 0x102, c);
+                send(box, 0x101, key);
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>
+        /// Opens the Transport picker with the row's button of the context dialog, lets the user act in
+        /// it, then presses Enter there; returns the picked transport id and the name the row shows.
+        /// </summary>
+        private static (int id, string name) pickTransport(Action<Form> user)
+        {
             EventHandler idle = null;
             idle = (s, e) =>
             {
                 Form picker = Application.OpenForms.OfType<fSelectIdBase>().FirstOrDefault();
                 if (picker == null) return;
                 Application.Idle -= idle;
-                foreach (char c in "Sued")
-                {
-                    Control box = focused(picker);
-                    send(box, 0x100, char.ToUpper(c));
-                    send(box, 0x102, c);
-                    send(box, 0x101, char.ToUpper(c));
-                    Application.DoEvents();
-                }
+                user(picker);
                 send(focused(picker), 0x100, (int)Keys.Enter);
                 if (picker.DialogResult != DialogResult.OK) picker.DialogResult = DialogResult.Cancel;
             };
@@ -112,8 +121,7 @@ namespace Belmeza.Tests.Help
                     Rectangle cell = grid.GetCellBounds(transport, 2);
                     typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
                         new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 2, cell.Top + cell.Height / 2, 0) });
-                    Assert.Equal(sued, dw.context.transportId);
-                    Assert.Equal("LKW Sued", rows[transport]["name"]);
+                    return (dw.context.transportId, (string)rows[transport]["name"]);
                 }
             }
             finally
@@ -121,6 +129,38 @@ namespace Belmeza.Tests.Help
                 Application.Idle -= idle;
                 dw.context.transportId = -1;
             }
+        }
+
+        [Fact]
+        public void the_transport_picker_narrows_its_list_while_the_user_types_and_Enter_picks_the_row()
+        {
+            cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Nord");
+            int sued = cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Sued");
+            // the user types "Sued" where the focus is (the picker's filter box)
+            Assert.Equal((sued, "LKW Sued"), pickTransport(picker => type(picker, "Sued")));
+        }
+
+        [Fact]
+        public void the_transport_picker_lists_all_its_rows_again_when_a_filter_that_matched_nothing_is_cleared()
+        {
+            cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Nord");
+            cDbFixture.insert("INSERT INTO tWhTransport (projectId, name) VALUES (?, ?)", dw.context.projectId, "LKW Sued");
+            int listed = 0, shown = -1;
+            bool typing = false;
+            var picked = pickTransport(picker =>
+            {
+                // a typo that matches nothing, then three BackSpaces
+                type(picker, "zzz\b\b\b");
+                var grid = picker.Controls.OfType<cDwDataGrid>().Single();
+                listed = grid.dataView.Count;
+                shown = grid.VisibleRowCount;
+                typing = picker.Controls.OfType<cGrdFilter>().Single().ContainsFocus;
+            });
+            Assert.True(listed >= 2);
+            Assert.Equal(listed, shown);
+            Assert.True(typing);
+            // Enter picks the first row shown
+            Assert.Equal("LKW Nord", picked.name);
         }
     }
 }

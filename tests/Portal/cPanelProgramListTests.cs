@@ -49,12 +49,20 @@ namespace Belmeza.Tests.Portal
                 Assert.True(cPanelProgramTests.waitFor(() => File.Exists(started)));
 
                 // menu Setup > Application: a new program is added in the dialog and saved with OK
+                string filtered = null;
                 EventHandler idle = null;
                 idle = (s, e) =>
                 {
                     fProgramSetup setup = Application.OpenForms.OfType<fProgramSetup>().FirstOrDefault();
                     if (setup == null) return;
                     Application.Idle -= idle;
+                    // the filter bar narrows the list to the program typed in
+                    var filter = field<cGrdFilter>(typeof(fTableEdit), setup, "grdFltrMain");
+                    var grid = field<cDwDataGrid>(typeof(fTableEdit), setup, "grdMain");
+                    filter.filterText = "Touch";
+                    Application.DoEvents();
+                    filtered = grid.dataView.Count + " " + grid.VisibleRowCount;
+                    filter.filterText = "";
                     var ds = field<cPortalProgramDs>(typeof(fProgramSetup), setup, "_portalProgramDs");
                     SchemaPortalProgram.tPortalProgramRow row = ds.tPortalProgram.NewtPortalProgramRow();
                     row.name = "Editor";
@@ -62,9 +70,16 @@ namespace Belmeza.Tests.Portal
                     ds.tPortalProgram.AddtPortalProgramRow(row);
                     field<Button>(typeof(fTableEdit), setup, "cmdOk").PerformClick();
                 };
+                // an error while the grid paints ends the program (here it is kept)
+                Exception error = null;
+                System.Threading.ThreadExceptionEventHandler failed = (s, e) => error = e.Exception;
+                Application.ThreadException += failed;
                 Application.Idle += idle;
                 typeof(cPanelProgramList).GetMethod("mciSetupApplication_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, EventArgs.Empty });
+                Application.ThreadException -= failed;
 
+                Assert.Null(error);
+                Assert.Equal("1 2", filtered);
                 Assert.Equal(1, Convert.ToInt32(dw.whDb.dLookupSQL("SELECT count(*) FROM tPortalProgram WHERE userName = ? AND name = 'Editor' AND programType = 0", cDbFixture.pars(user), 0)));
                 Assert.Contains(lst.Items.Cast<ListViewItem>(), i => i.Text == "Editor");
                 list.formClosing();

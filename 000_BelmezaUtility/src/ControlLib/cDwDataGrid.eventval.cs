@@ -39,6 +39,28 @@ namespace Belmeza.Utility.ControlLib {
     }
     #endregion
 
+    #region *** Row filter ***
+    /// <summary>
+    /// Sets the row filter of the shown view. When a filter changes the rows of its view, Mono's
+    /// currency manager moves to its new position before the grid has built its rows anew, and the
+    /// grid, still on its old rows, scrolls, paints and starts an edit there: it fails on a row that
+    /// is gone (and then shows no row again after an empty list, or ends the program while it
+    /// paints). The grid is therefore unbound while the filter changes, then bound again and put on
+    /// the position of the currency manager.
+    /// </summary>
+    internal void setRowFilter(string filter) {
+      DataView view = dataView;
+      object source = base.DataSource;
+      string member = base.DataMember;
+      SetDataBinding(null, "");
+      view.RowFilter = filter;
+      SetDataBinding(source, member);
+      if(listManager.Position > 0) {
+        CurrentRowIndex = listManager.Position;
+      }
+    }
+    #endregion
+
     #region *** Current row ***
     /// <summary>
     /// Makes the first row current when rows came back after an empty list (Mono's currency manager

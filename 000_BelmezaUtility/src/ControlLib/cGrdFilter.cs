@@ -104,7 +104,7 @@ namespace Belmeza.Utility.ControlLib {
       }
       string text = txtFilter.Text.Trim();
       if(text.Length == 0) {
-        view.RowFilter = "";
+        _grid.setRowFilter("");
         return;
       }
       string pattern = text.Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
@@ -127,7 +127,7 @@ namespace Belmeza.Utility.ControlLib {
         }
         sb.Append("CONVERT([").Append(name.Replace("]", "\\]")).Append("], 'System.String') LIKE '%").Append(pattern).Append("%'");
       }
-      view.RowFilter = sb.ToString();
+      _grid.setRowFilter(sb.ToString());
     }
 
     private GridColumnStylesCollection columnStyles(DataView view) {

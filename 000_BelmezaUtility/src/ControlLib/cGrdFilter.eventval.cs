@@ -19,7 +19,7 @@ namespace Belmeza.Utility.ControlLib {
         txt.KeyUp += (s, a) => _typing = false;
         // subscribed after the filter's own handler, so it runs once the filter is applied
         txt.TextChanged += txtFilter_keepFocus;
-        // Mono's view reports no change when its filter is cleared, so the grid checks its current row here
+        // the rows a filter brings back do not always change the grid's current cell, so the grid checks its current row here
         txt.TextChanged += (s, a) => _grid?.checkCurrentRow();
       }
     }

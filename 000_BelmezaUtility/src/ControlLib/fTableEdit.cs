@@ -75,6 +75,7 @@ namespace Belmeza.Utility.ControlLib {
       this.grdFltrMain.Name = "grdFltrMain";
       this.grdFltrMain.Size = new Size(592, 24);
       this.grdFltrMain.TabIndex = 0;
+      this.grdFltrMain.Visible = false;
       // 
       // grdMain
       // 
