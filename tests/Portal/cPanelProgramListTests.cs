@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -84,6 +85,38 @@ namespace Belmeza.Tests.Portal
                 Assert.Contains(lst.Items.Cast<ListViewItem>(), i => i.Text == "Editor");
                 list.formClosing();
             }
+        }
+
+        [Fact]
+        public void the_program_setup_shows_the_check_box_of_its_first_row_with_its_value()
+        {
+            string user = dw.userName();
+            dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = ?", cDbFixture.pars(user));
+            cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, active, path) VALUES (?, 'On', 0, 1, 1, '/bin/true')", user);
+            cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, active, path) VALUES (?, 'Off', 0, 2, 0, '/bin/true')", user);
+
+            // the dark pixels painted in the "active" cell (column 1) of the active first and the inactive second row
+            int[] dark = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                fProgramSetup setup = Application.OpenForms.OfType<fProgramSetup>().FirstOrDefault();
+                if (setup == null) return;
+                Application.Idle -= idle;
+                var grid = field<cDwDataGrid>(typeof(fTableEdit), setup, "grdMain");
+                using (var bitmap = new Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+                    dark = new[] { 0, 1 }.Select(row => grid.GetCellBounds(row, 1)).Select(cell =>
+                        Enumerable.Range(cell.Left, cell.Width).Sum(x => Enumerable.Range(cell.Top, cell.Height).Count(y => bitmap.GetPixel(x, y).GetBrightness() < 0.3f))).ToArray();
+                }
+                field<Button>(typeof(fTableEdit), setup, "cmdCancel").PerformClick();
+            };
+            Application.Idle += idle;
+            fProgramSetup.start(null, cPortalProgramDs.programT.Application, false, -1);
+
+            // the check mark of the first row adds dark pixels to its box
+            Assert.True(dark[0] > dark[1], string.Join(" ", dark));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Belmeza.Utility.ControlLib {
@@ -11,6 +12,9 @@ namespace Belmeza.Utility.ControlLib {
       Width = width;
       AllowNull = !twoState;
       ReadOnly = readOnly;
+      // Mono's check-box column starts as if its row 0 were being edited, in no state, and paints
+      // that row's box empty until the row is edited: the column starts with no row edited.
+      typeof(DataGridBoolColumn).GetField("editing_row", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(this, -1);
       ts.GridColumnStyles.Add(this);
       grd?.setDefaultValue(mappingName, defaultValue);
     }
