@@ -87,36 +87,82 @@ namespace Belmeza.Tests.Portal
             }
         }
 
-        [Fact]
-        public void the_program_setup_shows_the_check_box_of_its_first_row_with_its_value()
+        /// <summary>Opens the program setup over an active and an inactive program, runs act on it and its grid, and cancels it.</summary>
+        private static void withSetup(Action<fProgramSetup, cDwDataGrid> act)
         {
             string user = dw.userName();
             dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = ?", cDbFixture.pars(user));
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, active, path) VALUES (?, 'On', 0, 1, 1, '/bin/true')", user);
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, active, path) VALUES (?, 'Off', 0, 2, 0, '/bin/true')", user);
-
-            // the dark pixels painted in the "active" cell (column 1) of the active first and the inactive second row
-            int[] dark = null;
             EventHandler idle = null;
             idle = (s, e) =>
             {
                 fProgramSetup setup = Application.OpenForms.OfType<fProgramSetup>().FirstOrDefault();
                 if (setup == null) return;
                 Application.Idle -= idle;
-                var grid = field<cDwDataGrid>(typeof(fTableEdit), setup, "grdMain");
+                try
+                {
+                    act(setup, field<cDwDataGrid>(typeof(fTableEdit), setup, "grdMain"));
+                }
+                finally
+                {
+                    field<Button>(typeof(fTableEdit), setup, "cmdCancel").PerformClick();
+                }
+            };
+            Application.Idle += idle;
+            fProgramSetup.start(null, cPortalProgramDs.programT.Application, false, -1);
+        }
+
+        [Fact]
+        public void the_program_setup_shows_the_check_box_of_its_first_row_with_its_value()
+        {
+            // the dark pixels painted in the "active" cell (column 1) of the active first and the inactive second row
+            int[] dark = null;
+            withSetup((setup, grid) =>
+            {
                 using (var bitmap = new Bitmap(grid.Width, grid.Height))
                 {
                     grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
                     dark = new[] { 0, 1 }.Select(row => grid.GetCellBounds(row, 1)).Select(cell =>
                         Enumerable.Range(cell.Left, cell.Width).Sum(x => Enumerable.Range(cell.Top, cell.Height).Count(y => bitmap.GetPixel(x, y).GetBrightness() < 0.3f))).ToArray();
                 }
-                field<Button>(typeof(fTableEdit), setup, "cmdCancel").PerformClick();
-            };
-            Application.Idle += idle;
-            fProgramSetup.start(null, cPortalProgramDs.programT.Application, false, -1);
+            });
 
             // the check mark of the first row adds dark pixels to its box
             Assert.True(dark[0] > dark[1], string.Join(" ", dark));
+        }
+
+        [Fact]
+        public void the_program_setup_filters_its_current_row_away_with_no_error_dialog()
+        {
+            string shown = null, filtered = null;
+            withSetup((setup, grid) =>
+            {
+                // the last row is current; an error or a dialog while the filter hides it is kept (the dialog closed)
+                grid.CurrentRowIndex = 1;
+                EventHandler dialog = (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f != setup);
+                    if (box == null) return;
+                    shown = box.Text;
+                    box.Close();
+                };
+                Application.Idle += dialog;
+                try
+                {
+                    field<cGrdFilter>(typeof(fTableEdit), setup, "grdFltrMain").filterText = "On";
+                    Application.DoEvents();
+                    filtered = grid.dataView.Count + " " + grid.currentRow["name"];
+                }
+                catch (Exception ex)
+                {
+                    shown = ex.Message;
+                }
+                Application.Idle -= dialog;
+            });
+
+            Assert.Null(shown);
+            Assert.Equal("1 On", filtered);
         }
     }
 }

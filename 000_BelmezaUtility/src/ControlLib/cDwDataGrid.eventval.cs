@@ -47,12 +47,20 @@ namespace Belmeza.Utility.ControlLib {
     /// is gone (and then shows no row again after an empty list, or ends the program while it
     /// paints). The grid is therefore unbound while the filter changes, then bound again and put on
     /// the position of the currency manager.
+    /// Mono's currency manager also pushes its current row to the bound controls before it moves
+    /// into a shorter list, and fails there (its position then stays past the list's end): the
+    /// position is first moved within the rows the filter leaves.
     /// </summary>
     internal void setRowFilter(string filter) {
       DataView view = dataView;
+      CurrencyManager cm = listManager;
       object source = base.DataSource;
       string member = base.DataMember;
       SetDataBinding(null, "");
+      int count = new DataView(view.Table, filter, view.Sort, view.RowStateFilter).Count;
+      if(cm.Position >= count) {
+        cm.Position = System.Math.Max(count - 1, 0);
+      }
       view.RowFilter = filter;
       SetDataBinding(source, member);
       if(listManager.Position > 0) {
