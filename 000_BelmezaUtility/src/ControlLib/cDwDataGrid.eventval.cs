@@ -57,14 +57,16 @@ namespace Belmeza.Utility.ControlLib {
       object source = base.DataSource;
       string member = base.DataMember;
       SetDataBinding(null, "");
-      int count = new DataView(view.Table, filter, view.Sort, view.RowStateFilter).Count;
-      if(cm.Position >= count) {
-        cm.Position = System.Math.Max(count - 1, 0);
+      if(cm.Position > 0) {
+        int count = new DataView(view.Table, filter, view.Sort, view.RowStateFilter).Count;
+        if(cm.Position >= count) {
+          cm.Position = System.Math.Max(count - 1, 0);
+        }
       }
       view.RowFilter = filter;
       SetDataBinding(source, member);
-      if(listManager.Position > 0) {
-        CurrentRowIndex = listManager.Position;
+      if(cm.Position > 0) {
+        CurrentRowIndex = cm.Position;
       }
     }
     #endregion
