@@ -1094,6 +1094,8 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		base.OnLoad(e);
 		if (dw.whDb == null)
 		{
+			cSplash2.stopSplash();
+			windowOnTop(false);
 			return;
 		}
 		try

@@ -147,12 +147,16 @@ namespace Belmeza.Tests.EventValidation
         public void the_summary_averages_each_attribute_over_the_events_and_over_the_group_events()
         {
             var d = new cData();
-            var ds = new cAttrEventValuationDs((cWhDb)dw.whDb, attrLevelT.eventValidationEvent);
+            // the summary's level, and that of one activity event: the query takes both lists at each
+            foreach (attrLevelT level in new[] { attrLevelT.eventValidationEvent, attrLevelT.ActivityEventLevel })
+            {
+                var ds = new cAttrEventValuationDs((cWhDb)dw.whDb, level);
 
-            ds.fillTable(cIdList.list(new[] { d.projectEvent, d.contractEvent }), cIdList.list(new[] { d.serviceGroupEvent }));
+                ds.fillTable(cIdList.list(new[] { d.projectEvent, d.contractEvent }), cIdList.list(new[] { d.serviceGroupEvent }));
 
-            Assert.Equal(new[] { 4.5, 3.0 }, ds.tAttribute.Rows.Cast<DataRow>().Where(r => (int)r["attrId"] == d.attrType).Select(r => (double)r["vReal"]));
-            Assert.Contains(ds.tAttributeType.Rows.Cast<DataRow>(), r => (string)r["code"] == d.code);
+                Assert.Equal(new[] { 4.5, 3.0 }, ds.tAttribute.Rows.Cast<DataRow>().Where(r => (int)r["attrId"] == d.attrType).Select(r => (double)r["vReal"]));
+                Assert.Contains(ds.tAttributeType.Rows.Cast<DataRow>(), r => (string)r["code"] == d.code);
+            }
         }
     }
 }

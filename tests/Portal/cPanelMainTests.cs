@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Belmeza.Activity.Gantt;
 using Belmeza.Main.Portal;
 using Belmeza.Utility;
 using Belmeza.Utility.Basics;
@@ -54,6 +56,24 @@ namespace Belmeza.Tests.Portal
                     panel.close();
                 }
                 portal.Close();
+            }
+        }
+
+        [Fact]
+        public void the_activity_views_show_the_project_selected_when_they_were_made()
+        {
+            // licensed tabs (refused here): made as their create methods make them after the check
+            foreach (Func<cPanelCenterBase> make in new Func<cPanelCenterBase>[] {
+                () => new cPanelActivityPortalView(42, "42,43"),
+                () => new cPanelContractActivityPortalView(42, "42,43"),
+                () => new cPanelServiceActivityPortalView(42, "42,43") })
+            using (var host = new Form())
+            {
+                cPanelCenterBase view = make();
+                host.Controls.Add(view);
+                host.Show();
+                Application.DoEvents();
+                Assert.StartsWith("project 42", view.Controls.OfType<cPanelActivityGanttViewBase>().Single().lastRecord);
             }
         }
 

@@ -62,6 +62,7 @@ namespace Belmeza.Tests.Portal
             string user = dw.userName();
             dw.whDb.execute("DELETE FROM tPortalProgram WHERE userName = ?", cDbFixture.pars(user));
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, path, commandLine) VALUES (?, 'Touch', 0, 1, '/usr/bin/touch', ?)", user, started);
+            cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, path, active) VALUES (?, 'Old', 0, 2, '/bin/true', 0)", user);
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, seedFile, targetDir, filePattern) VALUES (?, 'Offer', 1, 1, ?, ?, 'New_*.txt')",
                 user, Path.Combine(dir, "seeds", "offer.txt"), Path.Combine(dir, "docs"));
             cDbFixture.insert("INSERT INTO tPortalProgram (userName, name, programType, sequence, seedFile, targetDir) VALUES (?, 'Letter', 1, 2, ?, ?)",
@@ -77,6 +78,9 @@ namespace Belmeza.Tests.Portal
                 var moz = (MozPane)typeof(cPanelProgram).GetField("mozProgram", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(templates);
                 // the wildcard template is one item per matching file
                 Assert.Equal(new[] { "Offer", "Letter", "Letter" }, moz.Items.Cast<MozItem>().Select(i => i.Text).ToArray());
+                // the strip's read-only set loads the active programs only
+                var appsDs = (cPortalProgramDs)typeof(cPanelProgram).GetField("_portalProgramDs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(apps);
+                Assert.Equal(new[] { "Touch" }, appsDs.tPortalProgram.Select(r => r.name).ToArray());
 
                 click(apps, "Touch");
                 Assert.True(waitFor(() => File.Exists(started)));

@@ -9,6 +9,7 @@ using Belmeza.StandIn;
 using Belmeza.Utility;
 using Belmeza.Utility.Basics;
 using Belmeza.Utility.ControlLib;
+using Belmeza.Utility.ControlLib.SQLEdit;
 using Xunit;
 
 namespace Belmeza.Tests.Portal
@@ -144,6 +145,7 @@ namespace Belmeza.Tests.Portal
             cPortalPanelProject panel = openPanel(6, q);
             Assert.Equal("alt", card<postItProjectCustom>(panel, p => p.projectId == d.project).Controls["txt2"].Text);
 
+            object[] tried = null;
             using (var f = new fPostItQueryAdmin())
             {
                 call(f, "init", 0);
@@ -156,14 +158,19 @@ namespace Belmeza.Tests.Portal
                 Assert.False((bool)call(f, "postItQueryUsed", new object[] { new[] { row } }));
                 Assert.Contains("kollege", cDwMsg.messages.Last().text);
 
-                // the SQL text is edited in its own dialog, confirmed with OK
+                // the SQL text is edited in its own dialog, tried (formatted lines: # stands for a text, braces are text) and confirmed with OK
                 var timer = new Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
                     Form edit = Application.OpenForms.OfType<fPostItSqlCommandEdit>().FirstOrDefault();
                     if (edit == null) return;
                     timer.Stop();
-                    all<TextBox>(edit).First(t => t.Name == "txtSql").Text = "SELECT tProject.id AS projectId, tProject.code AS title, 1 AS lineCount, tProject.name AS line1 FROM tProject";
+                    TextBox sql = all<TextBox>(edit).First(t => t.Name == "txtSql");
+                    sql.Text = "SELECT 1 AS projectId, '031 000' AS line1, 'Tel: #' AS format1, 42 AS line2, '{0}' AS format2";
+                    typeof(fSqlCommandEdit).GetMethod("cmdTest_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { edit, EventArgs.Empty });
+                    DataRow result = ((DataSet)typeof(fSqlCommandEdit).GetField("_testDs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit)).Tables[0].Rows[0];
+                    tried = new[] { result["text_line1"], result["text_line2"] };
+                    sql.Text = "SELECT tProject.id AS projectId, tProject.code AS title, 1 AS lineCount, tProject.name AS line1, 'Bau: #' AS format1 FROM tProject";
                     edit.DialogResult = DialogResult.OK;
                 };
                 all<cDwDataGrid>(f).First().setCurrentRowById(q, "id");
@@ -172,6 +179,7 @@ namespace Belmeza.Tests.Portal
                 call(f, "saveTableChanges");
                 f.Close();
             }
+            Assert.Equal(new object[] { "Tel: 031 000", "{42}" }, tried);
             Assert.StartsWith("SELECT tProject.id AS projectId, tProject.code", (string)db("sqlSource", "tPortalPostItQuery", "id = ?", q));
             Assert.Equal(dw.userName(), db("changedBy", "tPortalPostItQuery", "id = ?", q));
 
@@ -183,7 +191,7 @@ namespace Belmeza.Tests.Portal
                 call(panel, "mciUpdate_Click", panel, EventArgs.Empty);
                 var c = card<postItProjectCustom>(panel, p => p.projectId == d.project);
                 Assert.Equal((string)db("code", "tProject", "id = ?", d.project), c.Controls["txtTitle"].Text);
-                Assert.Equal("Halle", c.Controls["txt1"].Text);
+                Assert.Equal("Bau: Halle", c.Controls["txt1"].Text);
                 Assert.False(c.projectRow.GettProjectCustomDetailRows()[0].Table.Columns.Contains("line2"));
             }
         }
@@ -203,8 +211,16 @@ namespace Belmeza.Tests.Portal
                 using (var list = openPanel(2))
                 using (var contacts = new cPortalPanelContact())
                 {
+                    // a project not on the portal turns the menu off, layout included; the portal's project turns layout on again
+                    var layout = (ToolStripItem)typeof(cPortalPanelContact).GetField("mciLayout", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(contacts);
+                    int elsewhere = cDbFixture.insert("INSERT INTO tProject (code, name) VALUES (?, 'Lager')", "E" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                    contacts.ProjectSelected(list, new cPanelCenterBase.ProjectSelectedArgs(elsewhere, null, false));
+                    call(contacts, "prepareContextMenu", null, contacts);
+                    Assert.False(layout.Enabled);
                     list.ProjectSelected += contacts.ProjectSelected;
                     list.selectedProjectId = d.project;
+                    call(contacts, "prepareContextMenu", null, contacts);
+                    Assert.True(layout.Enabled);
                     Assert.IsType<postItProjectBuilding>(card<postItProject>(contacts, p => true));
                     postItContactLong c = Assert.Single(all<postItContactLong>(contacts));
                     Assert.Equal(d.person, c.personId);
@@ -279,6 +295,27 @@ namespace Belmeza.Tests.Portal
                 call(panel, "mciDeleteAll_Click", panel, EventArgs.Empty);
                 Assert.Empty(all<postItContact>(panel));
                 Assert.Equal(0L, Convert.ToInt64(db("count(*)", "tPortalUserContact", "parentId = ?", dw.userId())));
+            }
+        }
+
+        [Fact]
+        public void a_short_card_of_a_person_with_a_blank_name_and_no_company_has_an_empty_title()
+        {
+            dw.whDb.execute("DELETE FROM tPortalUserContact");
+            int person = cDbFixture.insert("INSERT INTO tAddrPerson (name) VALUES (' ')");
+            cDbFixture.insert("INSERT INTO tPortalUserContact (parentId, personId) VALUES (?, ?)", dw.userId(), person);
+            dw.dwSetting[settingT.portalContactDisplay] = (int)cPortalContactDs.contactDisplayT.Short;
+            try
+            {
+                using (var panel = new cPortalPanelPersonalContact())
+                {
+                    panel.init();
+                    Assert.Equal("", Assert.Single(all<postItContactShort>(panel)).Controls["txtTitle"].Text);
+                }
+            }
+            finally
+            {
+                dw.dwSetting[settingT.portalContactDisplay] = (int)cPortalContactDs.contactDisplayT.Long;
             }
         }
 

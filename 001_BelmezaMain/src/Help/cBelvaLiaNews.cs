@@ -240,7 +240,7 @@ namespace Belmeza.Main.Help {
     public cPanelBelvaLiaNews() {
       InitializeComponent();
       webBrowser.useBlackList = false;
-      webBrowser.Navigated += webBrowser_Navigated;
+      webBrowser.DocumentCompleted += webBrowser_DocumentCompleted;
       loadNews(null);
     }
 
@@ -280,7 +280,7 @@ namespace Belmeza.Main.Help {
               webBrowser.Navigate(_primaryUri);
             }
             updateNewsDs.Daten.Where(dr => updateNewsDs.isCurrent(dr)).Where(dr => !dr.IsnameNull() && !dr.IscodeNull())
-                                      .OrderBy(dr => dr.code).ToList()
+                                      .OrderBy(dr => int.TryParse(dr.code.Substring(dr.code.LastIndexOf('_') + 1), out int version) ? version : -1).ThenBy(dr => dr.code).ToList()
               .ForEach(dr => cboNewsList.Items.Add(dr.name));
             if (cboNewsList.Items.Count < 2) {
               cboNewsList.Visible = false;
@@ -301,7 +301,8 @@ namespace Belmeza.Main.Help {
       }
     }
 
-    private void webBrowser_Navigated(object sender, WebBrowserNavigatedEventArgs e) {
+    // The page's buttons are looked up once its document has loaded.
+    private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {
       _actions?.ForEach(a => a.free());
       if (e.Url.AbsoluteUri == _primaryUri) {
         foreach (var action in _actions) {
@@ -329,7 +330,7 @@ namespace Belmeza.Main.Help {
       _actions?.ForEach(a => a.free());
       _actions = null;
       if (webBrowser != null) {
-        webBrowser.Navigated -= webBrowser_Navigated;
+        webBrowser.DocumentCompleted -= webBrowser_DocumentCompleted;
       }
       if (disposing) {
         if (components != null) {

@@ -74,8 +74,9 @@ namespace Belmeza.Main.Help
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            // While a download runs, closing only requests cancellation and waits for the next
-            // checkCancel; answering No keeps the dialog open.
+            // While a download runs, closing only requests cancellation, which the next
+            // checkCancel carries out; the dialog stays open under the running download, and
+            // answering No keeps the download going.
             if( _downloadRunning)
             {
                 if (cDwMsg.question(rscMainMessages.fUpdateTutorials_cancelDownload, MessageBoxButtons.YesNo) == DialogResult.No)
@@ -84,6 +85,8 @@ namespace Belmeza.Main.Help
                     return;
                 }
                 cmdCancel_Click(this, e);
+                e.Cancel = true;
+                return;
             }
             // Clearing the static field lets start open a new dialog after this one closes.
             _fUpdateTutorials = null;
@@ -489,7 +492,8 @@ namespace Belmeza.Main.Help
         }
 
         /// <summary>
-        /// This returns the local file name, or null when the existing file could not be hashed.
+        /// This returns the local file name, or null when the existing file could not be hashed or
+        /// the server gave no file for one not present here.
         /// </summary>
         string downloadFile(SchemaUpdateTutorials.LinksRow linkRow, string targetPath, ref bool fileUpdated)
         {
@@ -534,10 +538,13 @@ namespace Belmeza.Main.Help
                         }
                     }
                     _dwClient.ReleaseStream(_sessionToken, blobHandle);
+                    fileUpdated = true;
                 }
-                // This is set even when OpenFile returns no handle, so the entry is still reported
-                // as updated.
-                fileUpdated = true;
+                else if (!fileInfo.Exists)
+                {
+                    // The server gave no file for one not present here: there is nothing to link.
+                    return null;
+                }
             }
 
             // The server timestamp is copied to the file so local dates match the source. A
@@ -683,9 +690,10 @@ namespace Belmeza.Main.Help
             catch (FaultException ixe)
             {
                 cmdCancel.Visible = false;
-                // The fault detail is read two inner exceptions deep; the full text goes only to
-                // the log, and the user sees a generic message.
-                cDwMsg.writeLine(ixe.CreateMessageFault().GetDetail<ExceptionDetail>().InnerException.InnerException.Message);
+                // The fault detail is read two inner exceptions deep (else the fault's own message);
+                // the full text goes only to the log, and the user sees a generic message.
+                var fault = ixe.CreateMessageFault();
+                cDwMsg.writeLine((fault.HasDetail ? fault.GetDetail<ExceptionDetail>().InnerException?.InnerException?.Message : null) ?? ixe.Message);
                 throw cDwMsg.dwException("error getting data from tutorial server, see log file");
             }
             catch (Exception ex)

@@ -59,6 +59,7 @@ namespace Belmeza.Main.Portal {
 
     public cPanelActivityPortalView(int selectedProjectId, string projectIdList) {
       this.InitializeComponent();
+      _projectId = selectedProjectId;
       // The selected project goes in as a string alongside the project id list.
       panelActivityGanttView.init(dw.whDb, ganttT.projectActivitiesPortal, selectedProjectId.ToString(), projectIdList, null);
       panelActivityGanttView.showItems();

@@ -58,6 +58,7 @@ namespace Belmeza.Main.Portal {
 
     public cPanelContractActivityPortalView(int selectedProjectId, string projectIdList) {
       this.InitializeComponent();
+      _projectId = selectedProjectId;
       // The selected project goes in as a string alongside the project id list.
       panelActivityGanttView.init(dw.whDb, ganttT.contractActivitiesPortal, selectedProjectId.ToString(), projectIdList, null);
       panelActivityGanttView.showItems();

@@ -37,9 +37,8 @@ namespace Belmeza.Main.Portal {
     public cPanelCreatePurchasePosition() {
       this.InitializeComponent();
       cDwPanel panel = cOrderConnect.iOrder.createPanelCreatePurchasePosition();
-      if (panel != null) {
-        _panelCreatePurchasePosition = panel;
-      }
+      if (panel == null) { return; }
+      _panelCreatePurchasePosition = panel;
 
       // A second layout pass, since InitializeComponent already resumed layout.
       this.SuspendLayout();
@@ -55,7 +54,7 @@ namespace Belmeza.Main.Portal {
     /// Closing is forwarded to the hosted panel.
     /// </summary>
     public override void beforeUnload() {
-      _panelCreatePurchasePosition.formClosing();
+      _panelCreatePurchasePosition?.formClosing();
     }
   }
 }

@@ -41,9 +41,8 @@ namespace Belmeza.Main.Portal {
     public cPanelCurrentUser() {
       this.InitializeComponent();
       cDwPanelExternal panel = cPanelCurrentUserDynamic.createPanelPortalCurrentUser();
-      if (panel != null) {
-        _panelPortalCurrentUser = panel;
-      }
+      if (panel == null) { return; }
+      _panelPortalCurrentUser = panel;
       this.SuspendLayout();
       panel.Name = "cPanelCurrentUser";
       panel.panelDefaultVisible = false;
@@ -61,7 +60,7 @@ namespace Belmeza.Main.Portal {
     /// Closing is forwarded to the hosted panel.
     /// </summary>
     public override void beforeUnload() {
-      _panelPortalCurrentUser.formClosing();
+      _panelPortalCurrentUser?.formClosing();
     }
   }
 }

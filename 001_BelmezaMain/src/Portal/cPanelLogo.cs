@@ -84,7 +84,7 @@ namespace Belmeza.Main.Portal
         {
             try
             {
-                var ds = new cPortalDs(dw.whDb);
+                using var ds = new cPortalDs(dw.whDb);
                 // Every change to the logo is written straight to the database.
                 ds.fill(false);
                 SchemaPortal.tPortalRow row;
@@ -346,9 +346,9 @@ namespace Belmeza.Main.Portal
                 _regionBR?.Dispose();
                 // Splits the circle's square along its diagonal into an upper-left and a
                 // lower-right triangle.
-                var gp = new System.Drawing.Drawing2D.GraphicsPath(new Point[] { new Point(rectCircle.X, rectCircle.Y), new Point(rectCircle.Right, rectCircle.Y), new Point(rectCircle.X, rectCircle.Bottom) }, new byte[] { (byte)System.Drawing.Drawing2D.PathPointType.Start, (byte)System.Drawing.Drawing2D.PathPointType.Line, (byte)System.Drawing.Drawing2D.PathPointType.Line });
+                using var gp = new System.Drawing.Drawing2D.GraphicsPath(new Point[] { new Point(rectCircle.X, rectCircle.Y), new Point(rectCircle.Right, rectCircle.Y), new Point(rectCircle.X, rectCircle.Bottom) }, new byte[] { (byte)System.Drawing.Drawing2D.PathPointType.Start, (byte)System.Drawing.Drawing2D.PathPointType.Line, (byte)System.Drawing.Drawing2D.PathPointType.Line });
                 _regionUL = new Region(gp);
-                var gpb = new System.Drawing.Drawing2D.GraphicsPath(new Point[] { new Point(rectCircle.Right, rectCircle.Y), new Point(rectCircle.Right, rectCircle.Bottom), new Point(rectCircle.X, rectCircle.Bottom) }, new byte[] { (byte)System.Drawing.Drawing2D.PathPointType.Start, (byte)System.Drawing.Drawing2D.PathPointType.Line, (byte)System.Drawing.Drawing2D.PathPointType.Line });
+                using var gpb = new System.Drawing.Drawing2D.GraphicsPath(new Point[] { new Point(rectCircle.Right, rectCircle.Y), new Point(rectCircle.Right, rectCircle.Bottom), new Point(rectCircle.X, rectCircle.Bottom) }, new byte[] { (byte)System.Drawing.Drawing2D.PathPointType.Start, (byte)System.Drawing.Drawing2D.PathPointType.Line, (byte)System.Drawing.Drawing2D.PathPointType.Line });
                 _regionBR = new Region(gpb);
             }
 
@@ -369,20 +369,21 @@ namespace Belmeza.Main.Portal
                     if (_doNotDisturb)
                     {
                         createRegions(rectCircle);
-                        var oldRegion = g.Clip.Clone();
+                        // The clip property hands out a copy and copies what it is given.
+                        using var oldRegion = g.Clip;
                         g.Clip = _regionUL;
                         g.FillEllipse(frgrndBrush, rectCircle);
                         g.DrawString(_initials, overlay.Font, bckgndBrush, rectCircle, _stringFormat);
                         // The saved clip is restored between halves and at the end, so later
                         // overlays are not clipped to a triangle.
-                        g.Clip = oldRegion.Clone();
+                        g.Clip = oldRegion;
                         g.Clip = _regionBR;
                         g.FillEllipse(bckgndBrush, rectCircle);
                         g.DrawString(_initials, overlay.Font, frgrndBrush, rectCircle, _stringFormat);
                         var ir = rectCircle;
                         ir.Inflate(-2, -2);
                         g.DrawEllipse(frgrndPen, ir);
-                        g.Clip = oldRegion.Clone();
+                        g.Clip = oldRegion;
                     }
                     else
                     {

@@ -40,9 +40,8 @@ namespace Belmeza.Main.Portal {
       this.InitializeComponent();
       // The project management panel comes from cPMConnect.iPM.
       cDwPanelExternal panel = cPMConnect.iPM.createPanelPortalPM();
-      if (panel != null) {
-        _panelPortalPM = panel;
-      }
+      if (panel == null) { return; }
+      _panelPortalPM = panel;
       this.SuspendLayout();
       panel.Name = "panelPortalPM";
       panel.panelDefaultVisible = false;
@@ -60,13 +59,13 @@ namespace Belmeza.Main.Portal {
     protected override void OnLoad(EventArgs e) {
       base.OnLoad(e);
       if (dw.whDb == null) { return; }
-      _panelPortalPM.init(Array.Empty<object>());
+      _panelPortalPM?.init(Array.Empty<object>());
     }
     /// <summary>
     /// Closing is forwarded to the hosted panel.
     /// </summary>
     public override void beforeUnload() {
-      _panelPortalPM.formClosing();
+      _panelPortalPM?.formClosing();
     }
   }
 }

@@ -49,6 +49,7 @@ namespace Belmeza.Main.Portal {
 
     internal cPanelServiceActivityPortalView(int selectedProjectId, string projectIdList) {
       this.InitializeComponent();
+      _projectId = selectedProjectId;
       // The panel comes from the service module; the cast throws InvalidCastException if it is not
       // a cPanelActivityGanttViewBase.
       cPanelActivityGanttViewBase panel = (cPanelActivityGanttViewBase)cServiceConnect.iService.createPanelServiceActivityGanttViewForPortal();

@@ -40,9 +40,8 @@ namespace Belmeza.Main.Portal {
       // Drops the references once the created panel has them.
       _getProjectIds = null;
       _getProjectIdList = null;
-      if (panel != null) {
-        _panelWhShop = panel;
-      }
+      if (panel == null) { return; }
+      _panelWhShop = panel;
       this.SuspendLayout();
       panel.Name = "panelPortalWhMaterial";
       panel.panelDefaultVisible = false;
@@ -65,11 +64,11 @@ namespace Belmeza.Main.Portal {
 
     protected override void refresh() {
       // Loads shop data for _projectId, which is -1 until a project is selected.
-      _panelWhShop.fill(_projectId);
+      _panelWhShop?.fill(_projectId);
     }
 
     public override void beforeUnload() {
-      // _panelWhShop is null while init has not run.
+      // _panelWhShop is null while init has not run or when the connector gave no panel.
       if (_panelWhShop != null) {
         _panelWhShop.formClosing();
       }

@@ -462,8 +462,9 @@ namespace Belmeza.Main.Portal
                 mciAdd.Enabled = !_freezeCommon;
                 mciNew.Enabled = !_freezeCommon && !_readOnly;
                 mciDeleteAll.Enabled = !_freezeCommon;
-                // Refresh stays available whenever a portal project exists, whatever the rights.
+                // Refresh and layout stay available whenever a portal project exists, whatever the rights.
                 mciUpdate.Enabled = true;
+                mciLayout.Enabled = true;
             }
         }
 

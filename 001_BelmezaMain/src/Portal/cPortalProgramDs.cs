@@ -87,10 +87,10 @@ namespace Belmeza.Main.Portal
             bool ignoreCenterPanelOnly, bool selectByUser)
         {
             ds = new cDataSetHelper(whDb, this);
-            prepareDataset(programType, adminMode, ignoreCenterPanelOnly, selectByUser);
-            // Assigned after prepareDataset, so the activeOnly parameter set there does not see
-            // this value.
+            // Assigned before prepareDataset, which opens the table read-only and sets the
+            // activeOnly parameter from it.
             _readOnly = readOnly;
+            prepareDataset(programType, adminMode, ignoreCenterPanelOnly, selectByUser);
             if (!readOnly)
             {
                 tPortalProgram.programTypeColumn.DefaultValue = (int)programType;

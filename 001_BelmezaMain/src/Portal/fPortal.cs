@@ -152,8 +152,9 @@ namespace Belmeza.Main.Portal {
     protected override void OnLoad(EventArgs e) {
       base.OnLoad(e);
 
-      // Without a database none of the layout setup below runs.
+      // Without a database none of the layout setup below runs; the splash is closed all the same.
       if(dw.whDb == null) {
+        cSplash2.stopSplash();
         return;
       }
 

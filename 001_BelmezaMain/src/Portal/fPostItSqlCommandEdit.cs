@@ -97,11 +97,12 @@ namespace Belmeza.Main.Portal
                         object oFormat = row[columnFormats[ii]];
                         // Rows where either value is DBNull keep text_lineN as DBNull.
                         if( oValue != Convert.DBNull && oFormat != Convert.DBNull) {
-                            // The format text from the row goes into the composite format item,
-                            // e.g. value 42 with format "000" gives "042". A format containing
-                            // braces produces an invalid format string and throws a
-                            // FormatException.
-                            row[column] = String.Format( "{0:" + oFormat + "}", oValue );
+                            // The format text from the row formats the value, e.g. value 42 with
+                            // format "000" gives "042"; for a text value, # in the format stands
+                            // for the text, e.g. "Tel: #" gives "Tel: " and the text.
+                            string format = oFormat.ToString();
+                            row[column] = oValue is IFormattable formattable ? formattable.ToString( format, null )
+                                        : oValue is string text && format.Contains( "#" ) ? format.Replace( "#", text ) : oValue.ToString();
                         }
                     }
                 }

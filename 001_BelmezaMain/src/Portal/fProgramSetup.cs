@@ -661,7 +661,11 @@ namespace Belmeza.Main.Portal
                             // The icon goes through picIcon, which is bound to the current row of
                             // the view, not to e.Row. This assumes the edited row is the current
                             // grid row.
-                            picIcon.setExtendedImage(icon.ToBitmap(), true);
+                            using (Bitmap bmp = icon.ToBitmap())
+                            {
+                                picIcon.setExtendedImage(bmp, true);
+                            }
+                            icon.Dispose();
                         }
                     }
                     // Only an empty name is filled, so a name the user typed is never overwritten.
@@ -733,9 +737,10 @@ namespace Belmeza.Main.Portal
                             {
                                 if (bmp.Width > 32)
                                 {
-                                    bmp = new Bitmap(bmp, 32, 32);
+                                    using (Bitmap thumbnail = bmp) bmp = new Bitmap(thumbnail, 32, 32);
                                 }
                                 programRow.icon = cImage.byteArrayFromBitmap(bmp, System.Drawing.Imaging.ImageFormat.Png);
+                                bmp.Dispose();
                             }
                             if (shellObj.IsLink)
                             {
@@ -751,7 +756,7 @@ namespace Belmeza.Main.Portal
                                 cDb.setStringValue(programRow, _portalProgramDs.tPortalProgram.toolTipColumn,
                                     shellLink.Comments);
                                 setIcon(shellLink.Thumbnail.SmallBitmap);
-                                var targetShellObj = shellLink.TargetShellObject;
+                                using var targetShellObj = shellLink.TargetShellObject;
                                 programRow.path = targetShellObj.ParsingName;
                                 cDb.setStringValue(programRow, _portalProgramDs.tPortalProgram.commandLineColumn,
                                     shellLink.Arguments);

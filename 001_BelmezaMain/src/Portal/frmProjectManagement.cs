@@ -214,14 +214,15 @@ namespace Belmeza.Main.Portal
             {
                 this.ds = ds;
                 _tProductGroup = tProductGroup;
-                _htSuffix = [];
+                // The database compares the codes without case and trailing blanks, and so does the lookup.
+                _htSuffix = new Dictionary<string, List<tContactRow>>(StringComparer.OrdinalIgnoreCase);
                 _nameList = new System.Text.StringBuilder(100);
                 _codeFieldName = codeFieldName;
             }
 
             public void addContactRow(tContactRow contactRow)
             {
-                string contactTypeSuffix = contactRow.contactTypeSuffix;
+                string contactTypeSuffix = contactRow.contactTypeSuffix.TrimEnd();
                 // Rows with the same suffix share one list, so a single lookup query covers all of
                 // them.
                 if (_htSuffix.ContainsKey(contactTypeSuffix))
@@ -258,9 +259,9 @@ namespace Belmeza.Main.Portal
                         {
                             continue;
                         }
-                        // The query keeps only codes from the IN list, so each code read back is a
-                        // key already in _htSuffix.
-                        string suffix = r[codeIndex].ToString();
+                        // The query keeps only codes that match the IN list, so each code read back,
+                        // without its trailing blanks, is a key already in _htSuffix.
+                        string suffix = r[codeIndex].ToString().TrimEnd();
                         List<tContactRow> contactRows = _htSuffix[suffix]; //Probably all contactRows share the same suffix
                         if (!r.IsNull(nameIndex))
                         {
@@ -479,10 +480,8 @@ namespace Belmeza.Main.Portal
                     {
                         try
                         {
-                            using (MemoryStream gs = new MemoryStream(r.icon))
-                            {
-                                typeIcon = new Bitmap(gs);
-                            }
+                            // The bitmap reads from its stream while it lives, so the stream stays open.
+                            typeIcon = new Bitmap(new MemoryStream(r.icon));
                         }
                         catch { }
                     }

@@ -228,7 +228,7 @@ namespace Belmeza.Main.Portal
       base.OnPaint(e);
 
       // The underline colour follows the back colour, with blue lowered by 10 before dimming.
-      System.Drawing.Pen p = new System.Drawing.Pen(new SolidBrush(Color.FromArgb(dimmed(BackColor.R), dimmed(BackColor.G), dimmed(BackColor.B-10))), 1);
+      System.Drawing.Pen p = new System.Drawing.Pen(Color.FromArgb(dimmed(BackColor.R), dimmed(BackColor.G), dimmed(BackColor.B-10)), 1);
 
       // Only these four labels are underlined; the street label gets none.
       e.Graphics.DrawLine(p, lblContactType.Left, lblContactType.Bottom, lblContactType.Right, lblContactType.Bottom);

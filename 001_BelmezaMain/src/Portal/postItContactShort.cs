@@ -116,7 +116,7 @@ namespace Belmeza.Main.Portal
       if (titleText.Length > 0)
         txtTitle.Text = titleText;
       else
-        txtTitle.Text = contactRow.compName;
+        txtTitle.Text = contactRow.IscompNameNull() ? "" : contactRow.compName;
 
       if (!contactRow.IslogoNull())
         {

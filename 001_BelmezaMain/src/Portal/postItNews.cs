@@ -416,7 +416,7 @@ public class postItNews: cDwPanel {
                 using (var tmpbmp = new Bitmap(imageStream)) {
                     // Images more than twice the box width are scaled down to twice the client
                     // size, keeping aspect ratio; e.g. a 2000 px image in a 300 px box is reduced
-                    // to fit 600 px wide. Smaller images are decoded again from the same stream.
+                    // to fit 600 px wide. Smaller images are copied as they are.
                     if (tmpbmp.Width > 2*picture.Width) {
                         Size newSize = cImage.reduceSizeMaintainAspectRatio(
                             new Size(2*picture.ClientSize.Width, 2*picture.ClientSize.Height),
@@ -428,7 +428,7 @@ public class postItNews: cDwPanel {
                             picture.Image = cImage.createScaledBmp(tmpbmp, newSize, ExtendedSizeModeT.zoom);
                         }
                     } else {
-                        picture.Image = new Bitmap(imageStream);
+                        picture.Image = new Bitmap(tmpbmp);
                     }
                     imageStream.Close();
                 }
@@ -436,7 +436,7 @@ public class postItNews: cDwPanel {
 
             if (picture.Image == null) {
                 picture.Visible = false;
-                Height = txtDescription.Bottom;
+                Height = (txtDescription.Visible ? txtDescription.Bottom : txtDescription.Top);
             } else {
                 // Height per width of the loaded image; e.g. 400x300 gives 0.75, so a 300 px wide
                 // box gets height 225.

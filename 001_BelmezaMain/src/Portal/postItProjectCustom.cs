@@ -160,13 +160,15 @@ namespace Belmeza.Main.Portal {
             else {
               // zusätzlich ein 'formatX' vorhanden
               string format = mProjectCustomDetailRow[mcFormat].ToString();
-              // An empty format, including DBNull, shows the raw value. Otherwise the format is
-              // put inside the placeholder, for example format "N2" gives "{0:N2}".
+              // An empty format, including DBNull, shows the raw value. Otherwise the format
+              // formats the value, for example format "N2" as "{0:N2}" would; for a text value, #
+              // in the format stands for the text, as in the query editor's preview.
               if(format.Length == 0) {
                 ma[i].Text = o.ToString();
               }
               else {
-                ma[i].Text = string.Format("{0:" + format + "}", o);
+                ma[i].Text = o is IFormattable formattable ? formattable.ToString(format, null)
+                           : o is string text && format.Contains("#") ? format.Replace("#", text) : o.ToString();
               }
             }
           }

@@ -319,7 +319,9 @@ namespace Belmeza.Event.Validation.Controls
         /// <param name="actEvRow">table row of activity event grid.</param>
         private void switchToParentObject(SchemaEventValidation.tActivityEventRow actEvRow, cShowActivityDetails actShowDet)
         {
-            // Parent types other than project, contract and service do nothing.
+            // Parent types other than project, contract and service, and a missing type, do nothing.
+            if (actEvRow.IsparentObjectTypeNull())
+                return;
             switch ((objectT)actEvRow.parentObjectType)
             {
                 case objectT.project:
@@ -736,7 +738,7 @@ namespace Belmeza.Event.Validation.Controls
             cShowActivityDetails activityDetails = new cShowActivityDetails();
             // activateProjectId is set only for project parents. switchToParentObject uses it to
             // choose between the activity view and the plain project view.
-            if (actEvRow.parentObjectType == (int)objectT.project)
+            if (!actEvRow.IsparentObjectTypeNull() && actEvRow.parentObjectType == (int)objectT.project)
             {
                 activityDetails.activateProjectId = actEvRow.parentObjectId;
             }
@@ -768,7 +770,7 @@ namespace Belmeza.Event.Validation.Controls
                     return;
 
                 cShowActivityDetails activityDetails = new cShowActivityDetails();
-                if (actEvRow.parentObjectType == (int)objectT.project)
+                if (!actEvRow.IsparentObjectTypeNull() && actEvRow.parentObjectType == (int)objectT.project)
                 {
                     activityDetails.activateProjectId = actEvRow.parentObjectId;
                 }

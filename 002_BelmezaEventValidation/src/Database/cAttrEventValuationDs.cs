@@ -52,13 +52,10 @@ namespace Belmeza.Event.Validation.Database
               "FROM tActivityGroupEventAttribute WHERE tActivityGroupEventAttribute.parentId IN (select id from dbo.tblFromList2(?)) " +
               "GROUP BY tActivityGroupEventAttribute.attrId ";
             _adpTAttribute = ds.openTableSp(tAttribute, strCmd, null, "id", CommandType.Text, false, true).adp;
-            if (_attrLevel != attrLevelT.ActivityEventLevel)
-            {
-                // OleDb binds ? markers by position, so the first parameter fills the
-                // activity-event list and the second fills the group-event list.
-                _adpTAttribute.SelectCommand.Parameters.Add("parentIdListActivityEvent", OleDbType.VarChar);
-                _adpTAttribute.SelectCommand.Parameters.Add("parentIdListActivityGroupEvent", OleDbType.VarChar);
-            }
+            // The query has its two ? markers at every level. OleDb binds them by position, so the
+            // first parameter fills the activity-event list and the second fills the group-event list.
+            _adpTAttribute.SelectCommand.Parameters.Add("parentIdListActivityEvent", OleDbType.VarChar);
+            _adpTAttribute.SelectCommand.Parameters.Add("parentIdListActivityGroupEvent", OleDbType.VarChar);
         }
     }
 }
