@@ -97,12 +97,10 @@ namespace Belmeza.Main.Portal
                         object oFormat = row[columnFormats[ii]];
                         // Rows where either value is DBNull keep text_lineN as DBNull.
                         if( oValue != Convert.DBNull && oFormat != Convert.DBNull) {
-                            // The format text from the row formats the value, e.g. value 42 with
-                            // format "000" gives "042"; for a text value, # in the format stands
-                            // for the text, e.g. "Tel: #" gives "Tel: " and the text.
-                            string format = oFormat.ToString();
-                            row[column] = oValue is IFormattable formattable ? formattable.ToString( format, null )
-                                        : oValue is string text && format.Contains( "#" ) ? format.Replace( "#", text ) : oValue.ToString();
+                            // The format text from the row formats the value as the card does, e.g.
+                            // value 42 with format "000" gives "042", and "Tel: #" gives "Tel: "
+                            // and a text.
+                            row[column] = postItProjectCustom.formatLine( oValue, oFormat.ToString() );
                         }
                     }
                 }

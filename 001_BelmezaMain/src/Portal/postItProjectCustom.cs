@@ -161,14 +161,12 @@ namespace Belmeza.Main.Portal {
               // zusätzlich ein 'formatX' vorhanden
               string format = mProjectCustomDetailRow[mcFormat].ToString();
               // An empty format, including DBNull, shows the raw value. Otherwise the format
-              // formats the value, for example format "N2" as "{0:N2}" would; for a text value, #
-              // in the format stands for the text, as in the query editor's preview.
+              // formats the value (formatLine).
               if(format.Length == 0) {
                 ma[i].Text = o.ToString();
               }
               else {
-                ma[i].Text = o is IFormattable formattable ? formattable.ToString(format, null)
-                           : o is string text && format.Contains("#") ? format.Replace("#", text) : o.ToString();
+                ma[i].Text = formatLine(o, format);
               }
             }
           }
@@ -226,6 +224,15 @@ namespace Belmeza.Main.Portal {
 }
       }
       #endregion --------------------------------/
+
+    /// <summary>
+    /// A line's value in its format, for example format "N2" as "{0:N2}" would give it; for a text
+    /// value, # in the format stands for the text. The query editor's preview shows lines the same way.
+    /// </summary>
+    internal static string formatLine(object value, string format) {
+      return value is IFormattable formattable ? formattable.ToString(format, null)
+           : value is string text && format.Contains("#") ? format.Replace("#", text) : value.ToString();
+    }
 
     // Methods
     #region Menu navigate --------------------- {
