@@ -107,9 +107,7 @@ namespace Belmeza.Event.Validation.Controls
             try
             {
                 cExcel excel = new cExcel(excelId);
-                // The cast to SchemaAttr is inside the try, so a data set of another type ends in
-                // the error message and not in an unhandled exception.
-                cExcelBaseTable tableData = excel.addBaseTable("Daten", ((SchemaAttr)_attrDs).tAttribute, true);
+                excel.addBaseTable("Daten", _attrDs.tAttribute, true);
 
                 excel.setDialogShow = true;
                 excel.xlFileName    = "Attribute.xls";

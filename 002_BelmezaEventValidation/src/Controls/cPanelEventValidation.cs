@@ -119,7 +119,7 @@ namespace Belmeza.Event.Validation.Controls
         /// <summary>
         /// Sets the size of the event tabs after a size change of the center panel.
         /// </summary>
-        private void panelBottom_SizeChanged(object sender, System.EventArgs e)
+        private void panelCenter_SizeChanged(object sender, System.EventArgs e)
         {
             try
             {
@@ -140,7 +140,7 @@ namespace Belmeza.Event.Validation.Controls
             }
             catch (System.Exception ex)
             {
-                System.Diagnostics.Debug.WriteLine("error in method cPanelEventValidation.panelBottom_SizeChanged " + ex.Message);
+                System.Diagnostics.Debug.WriteLine("error in method cPanelEventValidation.panelCenter_SizeChanged " + ex.Message);
             }
         }
 
@@ -181,7 +181,7 @@ namespace Belmeza.Event.Validation.Controls
                     pAttrEventValidation.readOnly = true;
                     // The id list getters are passed as delegates so the attribute panel can fetch
                     // them later, against the grid selection at that moment.
-                    pAttrEventValidation.init(new cAttrEventValuationDs((cWhDb)dw.whDb, attrLevelT.eventValidationEvent),
+                    pAttrEventValidation.init(new cAttrEventValuationDs(dw.whDb, attrLevelT.eventValidationEvent),
                                                     new cPanelAttrEventValidation.dlgGetParentIdListFill(getActivityEventIdList),
                                                     new cPanelAttrEventValidation.dlgGetParentIdListFill(getActivityGroupEventIdList));
                     pAttrEventValidation.excelId = (exportT)78;
@@ -206,60 +206,57 @@ namespace Belmeza.Event.Validation.Controls
             // The grid is bound to the dataset, with the event table selected through DataMember.
             grdEvent.DataSource = _evValDs;
 #pragma warning disable CS0618
-            SchemaEventValidation.tActivityEventDataTable tmppactEv = _evValDs.tActivityEvent;
-            grdEvent.DataMember = tmppactEv.TableName;
+            SchemaEventValidation.tActivityEventDataTable actEvTable = _evValDs.tActivityEvent;
+            grdEvent.DataMember = actEvTable.TableName;
 
             grdEvent.ReadOnly = true;
             grdEvent.dataView.AllowDelete = false;
 
-            cDwDataGridTextBoxColumn tmpColText = null;
-            cDwDataGridBoolColumn tmpColB;
-
-            System.Windows.Forms.DataGridTableStyle dgTableStyle = grdEvent.createTableStyle(tmppactEv.TableName);
+            System.Windows.Forms.DataGridTableStyle dgTableStyle = grdEvent.createTableStyle(actEvTable.TableName);
 
             // The parent object column takes its status from getEventParentObject, which maps the
             // row's parent type to 1, 2, 3 or -1.
             cDwDataGridEventParentObjectColumn tmpColPOT = new cDwDataGridEventParentObjectColumn(dgTableStyle, grdEvent,
-                            tmppactEv.parentObjectTypeNameColumn.ColumnName, rsc.activityParentObjectTypeColumn,
+                            actEvTable.parentObjectTypeNameColumn.ColumnName, rsc.activityParentObjectTypeColumn,
                             100, null,
                             new cDWDataGridTextStatusColumn.dlgGetStatus(getEventParentObject));
 
             // The supplier name column appears only while no parent id is set (-1).
             if (_iParentId == -1)
             {
-                tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                            tmppactEv.companyNameColumn.ColumnName, rsc.supplierNameColumn,
+                grdEvent.addTextColumn(dgTableStyle,
+                                            actEvTable.companyNameColumn.ColumnName, rsc.supplierNameColumn,
                                             100, null);
             }
 
             cDwDataGridDatePickerColumn tmpColDT = new cDwDataGridDatePickerColumn(dgTableStyle, grdEvent,
-                                                                        tmppactEv.eventDateColumn.ColumnName, rsc.eventDateColumn,
+                                                                        actEvTable.eventDateColumn.ColumnName, rsc.eventDateColumn,
                                                                         100, null)
             {
                 dateOnly = false
             };
             tmpColDT.readOnly = true;
 
-            tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                            tmppactEv.eventTypeNameColumn.ColumnName, rsc.eventTypeNameColumn,
+            grdEvent.addTextColumn(dgTableStyle,
+                                            actEvTable.eventTypeNameColumn.ColumnName, rsc.eventTypeNameColumn,
                                             100, null );
-            tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                        tmppactEv.nameColumn.ColumnName, rsc.nameColumn,
+            grdEvent.addTextColumn(dgTableStyle,
+                                        actEvTable.nameColumn.ColumnName, rsc.nameColumn,
                                         100, null);
-            tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                        tmppactEv.parentNameColumn.ColumnName, rsc.activityParentNameColumn,
+            grdEvent.addTextColumn(dgTableStyle,
+                                        actEvTable.parentNameColumn.ColumnName, rsc.activityParentNameColumn,
                                         100, null);
-            tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                        tmppactEv.activityTypeColumn.ColumnName, rsc.activityTypeNameColumn,
+            grdEvent.addTextColumn(dgTableStyle,
+                                        actEvTable.activityTypeColumn.ColumnName, rsc.activityTypeNameColumn,
                                         100, null);
-            tmpColB = grdEvent.addBoolColumn(dgTableStyle,
-                                        tmppactEv.lapsedColumn.ColumnName, rsc.lapsedColumn,
+            grdEvent.addBoolColumn(dgTableStyle,
+                                        actEvTable.lapsedColumn.ColumnName, rsc.lapsedColumn,
                                         80, null, true);
-            tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                        tmppactEv.userRoleColumn.ColumnName, rsc.userRoleColumn,
+            grdEvent.addTextColumn(dgTableStyle,
+                                        actEvTable.userRoleColumn.ColumnName, rsc.userRoleColumn,
                                         100, null);
-            tmpColText = grdEvent.addTextColumn(dgTableStyle,
-                                        tmppactEv.agentNameColumn.ColumnName, rsc.agentNameColumn,
+            grdEvent.addTextColumn(dgTableStyle,
+                                        actEvTable.agentNameColumn.ColumnName, rsc.agentNameColumn,
                                         100, null);
 #pragma warning restore CS0618
             grdEvent.TableStyles.Add(dgTableStyle);
@@ -294,9 +291,8 @@ namespace Belmeza.Event.Validation.Controls
         {
             saveLastVisibleEventPanel();
 
-            System.Data.DataRow rowActEv = grdEvent.currentRow;
             // Casting a null current row yields null, which showEvent treats as "hide all panels".
-            SchemaEventValidation.tActivityEventRow evRow = (SchemaEventValidation.tActivityEventRow)rowActEv;
+            SchemaEventValidation.tActivityEventRow evRow = (SchemaEventValidation.tActivityEventRow)grdEvent.currentRow;
             showEvent(evRow);
 
             // Remembered so updateGrid can reselect this event after a reload. -1 means no row.
@@ -349,7 +345,7 @@ namespace Belmeza.Event.Validation.Controls
         }
 
         /// <summary>
-        /// returns value of context menu entries
+        /// returns the icon status of the row's parent type for the parent object column
         /// </summary>
         private int getEventParentObject(System.Data.DataRow row)
         {
@@ -589,7 +585,7 @@ namespace Belmeza.Event.Validation.Controls
             catch (System.NullReferenceException)
             {
                 System.Diagnostics.Debug.WriteLine(
-                    "Belmeza.OrderProcessing.Administration.OrderPurchaseInvoiceAdministration.fOrderPurchaseInvoiceAdministration.mciUpdateGrid_Click: current row for grid main could not be set");
+                    "cPanelEventValidation.updateGrid: current row for grid event could not be set");
             }
 
             grdEvent_rowChanged(this, new RowChangedEventArgs(null, null));
@@ -872,7 +868,7 @@ namespace Belmeza.Event.Validation.Controls
             // selDatRng
             selDatRng.format = " ";
             resources.ApplyResources(selDatRng, "selDatRng");
-            selDatRng.displayMode = (cDwSelectDateRange.displayModeT)2;
+            selDatRng.displayMode = cDwSelectDateRange.displayModeT.horizontal;
             selDatRng.Name = "selDatRng";
             selDatRng.ValueChanged += new EventHandler(selDatRng_ValueChanged);
 
@@ -950,7 +946,7 @@ namespace Belmeza.Event.Validation.Controls
             panelCenter.Controls.Add(tabEvent);
             resources.ApplyResources(panelCenter, "panelCenter");
             panelCenter.Name = "panelCenter";
-            panelCenter.SizeChanged += new EventHandler(panelBottom_SizeChanged);
+            panelCenter.SizeChanged += new EventHandler(panelCenter_SizeChanged);
 
             // cPanelEventValidation
             AutoScaleMode = AutoScaleMode.Inherit;

@@ -200,7 +200,7 @@ namespace Belmeza.Event.Validation.Database
                     "AND ((tActivityEventAttribute.vReal is not null) or (tActivityEventAttributeType.vReal is not null)) "
                     , (int)objType.AttrReal);
 
-                ds.fillTableOnly((DataTable)tActivityEventAttribute, sqlCmd, param, true, CommandType.Text);
+                ds.fillTableOnly(tActivityEventAttribute, sqlCmd, param, true, CommandType.Text);
             }
 
             if (activityEventGroupIdLst.Length > 0)
@@ -226,7 +226,7 @@ namespace Belmeza.Event.Validation.Database
                         "AND ((tActivityGroupEventAttribute.vReal is not null) or (tActivityEventAttributeType.vReal is not null)) "
                         , (int)objType.AttrReal);
 
-                ds.fillTableOnly((DataTable)tActivityGroupEventAttribute, sqlCmd, param, true, CommandType.Text);
+                ds.fillTableOnly(tActivityGroupEventAttribute, sqlCmd, param, true, CommandType.Text);
             }
 
             // store calculated factors to avoid replacing <$DWA_> multiple times for
@@ -342,8 +342,7 @@ namespace Belmeza.Event.Validation.Database
             {
                 // Without event rows, every company comes from the group table alone.
                 currentCompanyId = -1;
-                int[] companyIdLst = cIdList.unique(cIdList.array(this.tActivityGroupEventAttribute.companyIdColumn));
-                foreach (int companyIdFromEventGroup in companyIdLst)
+                foreach (int companyIdFromEventGroup in cIdList.unique(cIdList.array(this.tActivityGroupEventAttribute.companyIdColumn)))
                 {
                     // avoid using the same companyId more than once
                     if (currentCompanyId == companyIdFromEventGroup) continue;
@@ -392,8 +391,8 @@ namespace Belmeza.Event.Validation.Database
         {
             string strCmd = string.Format("SELECT id FROM tAddrAttribute WHERE attrId = {0} AND companyId = {1}", attrId, companyId);
             // -1 is the default when no row matches.
-            int currentAttrId = (int)ds.database.dLookupSQL(strCmd, -1);
-            if (currentAttrId == -1)
+            int addrAttributeId = (int)ds.database.dLookupSQL(strCmd, -1);
+            if (addrAttributeId == -1)
             {
                 strCmd = string.Format("INSERT INTO tAddrAttribute ({0}, companyId, attrId) VALUES ({1}, {2}, {3}) ",
                     columnName, (columnName == "vDateTime") ? " GETDATE() " : (columnName == "vString") ? "'" + (value ?? "").Replace("'", "''") + "'" : value, companyId, attrId);
@@ -404,7 +403,7 @@ namespace Belmeza.Event.Validation.Database
                 strCmd = string.Format("UPDATE tAddrAttribute SET {0} = {1} WHERE id = {2} ",
                     columnName,
                     (columnName == "vDateTime") ? " GETDATE() " : (columnName == "vString") ? "'" + (value ?? "").Replace("'", "''") + "'" : value,
-                    currentAttrId);
+                    addrAttributeId);
                 this.ds.database.execute(strCmd);
             }
         }
