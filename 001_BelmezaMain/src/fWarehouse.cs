@@ -497,9 +497,9 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		toolStripContainer1.ContentPanel.SuspendLayout();
 		toolStripContainer1.TopToolStripPanel.SuspendLayout();
 		toolStripContainer1.SuspendLayout();
-		((Control)(object)statusBar).SuspendLayout();
+		statusBar.SuspendLayout();
 		mmMain.SuspendLayout();
-		((Control)(object)tbarProject).SuspendLayout();
+		tbarProject.SuspendLayout();
 		SuspendLayout();
 		toolStripContainer1.BottomToolStripPanelVisible = false;
 		resources.ApplyResources(toolStripContainer1.ContentPanel, "toolStripContainer1.ContentPanel");
@@ -511,13 +511,13 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		toolStripContainer1.TopToolStripPanel.Controls.Add(tbarProject);
 		panelProject.activeEnabled = true;
 		resources.ApplyResources(panelProject, "panelProject");
-		((Control)panelProject).Name = "panelProject";
+		panelProject.Name = "panelProject";
 		panelProject.readOnly = false;
 		statusBar.backColor = Color.Empty;
-		((ToolStrip)(object)statusBar).BackColor = SystemColors.ControlLight;
-		((ToolStrip)(object)statusBar).Items.AddRange(new ToolStripItem[5] { lblApplication, lblWorkerThread, statusBarWorkerThread, lblUser, cmdSave });
+		statusBar.BackColor = SystemColors.ControlLight;
+		statusBar.Items.AddRange(new ToolStripItem[5] { lblApplication, lblWorkerThread, statusBarWorkerThread, lblUser, cmdSave });
 		resources.ApplyResources(statusBar, "statusBar");
-		((Control)(object)statusBar).Name = "statusBar";
+		statusBar.Name = "statusBar";
 		statusBar.shadeColor = Color.Empty;
 		lblApplication.Name = "lblApplication";
 		resources.ApplyResources(lblApplication, "lblApplication");
@@ -703,14 +703,14 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		resources.ApplyResources(menuItem10, "menuItem10");
 		menuItem10.Click += menuItem10_Click;
 		resources.ApplyResources(tbarProject, "tbarProject");
-		((ToolStrip)(object)tbarProject).ImageList = imgButton16;
-		((ToolStrip)(object)tbarProject).Items.AddRange(new ToolStripItem[23]
+		tbarProject.ImageList = imgButton16;
+		tbarProject.Items.AddRange(new ToolStripItem[23]
 		{
 			tbbPortal, toolStripSeparator1, tbbProject, tbbAddress, tbbActivity, toolStripSeparator2, tbbManPower, tbbProduct, tbbWhPrj, cDwToolStripSeparator1,
 			tbbOrder, tbbPurchase, tbbPurchaseInvoice, tbbTravelCost, toolStripSeparator3, tbbEvent, tbbBuilding, tbbContract, tbbService, tbbPM,
 			toolStripSeparator4, tbbSpeedCalc, tbbSpeedCalcProject
 		});
-		((Control)(object)tbarProject).Name = "tbarProject";
+		tbarProject.Name = "tbarProject";
 		imgButton16.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgButton16.ImageStream")));
 		imgButton16.TransparentColor = System.Drawing.Color.Transparent;
 		imgButton16.Images.SetKeyName(0, "belvalia.ico");
@@ -829,12 +829,12 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		toolStripContainer1.TopToolStripPanel.PerformLayout();
 		toolStripContainer1.ResumeLayout(false);
 		toolStripContainer1.PerformLayout();
-		((Control)(object)statusBar).ResumeLayout(false);
-		((Control)(object)statusBar).PerformLayout();
+		statusBar.ResumeLayout(false);
+		statusBar.PerformLayout();
 		mmMain.ResumeLayout(false);
 		mmMain.PerformLayout();
-		((Control)(object)tbarProject).ResumeLayout(false);
-		((Control)(object)tbarProject).PerformLayout();
+		tbarProject.ResumeLayout(false);
+		tbarProject.PerformLayout();
 		ResumeLayout(false);
 	}
 
@@ -919,7 +919,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		cSwitchPanel.ShowAddressGuid = showAddressGuid;
 		cSwitchPanel.ShowSpeedCalc = showSpeedCalc;
 		cSwitchPanel.ShowScObject = showScObject;
-		cSwitchPanel.ShowScObjectGuid = ShowScObjectGuid;
+		cSwitchPanel.ShowScObjectGuid = showScObjectGuid;
 		cSwitchPanel.ShowProject = showProject;
 		cSwitchPanel.ShowEvent = showEvent;
 		cSwitchPanel.ShowProduct = showProduct;
@@ -973,10 +973,10 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			tbarProject.ImageScalingSize = sizeSource;
 			// Each button grows by 17 pixels in width and height for large icons and shrinks by
 			// the same 17 when going back, so the two directions cancel out.
-			int heightOffset = (large ? 17 : (-17));
+			int sizeOffset = (large ? 17 : (-17));
 			foreach (cDwToolStripButton b in tbarProject.Items.OfType<cDwToolStripButton>())
 			{
-				b.Size = new System.Drawing.Size(b.Width + heightOffset, b.Height + heightOffset);
+				b.Size = new System.Drawing.Size(b.Width + sizeOffset, b.Height + sizeOffset);
 			}
 		}
 	}
@@ -1208,7 +1208,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		}
 		if (tbbCheck != null)
 		{
-			((ToolStripButton)tbbCheck).Checked = true;
+			tbbCheck.Checked = true;
 		}
 		// The order menu is only shown while the project panel or one of the order, purchase,
 		// purchase invoice or travel cost panels is visible.
@@ -1267,7 +1267,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 	{
 		// Skips all work when the panel is already visible, so repeated clicks do not re-init or
 		// redraw it.
-		if (!((_panelProduct)?.isStateVisible ?? false))
+		if (!(_panelProduct?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1292,7 +1292,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelWhProject(licenseT neededLic)
 	{
-		if (!((_panelWhProject)?.isStateVisible ?? false))
+		if (!(_panelWhProject?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1313,7 +1313,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelSpeedCalc()
 	{
-		if (!((_panelSpeedCalc)?.isStateVisible ?? false))
+		if (!(_panelSpeedCalc?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1341,7 +1341,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 	/// </summary>
 	private bool displayPanelScProject()
 	{
-		if ((_panelCalcProject)?.isStateVisible ?? false)
+		if (_panelCalcProject?.isStateVisible ?? false)
 		{
 			return dw.scDb != null;
 		}
@@ -1364,7 +1364,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelAddress()
 	{
-		if (!((_panelAddress)?.isStateVisible ?? false))
+		if (!(_panelAddress?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1388,7 +1388,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelActivity()
 	{
-		if (!((_panelActivity)?.isStateVisible ?? false))
+		if (!(_panelActivity?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1412,7 +1412,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelBuilding()
 	{
-		if (!((_panelBuilding)?.isStateVisible ?? false))
+		if (!(_panelBuilding?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1436,7 +1436,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelContract()
 	{
-		if (!((_panelContract)?.isStateVisible ?? false))
+		if (!(_panelContract?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1488,7 +1488,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 	/// </summary>
 	private bool displayPanelOrder()
 	{
-		if ((_panelOrder)?.isStateVisible ?? false)
+		if (_panelOrder?.isStateVisible ?? false)
 		{
 			return false;
 		}
@@ -1508,7 +1508,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private bool displayPanelPurchase()
 	{
-		if ((_panelPurchase)?.isStateVisible ?? false)
+		if (_panelPurchase?.isStateVisible ?? false)
 		{
 			return false;
 		}
@@ -1536,7 +1536,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private bool displayPanelPurchaseInvoice()
 	{
-		if ((_panelPurchaseInvoice)?.isStateVisible ?? false)
+		if (_panelPurchaseInvoice?.isStateVisible ?? false)
 		{
 			return false;
 		}
@@ -1564,7 +1564,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private bool displayPanelTravelCost()
 	{
-		if ((_panelTravelCost)?.isStateVisible ?? false)
+		if (_panelTravelCost?.isStateVisible ?? false)
 		{
 			return false;
 		}
@@ -1592,7 +1592,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelPM()
 	{
-		if (!((_panelPM)?.isStateVisible ?? false))
+		if (!(_panelPM?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1613,7 +1613,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelManPower()
 	{
-		if (!((_panelManPower)?.isStateVisible ?? false))
+		if (!(_panelManPower?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1634,7 +1634,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void displayPanelEvent()
 	{
-		if (!((_panelEvent)?.isStateVisible ?? false))
+		if (!(_panelEvent?.isStateVisible ?? false))
 		{
 			try
 			{
@@ -1768,17 +1768,17 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 	{
 		if (_panelProduct == null && hasLicPanelProduct)
 		{
-			IPanelProduct panelProduct = cWarehouseConnect.iWarehouse.createPanelProduct();
-			if (panelProduct == null)
+			IPanelProduct productPanel = cWarehouseConnect.iWarehouse.createPanelProduct();
+			if (productPanel == null)
 			{
 				return null;
 			}
-			_panelProduct = (cDwPanelExternal)panelProduct;
+			_panelProduct = (cDwPanelExternal)productPanel;
 			_panelProduct.Dock = System.Windows.Forms.DockStyle.Fill;
 			_panelProduct.Name = "_panelProduct";
 			_panelProduct.Visible = false;
 			insertControl(_panelProduct, panelProject, true);
-			panelProduct.initMenu(mainMenuIndex, mainMenu_Popup);
+			productPanel.initMenu(mainMenuIndex, mainMenu_Popup);
 		}
 		return _panelProduct;
 	}
@@ -1795,7 +1795,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			_panelOrder.Dock = System.Windows.Forms.DockStyle.Fill;
 			_panelOrder.Name = "_panelOrder";
 			_panelOrder.Visible = false;
-			((Control)(object)_panelOrder).Size = toolStripContainer1.Size;
+			((Control)_panelOrder).Size = toolStripContainer1.Size;
 			insertControl((Control)_panelOrder, panelProject, true);
 		}
 		return _panelOrder;
@@ -1813,7 +1813,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			_panelPurchase.Dock = System.Windows.Forms.DockStyle.Fill;
 			_panelPurchase.Name = "_panelPurchase";
 			_panelPurchase.Visible = false;
-			((Control)(object)_panelPurchase).Size = toolStripContainer1.Size;
+			((Control)_panelPurchase).Size = toolStripContainer1.Size;
 			insertControl((Control)_panelPurchase, panelProject, true);
 		}
 		return _panelPurchase;
@@ -1831,7 +1831,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			_panelPurchaseInvoice.Dock = System.Windows.Forms.DockStyle.Fill;
 			_panelPurchaseInvoice.Name = "_panelPurchaseInvoice";
 			_panelPurchaseInvoice.Visible = false;
-			((Control)(object)_panelPurchaseInvoice).Size = toolStripContainer1.Size;
+			((Control)_panelPurchaseInvoice).Size = toolStripContainer1.Size;
 			insertControl((Control)_panelPurchaseInvoice, panelProject, true);
 		}
 		return _panelPurchaseInvoice;
@@ -1849,7 +1849,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			_panelTravelCost.Dock = System.Windows.Forms.DockStyle.Fill;
 			_panelTravelCost.Name = "_panelTravelCost";
 			_panelTravelCost.Visible = false;
-			((Control)(object)_panelTravelCost).Size = toolStripContainer1.Size;
+			((Control)_panelTravelCost).Size = toolStripContainer1.Size;
 			insertControl((Control)_panelTravelCost, panelProject, true);
 		}
 		return _panelTravelCost;
@@ -2023,7 +2023,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			_panelService = (IPanelService)panel;
 			panel.Dock = System.Windows.Forms.DockStyle.Fill;
 			panel.Name = "_panelService";
-			((Control)panel).TabIndex = 5;
+			panel.TabIndex = 5;
 			panel.Visible = false;
 			insertControl(panel, panelProject, true);
 			_panelService.initMenu(mainMenuIndex, mainMenu_Popup);
@@ -2086,7 +2086,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 	private int mainMenuIndex(string menuName)
 	{
 		int i = 0;
-		while (i < mainMenuNames.Length && !(menuName == mainMenuNames[i]))
+		while (i < mainMenuNames.Length && menuName != mainMenuNames[i])
 		{
 			i++;
 		}
@@ -2618,7 +2618,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		Validate();
 
 		// Quick view is only offered to users with right 4002 at level newEditable.
-		mmiViewQuickView.Visible = dw.userRights().hasUserRight(4002, rightsT.newEditable) ? true : false;
+		mmiViewQuickView.Visible = dw.userRights().hasUserRight(4002, rightsT.newEditable);
 
 		mmiViewLargeIconsToggle.Checked = settingT.large_icons.Bool();
 	}
@@ -2641,7 +2641,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 	private void mmiViewLargeIconsToggle_Click(object sender, EventArgs e)
 	{
 		// The menu check still shows the old state here, so its opposite is the new setting.
-		bool large = !((ToolStripMenuItem)mmiViewLargeIconsToggle).Checked;
+		bool large = !mmiViewLargeIconsToggle.Checked;
 		settingT.large_icons.Set(large);
 		useLargeIcons(large);
 	}
@@ -2707,8 +2707,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 
 	private void mmiExtraAttrType_prepareUsageQuery(object sender, attributeUsageEventArgs e)
 	{
-		attributeUsageEventArgs.commandT command = e.command;
-		if (command != attributeUsageEventArgs.commandT.query)
+		if (e.command != attributeUsageEventArgs.commandT.query)
 		{
 			return;
 		}
@@ -2925,11 +2924,11 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			{
 				Select();
 			}
-			foreach (IDwContainerControl cPC in toolStripContainer1.ContentPanel.Controls.OfType<IDwContainerControl>())
+			foreach (IDwContainerControl container in toolStripContainer1.ContentPanel.Controls.OfType<IDwContainerControl>())
 			{
-				if (cPC.Visible)
+				if (container.Visible)
 				{
-					cPC.informDataGrid(delegate(cDwDataGrid grd)
+					container.informDataGrid(delegate(cDwDataGrid grd)
 					{
 						grd.forceOnLeave();
 					});
@@ -3266,7 +3265,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			}
 			if (calcEntityId == DBNull.Value)
 			{
-				cDwMsg.writeLine("tCalcEntity.sourceObjectId = {0} nicht verfügbar", new object[1] { objectId });
+				cDwMsg.writeLine("tCalcEntity.sourceObjectId = {0} nicht verfügbar", objectId);
 				return false;
 			}
 			// From here on objectId is the calculation entity id, not the source object id passed
@@ -3287,11 +3286,11 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 		return showScProject(targetObjectType, objectId, activateProject: false, detail);
 	}
 
-	private void ShowScObjectGuid(int iObjectType, Guid objectGuid)
+	private void showScObjectGuid(int iObjectType, Guid objectGuid)
 	{
 		if (InvokeRequired)
 		{
-			Invoke(new cSwitchPanel.dlgShowObjectGuid(ShowScObjectGuid), iObjectType, objectGuid);
+			Invoke(new cSwitchPanel.dlgShowObjectGuid(showScObjectGuid), iObjectType, objectGuid);
 			return;
 		}
 		savePendingChanges();
@@ -3308,7 +3307,7 @@ public class fWarehouse : fDwForm, IFWarehouse, IFWarehouseBase
 			showSModuleByGuid(objectGuid);
 			break;
 		default:
-			cDwMsg.error("Objecttype {0} not implemented", new object[1] { iObjectType });
+			cDwMsg.error("Objecttype {0} not implemented", iObjectType);
 			break;
 		}
 	}
