@@ -1,5 +1,5 @@
 -- Tables and procedures of the portal's project post-its and contact cards
--- (001_BelmezaMain/src/Portal: cPortalProjectDs, frmProjectManagement.cs, postIt*, fPostItQueryAdmin).
+-- (001_BelmezaMain/src/Portal: cPortalProjectDs, cPortalContactDs.cs, postIt*, fPostItQueryAdmin).
 -- Included after schema.sql's base tables: tables of other areas are only extended here.
 
 --#region Tables of other areas read by the post-its (created when missing, extended by the columns read)

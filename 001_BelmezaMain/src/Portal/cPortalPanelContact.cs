@@ -426,9 +426,8 @@ namespace Belmeza.Main.Portal
         {
             if (e.addedContactRows.Length > 0)
             { //wenn eine Kontaktzeile existiert, eine Kopie anlegen
-                System.Data.DataRow[] rows = e.addedContactRows;
                 // Only rows from the copy dialog are linked; an empty result just refreshes.
-                addContact(cIdList.list(rows, "id"));
+                addContact(cIdList.list(e.addedContactRows, "id"));
             }
             refresh(-1);
         }

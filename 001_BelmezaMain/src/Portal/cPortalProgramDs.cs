@@ -163,7 +163,7 @@ namespace Belmeza.Main.Portal
             OleDbParameterCollection parameters = ds.adp(tPortalProgram).SelectCommand.Parameters;
             parameters[0].Value = (byte)programType;
             parameters[1].Value = Convert.DBNull;
-            parameters[2].Value = Convert.DBNull;
+            parameters[_paramIndexId].Value = Convert.DBNull;
             parameters[3].Value = true;
             parameters[4].Value = Convert.DBNull;
             parameters[5].Value = true;
@@ -179,7 +179,7 @@ namespace Belmeza.Main.Portal
                 parameters[4].Value = pmId;
                 tPortalProgram.pmIdColumn.DefaultValue = pmId;
             }
-            parameters[2].Value = Convert.DBNull;
+            parameters[_paramIndexId].Value = Convert.DBNull;
             // activeOnly is restored after the fill so one call with includeInactive does not
             // change later fills.
             var originalActiveVal = parameters[5].Value;
@@ -227,8 +227,8 @@ namespace Belmeza.Main.Portal
                             bool originalRowIsStillValid = false;
                             string folder = uncSeedfile.Substring(0, lastIndex);
                             string wildcard = uncSeedfile.Substring(lastIndex + 1);
-                            DirectoryInfo fis = new DirectoryInfo(folder);
-                            FileInfo[] fileList = fis.GetFiles(wildcard, SearchOption.TopDirectoryOnly);
+                            DirectoryInfo folderInfo = new DirectoryInfo(folder);
+                            FileInfo[] fileList = folderInfo.GetFiles(wildcard, SearchOption.TopDirectoryOnly);
                             foreach (FileInfo fi in fileList)
                             {
                                 // A file whose name equals the pattern means the pattern is a
@@ -501,26 +501,26 @@ namespace Belmeza.Main.Portal
         {
             // A separate read-only set loads the seed so this set's rows and parameters stay
             // untouched.
-            using (cPortalProgramDs dsNeW = new cPortalProgramDs((cWhDb)ds.database, true))//readonly 
+            using (cPortalProgramDs seedDs = new cPortalProgramDs(ds.database, true))//readonly 
             {
-                if (dsNeW.fill(seedId, false) > 0)
+                if (seedDs.fill(seedId, false) > 0)
                 {
-                    var nextRow = dsNeW.tPortalProgram[0].ItemArray;
+                    var seedValues = seedDs.tPortalProgram[0].ItemArray;
                     // Cleared so the new row receives its own id instead of the seed's.
-                    nextRow[tPortalProgram.idColumn.Ordinal] = null;
+                    seedValues[tPortalProgram.idColumn.Ordinal] = null;
                     // Null sequence lets the row change handler assign the next sequence number on
                     // add.
-                    nextRow[tPortalProgram.sequenceColumn.Ordinal] = Convert.DBNull;
+                    seedValues[tPortalProgram.sequenceColumn.Ordinal] = Convert.DBNull;
                     // User and parent come from this set's defaults, so the copy belongs to the
                     // current user or parent, not to the seed's.
-                    nextRow[tPortalProgram.userNameColumn.Ordinal] = tPortalProgram.userNameColumn.DefaultValue;
-                    nextRow[tPortalProgram.pmIdColumn.Ordinal] = tPortalProgram.pmIdColumn.DefaultValue;
-                    nextRow[tPortalProgram.activeColumn.Ordinal] = true;
+                    seedValues[tPortalProgram.userNameColumn.Ordinal] = tPortalProgram.userNameColumn.DefaultValue;
+                    seedValues[tPortalProgram.pmIdColumn.Ordinal] = tPortalProgram.pmIdColumn.DefaultValue;
+                    seedValues[tPortalProgram.activeColumn.Ordinal] = true;
                     //Icon wird derzeit nicht über Filldefault beigelesen, Belmeza-5371
-                    if (dsNeW.tPortalProgram[0][tPortalProgram.iconColumn.Ordinal] != Convert.DBNull)
-                        nextRow[tPortalProgram.iconColumn.Ordinal] = dsNeW.tPortalProgram[0][tPortalProgram.iconColumn.Ordinal];
+                    if (seedDs.tPortalProgram[0][tPortalProgram.iconColumn.Ordinal] != Convert.DBNull)
+                        seedValues[tPortalProgram.iconColumn.Ordinal] = seedDs.tPortalProgram[0][tPortalProgram.iconColumn.Ordinal];
                     tPortalProgramRow nextPortalProgramRow = tPortalProgram.NewtPortalProgramRow();
-                    nextPortalProgramRow.ItemArray = nextRow;
+                    nextPortalProgramRow.ItemArray = seedValues;
                     tPortalProgram.AddtPortalProgramRow(nextPortalProgramRow);
                     if (this._translationCopy == null)
                     {

@@ -283,15 +283,15 @@ namespace Belmeza.Main.Portal
         /// </summary>
         private int appTypeIdFromSetting(settingT setting)
         {
-            int appTypeIdStartValue = -1;
-            String appTypeStartValue = dw.dwSetting.s(setting);
-            if (appTypeStartValue != String.Empty)
+            int appTypeId = -1;
+            String appTypeCode = dw.dwSetting.s(setting);
+            if (appTypeCode != String.Empty)
             {
                 // Single quotes are doubled so the code stays one SQL string literal.
-                Object appId = dw.whDb.dLookupSQL("id", "tAppointmentType", "code = '" + appTypeStartValue.Replace("'", "''") + "'", (-1));
-                appTypeIdStartValue = (Int32)appId;
+                Object appId = dw.whDb.dLookupSQL("id", "tAppointmentType", "code = '" + appTypeCode.Replace("'", "''") + "'", (-1));
+                appTypeId = (Int32)appId;
             }
-            return appTypeIdStartValue;
+            return appTypeId;
         }
         private int attrIdFromSetting(settingT setting)
         {

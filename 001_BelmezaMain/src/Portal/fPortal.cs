@@ -207,7 +207,7 @@ namespace Belmeza.Main.Portal {
         splitterLeft = null;
 
         // Bei der Anzeige der Shop Produkte ist das Dialog Fenster nicht vonnöten.
-        cSwitchPanel.ShowFWarehouse = (sourceCtrl, fPortal, afterDialogOpen) => throw cDwMsg.dwException("Hauptdialog nicht verfügbar");
+        cSwitchPanel.ShowFWarehouse = (sourceCtrl, ot, afterOpenDialog) => throw cDwMsg.dwException("Hauptdialog nicht verfügbar");
       }
     }
 
@@ -238,8 +238,7 @@ namespace Belmeza.Main.Portal {
         cDwMsg.error("No valid license for production");
         return;
       }
-      // ReSharper disable once SuspiciousTypeConversion.Global
-      var panel = (cPanelCenterBase)Service.cServiceConnect.iService.createPanelPortalProduction(null);
+      var panel = Service.cServiceConnect.iService.createPanelPortalProduction(null);
       panel.Name = "panelPortalProduction";
       panel.Padding = new Padding(4);
       panelWork.insertControl(0, panel);
@@ -376,7 +375,7 @@ namespace Belmeza.Main.Portal {
 
       // Redraw is suspended only when extra work follows the open, that is a callback or a
       // non-default application; a plain open with objectT.fw skips it.
-      var performanceArgs = afterOpenDialog != null || ot != objectT.fw;
+      var suspendContentRedraw = afterOpenDialog != null || ot != objectT.fw;
 
       if(InvokeRequired) {
         // Invoke blocks until the dialog exists, so _fmWarehouse is set before it is returned
@@ -397,7 +396,7 @@ namespace Belmeza.Main.Portal {
             if(dw.dwSetting.Bool(settingT.portalPanelLeftKomprimiert)) { 
               showWindow(false);
             }
-            if(performanceArgs) {
+            if(suspendContentRedraw) {
               _fmWarehouse.suspendRedrawContentPermanent(true);
             }
             _fmWarehouse.Show();
@@ -408,7 +407,7 @@ namespace Belmeza.Main.Portal {
           } finally {
             // The finally clause re-enables redraw even when displayApplication or the callback
             // throws, so the dialog is never left frozen.
-            if(performanceArgs) {
+            if(suspendContentRedraw) {
               _fmWarehouse.suspendRedrawContentPermanent(false);
             }
           }
@@ -432,7 +431,7 @@ namespace Belmeza.Main.Portal {
             _fmWarehouse.Focus();
           }
           try {
-            if(performanceArgs) {
+            if(suspendContentRedraw) {
               _fmWarehouse.suspendRedrawContentPermanent(true);
             }
             if(ot != objectT.fw) {
@@ -440,7 +439,7 @@ namespace Belmeza.Main.Portal {
             }
             afterOpenDialog?.Invoke();
           } finally {
-            if(performanceArgs) {
+            if(suspendContentRedraw) {
               _fmWarehouse.suspendRedrawContentPermanent(false);
             }
           }

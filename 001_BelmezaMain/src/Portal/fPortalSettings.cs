@@ -28,7 +28,7 @@ namespace Belmeza.Main.Portal
                 // A stored height of 0 means automatic. Math.Max lifts it to the control's minimum
                 // of 50, because a value below Minimum would throw. For example, 0 shows 50 with
                 // the box checked.
-                this.upDownFooterHeight.Value = Convert.ToDecimal(Math.Max(n, this.upDownFooterHeight.Minimum));
+                this.upDownFooterHeight.Value = Math.Max(n, this.upDownFooterHeight.Minimum);
                 // Setting Checked raises CheckedChanged, which disables the height field.
                 this.chkFooterHeightAuto.Checked = (n == 0);
 
@@ -50,7 +50,7 @@ namespace Belmeza.Main.Portal
         private void cmdOK_Click(object sender, EventArgs e)
         {
             // Einstellungen speichern
-            dw.dwSetting[settingT.portal_floorFooter] = this.chkFooterHeightAuto.Checked ? (object)0m : (object)this.upDownFooterHeight.Value;
+            dw.dwSetting[settingT.portal_floorFooter] = this.chkFooterHeightAuto.Checked ? 0m : this.upDownFooterHeight.Value;
             dw.dwSetting[settingT.portal_floorFooterTextColor] = this.colorTextFooter.SelectedArgb;
             dw.dwSetting[settingT.portal_floorFooterBackgroundColor] = this.colorBackgroundFooter.SelectedArgb;
         }

@@ -59,13 +59,13 @@ namespace Belmeza.Main.Portal
 			DataGridTableStyle tableStyle = this.grdMain.createTableStyle(tblName);
 
 			this.grdMain.addBoolColumn(tableStyle, "active", rscPortalPIColumns.fPostItQueryAdmin_Main_active, 40, true, true, true);
-			((cDwDataGridColumn) this.grdMain.addTextColumn(tableStyle, "name", rscPortalPIColumns.fPostItQueryAdmin_Main_name,
-				100, "neu")).localizationTextType = localizationTextT.TypeItem;
+			this.grdMain.addTextColumn(tableStyle, "name", rscPortalPIColumns.fPostItQueryAdmin_Main_name,
+				100, "neu").localizationTextType = localizationTextT.TypeItem;
 			this.grdMain.addTextColumn(tableStyle, "description", rscPortalPIColumns.fPostItQueryAdmin_Main_description, 200, null);
 			this.grdMain.addTextColumn(tableStyle, "sequence", rscPortalPIColumns.fPostItQueryAdmin_Main_sequence, 80, 0);
 			this.grdMain.addTextColumn(tableStyle, "changedBy", rscPortalPIColumns.fPostItQueryAdmin_Main_changedBy, 50, null);
-			((cDwDataGridColumn) new cDwDataGridDatePickerColumn(tableStyle, this.grdMain, "changedOn",
-				rscPortalPIColumns.fPostItQueryAdmin_Main_changedOn, 50, null) {dateOnly = false}).readOnly = true;
+			new cDwDataGridDatePickerColumn(tableStyle, this.grdMain, "changedOn",
+				rscPortalPIColumns.fPostItQueryAdmin_Main_changedOn, 50, null) {dateOnly = false, readOnly = true};
 
 			this.grdMain.TableStyles.Add(tableStyle);
 			this.grdMain.autoResize = true;

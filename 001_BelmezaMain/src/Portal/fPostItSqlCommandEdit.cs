@@ -87,10 +87,8 @@ namespace Belmeza.Main.Portal
             for( Int32 ii = 0; ii < columnFormats.Length; ii++ ) {
                 if( columnFormats[ii] != null
                  && columnLines[ii] != null ) {
-                    string tempColumnName = "text_line" + (ii + 1);
-
                     // Diese Spalte in tblResult (=_testDs.Tables[0]) erstellen
-                    var column = tblResult.Columns.Add( tempColumnName, typeof( string ));
+                    var column = tblResult.Columns.Add( "text_line" + (ii + 1), typeof( string ));
 
                     foreach( DataRow row in tblResult.Rows) {
                         object oValue = row[columnLines[ii]];

@@ -543,8 +543,7 @@ namespace Belmeza.Main.Portal
                                     (paths[i].Length > 1 && paths[i][1] == ':')) && 
                                     (paths[i].IndexOf('*') < 0))
                                 {
-                                    var targetDir = paths[i].Trim();
-                                    newRow.targetDir = targetDir;
+                                    newRow.targetDir = paths[i].Trim();
                                     break;
                                 }
                             }
@@ -737,7 +736,7 @@ namespace Belmeza.Main.Portal
                             {
                                 if (bmp.Width > 32)
                                 {
-                                    using (Bitmap thumbnail = bmp) bmp = new Bitmap(thumbnail, 32, 32);
+                                    using (Bitmap original = bmp) bmp = new Bitmap(original, 32, 32);
                                 }
                                 programRow.icon = cImage.byteArrayFromBitmap(bmp, System.Drawing.Imaging.ImageFormat.Png);
                                 bmp.Dispose();

@@ -92,7 +92,7 @@ namespace Belmeza.Main.Portal
                 if (_portalContactType == portalContactT.Project)
                 {
                     System.Text.StringBuilder criteria = new System.Text.StringBuilder(50);
-                    criteria.AppendFormat($"({tPortalProject.projectIdColumn.ColumnName} = {projectId})");
+                    criteria.Append($"({tPortalProject.projectIdColumn.ColumnName} = {projectId})");
                     criteria.AppendFormat(" AND ({0} ", tPortalProject.userNameColumn.ColumnName);
                     if (isCommon)
                     {
@@ -154,9 +154,9 @@ namespace Belmeza.Main.Portal
             {
                 // Each helper is created only when a row of its type occurs, so types that do not
                 // occur cost no query.
-                cCtNameInfo ctName1 = null;
-                cCtNameInfo ctName2 = null;
-                cCtNameInfo ctName3 = null;
+                cCtNameInfo ctNameLbDin = null;
+                cCtNameInfo ctNameLbVe = null;
+                cCtNameInfo ctNameEClass = null;
                 // Rows whose type is none of the three looked-up types keep their translated name
                 // unchanged.
                 foreach (tContactRow r in rows)
@@ -164,40 +164,40 @@ namespace Belmeza.Main.Portal
                     int id = r.contactTypeId;
                     if (id == _contactTypeId[0])
                     { //"LBDIN"
-                        if (ctName1 == null)
+                        if (ctNameLbDin == null)
                         {
-                            ctName1 = new cCtNameInfo(ds, tLbDin, "LBDIN");
+                            ctNameLbDin = new cCtNameInfo(ds, tLbDin, "LBDIN");
                         }
-                        ctName1.addContactRow(r);
+                        ctNameLbDin.addContactRow(r);
                     }
                     else if (id == _contactTypeId[1])
                     { //"LBVE"
-                        if (ctName2 == null)
+                        if (ctNameLbVe == null)
                         {
-                            ctName2 = new cCtNameInfo(ds, tLbVe, "LB + CASE WHEN VE IS NULL THEN '' ELSE '/' + VE END");
+                            ctNameLbVe = new cCtNameInfo(ds, tLbVe, "LB + CASE WHEN VE IS NULL THEN '' ELSE '/' + VE END");
                         }
-                        ctName2.addContactRow(r);
+                        ctNameLbVe.addContactRow(r);
                     }
                     else if (id == _contactTypeId[2])
                     { //"ECLASS"
-                        if (ctName3 == null)
+                        if (ctNameEClass == null)
                         {
-                            ctName3 = new cCtNameInfo(ds, tEClass, "codedName");
+                            ctNameEClass = new cCtNameInfo(ds, tEClass, "codedName");
                         }
-                        ctName3.addContactRow(r);
+                        ctNameEClass.addContactRow(r);
                     }
                 }
-                if (ctName1 != null)
+                if (ctNameLbDin != null)
                 {
-                    ctName1.mergeContactTypeName();
+                    ctNameLbDin.mergeContactTypeName();
                 }
-                if (ctName2 != null)
+                if (ctNameLbVe != null)
                 {
-                    ctName2.mergeContactTypeName();
+                    ctNameLbVe.mergeContactTypeName();
                 }
-                if (ctName3 != null)
+                if (ctNameEClass != null)
                 {
-                    ctName3.mergeContactTypeName();
+                    ctNameEClass.mergeContactTypeName();
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace Belmeza.Main.Portal
                             + "DECLARE @projectIdList varchar(max) = ?; "
                             + "SELECT ? = count({1}) FROM {0} WHERE ({2} = @userName) AND ({3} = 1); "
                             + "SELECT * FROM {0} WHERE ({2} = @userName) AND ({4} IN (SELECT id FROM tblFromListDistinct(@projectIdList))) ",
-                            tPortalProject.TableName, tPortalProject.idColumn.ColumnName, tPortalProject.userNameColumn.ColumnName, tPortalProject.activeColumn.ColumnName, tPortalProject.projectIdColumn.ColumnName, dw.userName());
+                            tPortalProject.TableName, tPortalProject.idColumn.ColumnName, tPortalProject.userNameColumn.ColumnName, tPortalProject.activeColumn.ColumnName, tPortalProject.projectIdColumn.ColumnName);
                     _ = ds.openTableSp(tPortalProject, sql, prms, tPortalProject.idColumn.ColumnName, CommandType.Text, false);
                 }
                 OleDbParameterCollection prms1 = ds.adp(tPortalProject).SelectCommand.Parameters;
