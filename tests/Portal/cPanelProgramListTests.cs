@@ -46,7 +46,7 @@ namespace Belmeza.Tests.Portal
                 Assert.DoesNotContain(lst.Items.Cast<ListViewItem>(), i => i.Text == "Off");
 
                 touch.Selected = true;
-                typeof(cPanelProgramList).GetMethod("lstFile_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { lst, EventArgs.Empty });
+                typeof(cPanelProgramList).GetMethod("lstProgram_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { lst, EventArgs.Empty });
                 Assert.True(cPanelProgramTests.waitFor(() => File.Exists(started)));
 
                 // menu Setup > Application: a new program is added in the dialog and saved with OK

@@ -150,11 +150,11 @@ namespace Belmeza.Main.Portal
         {
           // Integer division drops the remainder, so an odd Width leaves one pixel uncovered on
           // the right, e.g. Width 801 gives two panels of 400.
-          int fullWidth = Width / 2;
+          int halfWidth = Width / 2;
           panelProgram.Left = 0;
-          panelProgram.Width = fullWidth;
-          panelTemplate.Width = fullWidth;
-          panelTemplate.Left = fullWidth;
+          panelProgram.Width = halfWidth;
+          panelTemplate.Width = halfWidth;
+          panelTemplate.Left = halfWidth;
         }
         else
         {

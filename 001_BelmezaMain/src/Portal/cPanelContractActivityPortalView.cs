@@ -73,12 +73,12 @@ namespace Belmeza.Main.Portal {
     /// The contract view is opened through ShowFWarehouse as a deferred action.
     /// </summary>
     private void panelActivityGanttView_itemSelected(int id, objectT objectType, int projectId, objectT projectObjectType) {
-      Action showActivityView = new Action(() => {
+      Action showContractView = new Action(() => {
         // id -1 opens the contract of the project without activity details; a missing ShowContract
         // does nothing.
         cSwitchPanel.ShowContract?.Invoke(projectId, null, id == -1 ? null : new cSwitchPanel.cShowActivityDetails(id, objectType));
       });
-      cSwitchPanel.ShowFWarehouse.Invoke(this, objectT.none, showActivityView);
+      cSwitchPanel.ShowFWarehouse.Invoke(this, objectT.none, showContractView);
     }
 
     /// <summary>

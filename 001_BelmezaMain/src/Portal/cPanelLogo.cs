@@ -255,9 +255,9 @@ namespace Belmeza.Main.Portal
                                 if (rs.Count == 1)
                                 {
                                     sb.Append(getProperty(rs[0], "givenName").cut(1));
-                                    var sure = getProperty(rs[0], "sn").cut(1);
-                                    if (sure.Length > 0)
-                                        sb.Append(sure);
+                                    var surnameInitial = getProperty(rs[0], "sn").cut(1);
+                                    if (surnameInitial.Length > 0)
+                                        sb.Append(surnameInitial);
                                 }
                             }
                         }

@@ -65,7 +65,7 @@ namespace Belmeza.Main.Portal
                     this._panelMailview.Name = "panelMailview";
                     // Dock is Fill, so this size is only the starting value until layout resizes
                     // it.
-                    this._panelMailview.Size = new Size(0x40c, 0x30e);
+                    this._panelMailview.Size = new Size(1036, 782);
                     this._panelMailview.TabIndex = 1;
                     this._panelMailview.TabStop = false;
                     this._panelMailview.viewType = this._viewType;

@@ -55,82 +55,82 @@ namespace Belmeza.Main.Portal
 			// appear together.
 			if (uR.checkLic((licenseT)34359738624L))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelProjectFiles", rscCaptions.cPanelMain_Tab1, new cDwMultiTab.dlgCreateContent(this.createProjectFilesTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelRecentFiles", rscCaptions.cPanelMain_Tab2, new cDwMultiTab.dlgCreateContent(this.createFileListTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelProjectFiles", rscCaptions.cPanelMain_Tab1, new cDwMultiTab.dlgCreateContent(this.createProjectFilesTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelRecentFiles", rscCaptions.cPanelMain_Tab2, new cDwMultiTab.dlgCreateContent(this.createRecentFilesTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkLic(licenseT.cProject))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelProjectAppointmentView", rscCaptions.cPanelMain_Tab12, new cDwMultiTab.dlgCreateContent(this.createProjectAppointmentViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelProjectAttr", rscCaptions.cPanelMain_Tab3, new cDwMultiTab.dlgCreateContent(this.createProjectAttrTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelProjectAppointmentView", rscCaptions.cPanelMain_Tab12, new cDwMultiTab.dlgCreateContent(this.createProjectAppointmentViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelProjectAttr", rscCaptions.cPanelMain_Tab3, new cDwMultiTab.dlgCreateContent(this.createProjectAttrTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkLic((licenseT)34359738624L))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelProjectInfo", rscCaptions.cPanelMain_Tab4, new cDwMultiTab.dlgCreateContent(this.createProjectInfoTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelProjectInfo", rscCaptions.cPanelMain_Tab4, new cDwMultiTab.dlgCreateContent(this.createProjectInfoTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			// This one check goes through dw.checkLic; all the others use the user-rights object
 			// uR.
 			if (dw.checkLic(licenseT.cBuilding))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelActivityView", rscCaptions.cPanelMain_Tab10, new cDwMultiTab.dlgCreateContent(this.createActivityViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelActivityView", rscCaptions.cPanelMain_Tab10, new cDwMultiTab.dlgCreateContent(this.createActivityViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			// The resource tab needs both the licence and read access to right 3003. If either is
 			// missing, the tab is never offered.
 			if (uR.checkLic((licenseT)270663680L) && uR.hasUserRight(3003, rightsT.read))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(0, "tb_panelActivityRessourceView", rscCaptions.cPanelMain_Tab11, new cDwMultiTab.dlgCreateContent(this.createActivityRessourceViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_PROJECT, "tb_panelActivityRessourceView", rscCaptions.cPanelMain_Tab11, new cDwMultiTab.dlgCreateContent(this.createActivityRessourceViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			// The reminder tab appears only when some licence is present and the setting is on.
 			if (!uR.noLic && dw.dwSetting.Bool(settingT.showReminderPortal))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(6, "tb_panelReminderPortal", rscCaptions.cPanelMain_Tab29, new cDwMultiTab.dlgCreateContent(this.createReminderTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_EXTRA, "tb_panelReminderPortal", rscCaptions.cPanelMain_Tab29, new cDwMultiTab.dlgCreateContent(this.createReminderTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			// Tabs added without any condition are offered to every user, including one with no
 			// licence.
-			list.Add(new cDwMultiTab.cTabPageHolder(6, "tb_panelUserInfo", rscCaptions.cPanelMain_Tab6, new cDwMultiTab.dlgCreateContent(this.createUserInfoTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-			list.Add(new cDwMultiTab.cTabPageHolder(5, "tb_panelMail", rscCaptions.cPanelMain_Tab28, new cDwMultiTab.dlgCreateContent(this.createEmailTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_EXTRA, "tb_panelUserInfo", rscCaptions.cPanelMain_Tab6, new cDwMultiTab.dlgCreateContent(this.createUserInfoTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_COMMUNICATION, "tb_panelMail", rscCaptions.cPanelMain_Tab28, new cDwMultiTab.dlgCreateContent(this.createEmailTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			// These three mailbox tabs pass no delete handler. Their create methods never
 			// subscribe to ProjectSelected, so there is nothing to undo.
-			list.Add(new cDwMultiTab.cTabPageHolder(5, "tb_panelMailbox", rscCaptions.cPanelMain_Tab7, new cDwMultiTab.dlgCreateContent(this.createNewMailTab), null));
-			list.Add(new cDwMultiTab.cTabPageHolder(5, "tb_panelCalendar", rscCaptions.cPanelMain_Tab8, new cDwMultiTab.dlgCreateContent(this.createCalendarTab), null));
-			list.Add(new cDwMultiTab.cTabPageHolder(5, "tb_panelTasks", rscCaptions.cPanelMain_Tab9, new cDwMultiTab.dlgCreateContent(this.createTasksTab), null));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_COMMUNICATION, "tb_panelMailbox", rscCaptions.cPanelMain_Tab7, new cDwMultiTab.dlgCreateContent(this.createNewMailTab), null));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_COMMUNICATION, "tb_panelCalendar", rscCaptions.cPanelMain_Tab8, new cDwMultiTab.dlgCreateContent(this.createCalendarTab), null));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_COMMUNICATION, "tb_panelTasks", rscCaptions.cPanelMain_Tab9, new cDwMultiTab.dlgCreateContent(this.createTasksTab), null));
 			// checkSiteLic and checkLic are different checks. Several areas use one for some tabs
 			// and the other for others: the service tabs use checkLic for the activity view and
 			// checkSiteLic for the helpdesk.
 			if (uR.checkSiteLic(licenseT.cMaterial))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(1, "tb_panelWhMaterial", rscCaptions.cPanelMain_Tab22, new cDwMultiTab.dlgCreateContent(this.createWhMaterialTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-				list.Add(new cDwMultiTab.cTabPageHolder(1, "tb_panelWhPackage", rscCaptions.cPanelMain_Tab34, new cDwMultiTab.dlgCreateContent(this.createWhPackageTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_MATERIAL, "tb_panelWhMaterial", rscCaptions.cPanelMain_Tab22, new cDwMultiTab.dlgCreateContent(this.createWhMaterialTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_MATERIAL, "tb_panelWhPackage", rscCaptions.cPanelMain_Tab34, new cDwMultiTab.dlgCreateContent(this.createWhPackageTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkSiteLic(licenseT.cTransport))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(1, "tb_panelWhTransport", rscCaptions.cPanelMain_Tab30, new cDwMultiTab.dlgCreateContent(this.createWhTransportTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_MATERIAL, "tb_panelWhTransport", rscCaptions.cPanelMain_Tab30, new cDwMultiTab.dlgCreateContent(this.createWhTransportTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkSiteLic(licenseT.cWarehousePurchaseReceiptItem))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(1, "tb_panelWhShop", rscCaptions.cPanelMain_Tab26, new cDwMultiTab.dlgCreateContent(this.createWhShopTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_MATERIAL, "tb_panelWhShop", rscCaptions.cPanelMain_Tab26, new cDwMultiTab.dlgCreateContent(this.createWhShopTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkLic(licenseT.cMaterial) && uR.checkSiteLic(licenseT.cServiceActivity))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(1, "tb_panelFacPackageOverview", rscCaptions.cPanelMain_Tab32, new cDwMultiTab.dlgCreateContent(this.createFacPackageTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_MATERIAL, "tb_panelFacPackageOverview", rscCaptions.cPanelMain_Tab32, new cDwMultiTab.dlgCreateContent(this.createFacPackageTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkLic(licenseT.cContract))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(3, "tb_panelContractActivityView", rscCaptions.cPanelMain_Tab13, new cDwMultiTab.dlgCreateContent(this.createContractActivityViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_CONTRACT, "tb_panelContractActivityView", rscCaptions.cPanelMain_Tab13, new cDwMultiTab.dlgCreateContent(this.createContractActivityViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkLic(licenseT.cServiceActivity))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(4, "tb_panelServiceActivityView", rscCaptions.cPanelMain_Tab16, new cDwMultiTab.dlgCreateContent(this.createServiceActivityViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_SERVICE, "tb_panelServiceActivityView", rscCaptions.cPanelMain_Tab16, new cDwMultiTab.dlgCreateContent(this.createServiceActivityViewTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkSiteLic(licenseT.cServiceActivity))
 			{
 				// No delete handler here either, for the same reason: the helpdesk panel is
 				// created without a ProjectSelected subscription.
-				list.Add(new cDwMultiTab.cTabPageHolder(4, "tb_panelServiceHelpdesk", rscCaptions.cPanelMain_Tab17, new cDwMultiTab.dlgCreateContent(this.createServiceHelpdeskTab), null));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_SERVICE, "tb_panelServiceHelpdesk", rscCaptions.cPanelMain_Tab17, new cDwMultiTab.dlgCreateContent(this.createServiceHelpdeskTab), null));
 			}
 			if (uR.checkLic(licenseT.cServiceActivity))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(4, "tb_panelProduction", rscCaptions.cPanelMain_Tab31, new cDwMultiTab.dlgCreateContent(this.createProductionTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-				list.Add(new cDwMultiTab.cTabPageHolder(4, "tb_panelFacMatOverview", rscCaptions.cPanelMain_Tab33, new cDwMultiTab.dlgCreateContent(this.createFacMatTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_SERVICE, "tb_panelProduction", rscCaptions.cPanelMain_Tab31, new cDwMultiTab.dlgCreateContent(this.createProductionTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_SERVICE, "tb_panelFacMatOverview", rscCaptions.cPanelMain_Tab33, new cDwMultiTab.dlgCreateContent(this.createFacMatTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkLic(licenseT.cTimeControl))
 			{
@@ -140,24 +140,24 @@ namespace Belmeza.Main.Portal
 			}
 			if (uR.checkSiteLic(licenseT.cPurchase))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(2, "tb_panelOrder", rscCaptions.cPanelMain_Tab18, new cDwMultiTab.dlgCreateContent(this.createOrderTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_ORDER, "tb_panelOrder", rscCaptions.cPanelMain_Tab18, new cDwMultiTab.dlgCreateContent(this.createOrderTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkSiteLic(licenseT.cPurchaseWorkflow))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(2, "tb_panelPurchase", rscCaptions.cPanelMain_Tab20, new cDwMultiTab.dlgCreateContent(this.createPurchaseTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-				list.Add(new cDwMultiTab.cTabPageHolder(2, "tb_panelPurchaseInvoice", rscCaptions.cPanelMain_Tab19, new cDwMultiTab.dlgCreateContent(this.createPurchaseInvoiceTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-				list.Add(new cDwMultiTab.cTabPageHolder(2, "tb_panelCreatePurchasePosition", rscCaptions.cPanelMain_Tab23, new cDwMultiTab.dlgCreateContent(this.createCreatePurchasePositionTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_ORDER, "tb_panelPurchase", rscCaptions.cPanelMain_Tab20, new cDwMultiTab.dlgCreateContent(this.createPurchaseTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_ORDER, "tb_panelPurchaseInvoice", rscCaptions.cPanelMain_Tab19, new cDwMultiTab.dlgCreateContent(this.createPurchaseInvoiceTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_ORDER, "tb_panelCreatePurchasePosition", rscCaptions.cPanelMain_Tab23, new cDwMultiTab.dlgCreateContent(this.createCreatePurchasePositionTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.checkSiteLic(licenseT.cPMSystem))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(6, "tb_panelPM", rscCaptions.cPanelMain_Tab21, new cDwMultiTab.dlgCreateContent(this.createPMTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_EXTRA, "tb_panelPM", rscCaptions.cPanelMain_Tab21, new cDwMultiTab.dlgCreateContent(this.createPMTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
 			if (uR.hasUserRight(4006, rightsT.read))
 			{
-				list.Add(new cDwMultiTab.cTabPageHolder(6, "tb_panelCurrentUser", rscCaptions.cPanelMain_Tab24, new cDwMultiTab.dlgCreateContent(this.createCurrentUserTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+				list.Add(new cDwMultiTab.cTabPageHolder(GROUP_EXTRA, "tb_panelCurrentUser", rscCaptions.cPanelMain_Tab24, new cDwMultiTab.dlgCreateContent(this.createCurrentUserTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			}
-			list.Add(new cDwMultiTab.cTabPageHolder(6, "tb_panelBelvaLiaNews", rscCaptions.cPanelMain_Tab27, new cDwMultiTab.dlgCreateContent(this.createDwNewsTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
-			list.Add(new cDwMultiTab.cTabPageHolder(6, "tb_panelProgramStart", rscCaptions.cPanelMain_Tab14, new cDwMultiTab.dlgCreateContent(this.createProgramStartTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_EXTRA, "tb_panelBelvaLiaNews", rscCaptions.cPanelMain_Tab27, new cDwMultiTab.dlgCreateContent(this.createDwNewsTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
+			list.Add(new cDwMultiTab.cTabPageHolder(GROUP_EXTRA, "tb_panelProgramStart", rscCaptions.cPanelMain_Tab14, new cDwMultiTab.dlgCreateContent(this.createProgramStartTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
 			if (uR.checkSiteLic(licenseT.cCommonInfoSurcharge))
 			{
 				list.Add(new cDwMultiTab.cTabPageHolder(-1, "tb_panelContactList", rscCaptions.cPanelMain_Tab25, new cDwMultiTab.dlgCreateContent(this.createContactListTab), new cDwMultiTab.dlgDeleteContent(this.deleteTab)));
@@ -251,7 +251,7 @@ namespace Belmeza.Main.Portal
 			return panel;
 		}
 
-		private cPanelCenterBase createFileListTab(string name)
+		private cPanelCenterBase createRecentFilesTab(string name)
 		{
 			cPortalPanelProject panelProjectInstance = this.panelProjectInstance;
 			cPanelRecentFiles panel = new cPanelRecentFiles((panelProjectInstance != null) ? panelProjectInstance.selectedProjectId : -1)
@@ -679,7 +679,7 @@ namespace Belmeza.Main.Portal
 		{
 			cPortalPanelProject panelProjectInstance = this.panelProjectInstance;
 			// The hard cast assumes that every page passed here came from one of the create
-			// methods below, all of which return cPanelCenterBase.
+			// methods above, all of which return cPanelCenterBase.
 			cPanelCenterBase centerPanel = (cPanelCenterBase)panel;
 			if (panelProjectInstance != null)
 			{

@@ -54,7 +54,7 @@ namespace Belmeza.Main.Portal
             this.lstProgram.Name = "lstProgram";
             this.lstProgram.SmallImageList = this.smallImageList;
             this.lstProgram.UseCompatibleStateImageBehavior = false;
-            this.lstProgram.DoubleClick += new System.EventHandler(this.lstFile_DoubleClick);
+            this.lstProgram.DoubleClick += new System.EventHandler(this.lstProgram_DoubleClick);
             // 
             // mcPanelProgram
             // 

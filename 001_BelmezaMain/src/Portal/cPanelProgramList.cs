@@ -73,10 +73,10 @@ namespace Belmeza.Main.Portal
             _portalProgramDs = new cPortalProgramDs(Belmeza.Utility.dw.whDb, true, cPortalProgramDs.programT.All, false, true, selectByUser);
 
             // Format list
-            formatLstFile();
+            formatLstProgram();
         }
 
-        private void formatLstFile()
+        private void formatLstProgram()
         {
             lstProgram.Clear();
             lstProgram.addColumn("Name", rscPortalCPListViewColumns.cPanelProgramStart_lstProgram_Name, 60);
@@ -189,7 +189,7 @@ namespace Belmeza.Main.Portal
             }
         }
 
-        private void lstFile_DoubleClick(object sender, System.EventArgs e)
+        private void lstProgram_DoubleClick(object sender, System.EventArgs e)
         {
             if (lstProgram.SelectedItems.Count > 0)
             {

@@ -21,7 +21,7 @@ namespace Belmeza.Main.Portal
         /// The Gantt is set up on the first refresh instead of in init; later refreshes only swap
         /// the project ids.
         /// </summary>
-        private bool _lateIinitialized;
+        private bool _lateInitialized;
 
         protected override void Dispose(bool disposing)
         {
@@ -99,9 +99,9 @@ namespace Belmeza.Main.Portal
 
         protected override void refresh()
         {
-            if (!this._lateIinitialized)
+            if (!this._lateInitialized)
             {
-                this._lateIinitialized = true;
+                this._lateInitialized = true;
                 // An id of -1 is passed as the text "-1" when no project is selected yet.
                 this.panelAppointmentReportingGantt.init(ganttT.GANTT_CURRENT_PROJECT, this._projectId.ToString(), this._projectIdList, objectT.PROJECT_H, new dlgCreateGanttXlsDs(cProjectGanttDs.createGanttXlsDs));
                 this.panelAppointmentReportingGantt.showAppointments();

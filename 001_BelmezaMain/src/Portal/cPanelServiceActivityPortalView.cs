@@ -81,11 +81,11 @@ namespace Belmeza.Main.Portal {
     }
 
     private void panelActivityGanttView_itemSelected(int id, Belmeza.Utility.Basics.objectT objectType, int projectId, Belmeza.Utility.Basics.objectT projectObjectType) {
-      Action showActivityView = new Action(() => {
+      Action showServiceView = new Action(() => {
         // id -1 opens the service view of the project without activity details.
         cSwitchPanel.ShowService?.Invoke(projectId, null, id == -1 ? null : new cSwitchPanel.cShowActivityDetails(id, objectType));
       });
-      cSwitchPanel.ShowFWarehouse.Invoke(this, Belmeza.Utility.Basics.objectT.none, showActivityView);
+      cSwitchPanel.ShowFWarehouse.Invoke(this, Belmeza.Utility.Basics.objectT.none, showServiceView);
     }
 
     /// <summary>
