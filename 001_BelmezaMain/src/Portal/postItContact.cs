@@ -105,7 +105,7 @@ namespace Belmeza.Main.Portal
 		/// Only the passed controls open the address on double-click; every current child control
 		/// forwards mouse up and down so clicking anywhere on the panel selects it.
 		/// </summary>
-		protected void commonContructor(params Control[] txtControls)
+		protected void commonConstructor(params Control[] txtControls)
 		{
 			for (int iControl = 0; iControl < txtControls.Length; iControl++)
 			{

@@ -139,7 +139,7 @@ namespace Belmeza.Main.Portal
     public postItContactLong()
       {
       InitializeComponent();
-      commonContructor(new Control[] { lblCompName, lblName, lblCity, lblStreet, lblContactType, panel1 });
+      commonConstructor(new Control[] { lblCompName, lblName, lblCity, lblStreet, lblContactType, panel1 });
       }
 
 
@@ -150,7 +150,7 @@ namespace Belmeza.Main.Portal
       : base(contactRow)
       {
       InitializeComponent();
-      commonContructor(new Control[] { lblCompName, lblName, lblCity, lblStreet, lblContactType, panel1 });
+      commonConstructor(new Control[] { lblCompName, lblName, lblCity, lblStreet, lblContactType, panel1 });
 
       toolTip1.SetToolTip(lblCompName, rscPortalPICaptions.postItContactLong_Constructor1);
       toolTip1.SetToolTip(lblName, rscPortalPICaptions.postItContactLong_Constructor2);

@@ -64,7 +64,7 @@ namespace Belmeza.Main.Portal
     public postItContactShort()
       {
       InitializeComponent();
-      commonContructor(new Control[] { txtTitle });
+      commonConstructor(new Control[] { txtTitle });
       postItProject.setHeadlineFont(txtTitle);
       }
 
@@ -76,7 +76,7 @@ namespace Belmeza.Main.Portal
       : base(contactRow)
       {
       InitializeComponent();
-      commonContructor(new Control[] { txtTitle });
+      commonConstructor(new Control[] { txtTitle });
 
       // The tooltip has five lines: company, surname and first name, city, street, contact type. A
       // null column formats as empty text, so its line stays but is blank.

@@ -533,7 +533,7 @@ public class postItNews: cDwPanel {
     private void cmdShowLink_Click(object sender, EventArgs e) {
         if (mciShowUrl.Enabled) {
             if (mciShowObject.Enabled) {
-                // zeige Menu mit den m√∂glichkeiten
+                // zeige Menu mit den möglichkeiten
                 mcShowLink.show(cmdShowLink);
             } else {
                 showLink();

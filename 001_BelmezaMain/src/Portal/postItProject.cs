@@ -790,12 +790,12 @@ namespace Belmeza.Main.Portal
 		{
 			// Cards are ordered with shared projects before private ones, and by title within each
 			// group.
-			bool ownOther = projectRow.isCommon, otherOther = other.projectRow.isCommon;
-			if (ownOther == otherOther)
+			bool thisCommon = projectRow.isCommon, otherCommon = other.projectRow.isCommon;
+			if (thisCommon == otherCommon)
 				return String.Compare(this.title, other.title);
 			else
 			{
-				if (!ownOther)
+				if (!thisCommon)
 					return 1;
 				return -1;
 			}

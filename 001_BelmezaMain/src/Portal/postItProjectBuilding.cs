@@ -14,7 +14,7 @@ namespace Belmeza.Main.Portal {
 		readonly Label				_txtCustomer;
 		readonly Label				_txtWebCustomer;
 		readonly Label				_txtCustLocation;
-		readonly Label				_txtlocation;
+		readonly Label				_txtLocation;
 		readonly Label				_txtDate;
 
 		private cDwToolStripMenuItem _mciShowCustomer;
@@ -54,8 +54,8 @@ namespace Belmeza.Main.Portal {
 			this.toolTip1.SetToolTip(this._txtWebCustomer, rscPortalPICaptions.postItProjectBuilding_Constructor2);
 			this._txtCustLocation = this.txt3;
 			this.toolTip1.SetToolTip(this._txtCustLocation, rscPortalPICaptions.postItProjectBuilding_Constructor3);
-			this._txtlocation = this.txt4;
-			this.toolTip1.SetToolTip(this._txtlocation, rscPortalPICaptions.postItProjectBuilding_Constructor4);
+			this._txtLocation = this.txt4;
+			this.toolTip1.SetToolTip(this._txtLocation, rscPortalPICaptions.postItProjectBuilding_Constructor4);
 			this._txtDate = this.txt5;
 			this.toolTip1.SetToolTip(this._txtDate, rscPortalPICaptions.postItProjectBuilding_Constructor5);
 
@@ -80,7 +80,7 @@ namespace Belmeza.Main.Portal {
 				_txtCustLocation.Text = _projectRow.custLocation;
 			}
 			if (!_projectRow.IslocationNull()) {
-				_txtlocation.Text = _projectRow.location;
+				_txtLocation.Text = _projectRow.location;
 			}
 			// Trim removes the outer spaces only, so with both dates null the text is "-", and
 			// with one date it is e.g. "- 31.12.2024".

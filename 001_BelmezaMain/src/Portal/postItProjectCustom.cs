@@ -57,7 +57,7 @@ namespace Belmeza.Main.Portal {
       SchemaPortalProject.tProjectCustomDetailRow[] mtProjectCustomDetailRows = projectRow.GettProjectCustomDetailRows();
       SchemaPortalProject.tProjectCustomDetailRow mProjectCustomDetailRow = null;
       DataTable dtProjectCustomDetail = null;
-      DataColumn dc = null;
+      DataColumn dcLogo = null;
       DataColumn dcTitle = null;
       DataColumn dcToolTip = null;
       DataColumn dcLineCount = null;
@@ -66,7 +66,7 @@ namespace Belmeza.Main.Portal {
       if(mtProjectCustomDetailRows.Length > 0) {
         mProjectCustomDetailRow = mtProjectCustomDetailRows[0];
         dtProjectCustomDetail = mProjectCustomDetailRow.Table;
-        dc = dtProjectCustomDetail.Columns["logo"];
+        dcLogo = dtProjectCustomDetail.Columns["logo"];
         dcTitle = dtProjectCustomDetail.Columns["title"];
         dcToolTip = dtProjectCustomDetail.Columns["tooltipTitle"];
         dcLineCount = dtProjectCustomDetail.Columns["lineCount"];
@@ -75,9 +75,9 @@ namespace Belmeza.Main.Portal {
       byte[] bLogo = null;
       // A logo column in the detail overrides the project logo even when its cell is empty, and
       // then no logo is shown.
-      if(dc != null) {
+      if(dcLogo != null) {
         // im Detail ist eine Spalte vom Typ Logo
-        bLogo = mProjectCustomDetailRow[dc] as byte[];
+        bLogo = mProjectCustomDetailRow[dcLogo] as byte[];
       }
       else {
         // versuche Logo im Projekt aufzufinden
@@ -87,7 +87,7 @@ namespace Belmeza.Main.Portal {
       }
       if(bLogo != null) {
         this.picLogo.ExtendedImage = bLogo;
-        // optimizeWidth returns how far the picture shrinks. The picture moves right by that
+        // optimizeWidth returns how far the picture shrinks. The picture moves left by that
         // amount and the title shrinks by the same amount, so the title's right edge stays beside
         // the logo.
         int iResize = this.picLogo.optimizeWidth(false);
@@ -143,37 +143,37 @@ namespace Belmeza.Main.Portal {
       this.toolTip1.SetToolTip(this.txtTitle, mTitleToolTip);
 
       // init lines
-      Label[] ma = new Label[] { this.txt1, this.txt2, this.txt3, this.txt4, this.txt5 };
+      Label[] lblLines = new Label[] { this.txt1, this.txt2, this.txt3, this.txt4, this.txt5 };
       if(mProjectCustomDetailRow != null) {
         for(int i = 0; i < 5; i++) {
           // Columns are looked up by name, line1 to line5, format1 to format5 and tooltip1 to
           // tooltip5. Any of them may be absent for any index.
           DataColumn dcLine = dtProjectCustomDetail.Columns["line" + (i + 1).ToString()];
-          DataColumn mcFormat = dtProjectCustomDetail.Columns["format" + (i + 1).ToString()];
+          DataColumn dcFormat = dtProjectCustomDetail.Columns["format" + (i + 1).ToString()];
           // line
           if(dcLine != null) {
             // es gibt ein 'lineX'
             object o = mProjectCustomDetailRow[dcLine];
-            if(mcFormat == null) {
-              ma[i].Text = o.ToString();
+            if(dcFormat == null) {
+              lblLines[i].Text = o.ToString();
             }
             else {
               // zusätzlich ein 'formatX' vorhanden
-              string format = mProjectCustomDetailRow[mcFormat].ToString();
+              string format = mProjectCustomDetailRow[dcFormat].ToString();
               // An empty format, including DBNull, shows the raw value. Otherwise the format
               // formats the value (formatLine).
               if(format.Length == 0) {
-                ma[i].Text = o.ToString();
+                lblLines[i].Text = o.ToString();
               }
               else {
-                ma[i].Text = formatLine(o, format);
+                lblLines[i].Text = formatLine(o, format);
               }
             }
           }
           // tooltip
           DataColumn dcToolTipLine = dtProjectCustomDetail.Columns["tooltip" + (i + 1).ToString()];
           if(dcToolTipLine != null) {
-            toolTip1.SetToolTip(ma[i], mProjectCustomDetailRow[dcToolTipLine].ToString());
+            toolTip1.SetToolTip(lblLines[i], mProjectCustomDetailRow[dcToolTipLine].ToString());
           }
         }
       }
@@ -192,16 +192,16 @@ namespace Belmeza.Main.Portal {
             for(int i = 0; i < 5; i++) {
               // On each empty line every later label moves up one slot. The height ends at the
               // bottom of the last non-empty line, or at txt1.Top if all are empty.
-              if(ma[i].Text.Trim().Length == 0) {
+              if(lblLines[i].Text.Trim().Length == 0) {
                 // die Zeile löschen
-                ma[i].Visible = false;
+                lblLines[i].Visible = false;
                 // Zeilen, die folgenden verschieben
                 for(int k = 4; k > i; k--) {
-                  ma[k].Location = ma[k - 1].Location;
+                  lblLines[k].Location = lblLines[k - 1].Location;
                 }
               }
               else {
-              iClientHeight = ma[i].Bottom;
+              iClientHeight = lblLines[i].Bottom;
             }
             }
           }
@@ -210,12 +210,12 @@ namespace Belmeza.Main.Portal {
             int iCount = Math.Max(iLineCount, 0);   // calc and take minus1 and minus2
             // Example: lineCount 3 hides txt5 and txt4 and sets the height to txt4.Top.
             for(int i = 4; i >= iCount; i--) {
-              if(iLineCount == -1 && ma[i].Text.Trim().Length != 0) {
+              if(iLineCount == -1 && lblLines[i].Text.Trim().Length != 0) {
                 //  if prior calcText != "" then use to past lineCount
                 break;
               }
-              ma[i].Visible = false;
-              iClientHeight = ma[i].Top;
+              lblLines[i].Visible = false;
+              iClientHeight = lblLines[i].Top;
             }
           }
         }
