@@ -246,7 +246,7 @@ namespace Belmeza.Main
             this.mciOctacad,
             this.mciImageQuality});
             resources.ApplyResources(this, "$this");
-            this.DropDownOpening += new System.EventHandler(this.cSettingsContextMenu_DropDownOpening);
+            this.DropDownOpening += new System.EventHandler(this.cSettingContextMenu_DropDownOpening);
         }
 
         #endregion

@@ -37,7 +37,7 @@ namespace Belmeza.Main
         /// Visibility and enabled state are worked out each time the menu opens, so licence or
         /// right changes take effect without rebuilding the menu.
         /// </summary>
-        private void cSettingsContextMenu_DropDownOpening(object sender, EventArgs e)
+        private void cSettingContextMenu_DropDownOpening(object sender, EventArgs e)
         {
             // Create File nur anzeigen, wenn man über die entsprechende Lizenz verfügt.
             var userRights = dw.userRights();

@@ -145,8 +145,8 @@ namespace Belmeza.Main {
             _viewList.AllowNew = false;
             //-------------------------
             DataGridTableStyle dTableStyleL = grdMain.createTableStyle("tContext");
-            ((DataGridColumnStyle) grdMain.addTextColumn(dTableStyleL, "contextName", rscContextGridColumns.fContext_Main_contextName, 100)).ReadOnly = true;
-            ((DataGridColumnStyle) grdMain.addCodeColumn(dTableStyleL, "code", rscContextGridColumns.fContext_Main_code, 100)).ReadOnly = true;
+            grdMain.addTextColumn(dTableStyleL, "contextName", rscContextGridColumns.fContext_Main_contextName, 100).ReadOnly = true;
+            grdMain.addCodeColumn(dTableStyleL, "code", rscContextGridColumns.fContext_Main_code, 100).ReadOnly = true;
             // Only the name column has a button; clicking it opens the picker for that row's kind.
             cDwDataGridTextButtonColumn dTextBtnName = new cDwDataGridTextButtonColumn(
                 dTableStyleL, grdMain, "name", rscContextGridColumns.fContext_Main_name, 70);
@@ -464,8 +464,8 @@ namespace Belmeza.Main {
         // -------------------------------
         public static void start (IWin32Window owner) {
             // The using block disposes the form once the modal dialog closes.
-            using(fContext dw = new fContext()) {
-                dw.ShowDialog( owner);
+            using(fContext f = new fContext()) {
+                f.ShowDialog( owner);
             }
 
         }

@@ -568,10 +568,10 @@ namespace Belmeza.Main.Help {
                cDb.newParam("codePrefix", OleDbType.VarWChar, 10, "$DW." + codePrefix + ".%"),
                cDb.newParam("excludedCodes", OleDbType.VarWChar, usedCodes),
             };
-            // The prefix is passed as a parameter value, not through the format call; the pattern
-            // matches codes like "$DW.T.xyz". Any such step whose code is missing from usedCodes
-            // is deleted, so an empty list removes every step with that prefix.
-            string sql = string.Format( "DELETE FROM tPM WHERE (code like ?) AND (not (code in (SELECT s FROM stringTblFromList2(?)))) ", codePrefix);
+            // The prefix is passed as a parameter value; the pattern matches codes like "$DW.T.xyz".
+            // Any such step whose code is missing from usedCodes is deleted, so an empty list
+            // removes every step with that prefix.
+            string sql = "DELETE FROM tPM WHERE (code like ?) AND (not (code in (SELECT s FROM stringTblFromList2(?)))) ";
             noOfDeletions = ds.database.execute( sql, parameters);
 
             // The link list is cleared only for the 'T' prefix, and only when no folder lookup in

@@ -164,7 +164,7 @@ namespace Belmeza.Main.Help
                 // The callback is added for the length of the download and removed in finally. It
                 // accepts a certificate only when there are no policy errors, and logs any
                 // rejection.
-                ServicePointManager.ServerCertificateValidationCallback += allowInvalidCertificate;
+                ServicePointManager.ServerCertificateValidationCallback += validateServerCertificate;
 
                 statusBar.Value = 0;
                 // Each selected section reserves four steps: tutorials and templates each add two
@@ -282,7 +282,7 @@ namespace Belmeza.Main.Help
                 _dwClient = null;
                 // This removes the handler added before the logon. If it were skipped, every later
                 // call to this method would add it again.
-                ServicePointManager.ServerCertificateValidationCallback -= allowInvalidCertificate;
+                ServicePointManager.ServerCertificateValidationCallback -= validateServerCertificate;
                 _downloadRunning = false;
                 if (close)
                     this.Close();
@@ -294,7 +294,7 @@ namespace Belmeza.Main.Help
             }
         }
 
-        private bool allowInvalidCertificate(Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        private bool validateServerCertificate(Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
             if (sslPolicyErrors != SslPolicyErrors.None)
                 cDwMsg.writeLine("fUpdateTutorials: Rejected Certificate {0} error: {1}", certificate?.Subject, sslPolicyErrors);

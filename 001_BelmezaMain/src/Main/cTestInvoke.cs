@@ -14,31 +14,31 @@ namespace Belmeza.Main.Main {
     internal static void testInvoke() {
       // Copies the caller's UI culture so resource lookups on the worker thread use the same
       // language as the main thread.
-      var cPerfTestA = new Thread(startThread) {
+      var threadA = new Thread(startThread) {
         Name = "testA",
         CurrentUICulture = Thread.CurrentThread.CurrentUICulture
       };
       // The argument arrives boxed as object and startThread casts it back to int, so it must stay
       // an int.
-      cPerfTestA.Start(10);
+      threadA.Start(10);
 
-      var cPerfTestB = new Thread(startThread) {
+      var threadB = new Thread(startThread) {
         Name = "testB",
         CurrentUICulture = Thread.CurrentThread.CurrentUICulture
       };
-      cPerfTestB.Start(15);
+      threadB.Start(15);
 
-      var cPerfTestC = new Thread(startThread) {
+      var threadC = new Thread(startThread) {
         Name = "testC",
         CurrentUICulture = Thread.CurrentThread.CurrentUICulture
       };
-      cPerfTestC.Start(20);
+      threadC.Start(20);
 
-      var cPerfTestD = new Thread(startThread) {
+      var threadD = new Thread(startThread) {
         Name = "testD",
         CurrentUICulture = Thread.CurrentThread.CurrentUICulture
       };
-      cPerfTestD.Start(25);
+      threadD.Start(25);
     }
 
     private static void startThread(object oWait) {
