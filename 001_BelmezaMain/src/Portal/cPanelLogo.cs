@@ -208,14 +208,16 @@ namespace Belmeza.Main.Portal
 
         private void mciOptimizeDualScreen_Click(object sender, EventArgs e)
         {
-            // Stores the new checked state in a setting read as negated by mcLogo_Popup.
+            // The item does not check on click, so Checked is still the state shown before the
+            // click; stored in a setting read as negated by mcLogo_Popup, it switches the option.
             dw.dwSetting[settingT.noDualScreenOptimization] = mciOptimizeDualScreen.Checked;
         }
 
         private void mciShowNewsOnStart_Click(object sender, EventArgs e)
         {
-            // The menu item flips its check before Click, so Checked is the new state. Showing
-            // news stores 0, hiding stores -3; the popup reads any value below 0 as checked.
+            // The item does not check on click, so Checked is still the state shown before the
+            // click: a checked item stores 0 and an unchecked one -3; the popup reads any value
+            // below 0 as checked.
             dw.dwSetting[settingT.newsOnStart] = mciShowNewsOnStart.Checked ? 0 : -3;
         }
 
