@@ -216,7 +216,7 @@ namespace Belmeza.Event.Validation.Controls
 
             // The parent object column takes its status from getEventParentObject, which maps the
             // row's parent type to 1, 2, 3 or -1.
-            cDwDataGridEventParentObjectColumn tmpColPOT = new cDwDataGridEventParentObjectColumn(dgTableStyle, grdEvent,
+            new cDwDataGridEventParentObjectColumn(dgTableStyle, grdEvent,
                             actEvTable.parentObjectTypeNameColumn.ColumnName, rsc.activityParentObjectTypeColumn,
                             100, null,
                             new cDWDataGridTextStatusColumn.dlgGetStatus(getEventParentObject));
@@ -229,13 +229,13 @@ namespace Belmeza.Event.Validation.Controls
                                             100, null);
             }
 
-            cDwDataGridDatePickerColumn tmpColDT = new cDwDataGridDatePickerColumn(dgTableStyle, grdEvent,
+            new cDwDataGridDatePickerColumn(dgTableStyle, grdEvent,
                                                                         actEvTable.eventDateColumn.ColumnName, rsc.eventDateColumn,
                                                                         100, null)
             {
-                dateOnly = false
+                dateOnly = false,
+                readOnly = true
             };
-            tmpColDT.readOnly = true;
 
             grdEvent.addTextColumn(dgTableStyle,
                                             actEvTable.eventTypeNameColumn.ColumnName, rsc.eventTypeNameColumn,
